@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ludo]
+[Event(EventTarget.Any)]
+public class AssetComponent : IComponent { public string value; }

@@ -1,0 +1,4 @@
+using Entitas;
+
+[Network]
+public class CommandComponent : IComponent { public CommandType value; }

@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[DontGenerate(false)]
+public sealed class ConnectionConfigsComponent : IComponent { public ConnectionConfigs value; }

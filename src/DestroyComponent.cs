@@ -1,0 +1,4 @@
+using Entitas;
+
+[Login][Rummy][Ludo][Network]
+public class DestroyComponent : IComponent {}

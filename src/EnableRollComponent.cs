@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ludo]
+public class EnableRollComponent : IComponent {}

@@ -1,0 +1,8 @@
+public class Feature : Entitas.Systems {
+
+	public Feature(string name) : base() {
+	}
+
+	public Feature() : base() {
+	}
+}

@@ -1,0 +1,7 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ludo]
+[Rummy]
+[Event(EventTarget.Any)]
+public class HandIdComponent : IComponent { public string value; }

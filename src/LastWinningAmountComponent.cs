@@ -1,0 +1,4 @@
+using Entitas;
+
+[Ludo]
+public class LastWinningAmountComponent : IComponent { public int value; }

@@ -1,0 +1,4 @@
+using Entitas;
+
+[Network]
+public class LeaveRoomCommandComponent : IComponent {}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Entitas;
+using Sfs2X.Entities;
+using Sfs2X.Entities.Variables;
+using Sfs2X.Requests;
+using UnityEngine.SceneManagement;
+
+public class LeaveRoomSystem : ReactiveSystem<NetworkEntity>
+{
+    private readonly Contexts _contexts;
+
+    public LeaveRoomSystem(Contexts contexts) : base(contexts.network)
+    {
+        _contexts = contexts;
+    }
+
+    protected override void Execute(List<NetworkEntity> entities)
+    {
+        entities.ForEach(entity =>
+        {
+            Sfs2X.SmartFox sfx = _contexts.network.connection.value;
+            sfx.JoinedRooms.FindAll(x => x.Name != "The Lobby").ForEach(x =>
+            {
+                sfx.Send(new LeaveRoomRequest(x));
+
+            });
+            sfx.MySelf.GetVariables().ForEach(x => sfx.MySelf.SetVariable(new SFSUserVariable(x.Name, null)));
+            SceneManager.LoadScene(_contexts.network.sceneToLoad.value);
+        });
+
+    }
+
+    protected override bool Filter(NetworkEntity entity) => entity.isLeaveRoomCommand;
+
+    protected override ICollector<NetworkEntity> GetTrigger(IContext<NetworkEntity> context) => context.CreateCollector(NetworkMatcher.LeaveRoomCommand);
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Ludo
+{
+    [Ludo]
+    public class LastDiceNumberComponent : IComponent
+    {
+        public int Value;
+    }
+}

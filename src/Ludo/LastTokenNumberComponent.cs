@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Ludo
+{
+    [Ludo]
+    public class LastTokenNumberComponent : IComponent
+    {
+        public int Value;
+    }
+}

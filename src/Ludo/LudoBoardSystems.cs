@@ -1,0 +1,10 @@
+namespace Ludo
+{
+    public sealed class LudoBoardSystems : Feature
+    {
+        public LudoBoardSystems(Contexts contexts)
+        {
+            Add(new LudoBoardSystem(contexts));
+        }
+    }
+}

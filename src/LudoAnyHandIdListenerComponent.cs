@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[DontGenerate(false)]
+public sealed class LudoAnyHandIdListenerComponent : IComponent
+{
+    public System.Collections.Generic.List<ILudoAnyHandIdListener> value;
+}

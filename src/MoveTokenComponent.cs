@@ -1,0 +1,4 @@
+using Entitas;
+
+[Ludo]
+public class MoveTokenComponent : IComponent {}

@@ -1,0 +1,36 @@
+/*
+ * RawImage that downloads an image from a URL and uses it as its texture.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Networking;
+
+public class NetworkRawImage : RawImage
+{
+    public void SetImageUrl(string url)
+    {
+        // Coroutines cannot start on an inactive object, so calls made while it is hidden load
+        // nothing.
+        if (gameObject.activeInHierarchy) {
+
+            StartCoroutine(SetImageUrlCoroutine(url));
+        }
+    }
+
+    IEnumerator SetImageUrlCoroutine(string url)
+    {
+        UnityWebRequest request = UnityWebRequestTexture.GetTexture(url);
+        yield return request.SendWebRequest();
+        // On failure, only the error is logged and the previous texture stays.
+        if (request.isNetworkError || request.isHttpError)
+        {
+            Debug.LogError(request.error);
+        }
+        else
+        {
+            texture = ((DownloadHandlerTexture)request.downloadHandler).texture;
+        }
+    }
+}

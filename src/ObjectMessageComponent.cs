@@ -1,0 +1,5 @@
+using Entitas;
+using Sfs2X.Entities.Data;
+
+[Network]
+public class ObjectMessageComponent : IComponent { public SFSObject value; }

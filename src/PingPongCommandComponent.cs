@@ -1,0 +1,6 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Network]
+[Event(EventTarget.Any)]
+public class PingPongCommandComponent : IComponent { public int Value; }

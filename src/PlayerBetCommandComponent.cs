@@ -1,0 +1,4 @@
+using Entitas;
+
+[Ludo]
+public class PlayerBetCommandComponent : IComponent { public string id; public int bet; }

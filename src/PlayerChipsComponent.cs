@@ -1,0 +1,5 @@
+using Entitas;
+
+[Ludo]
+[Rummy]
+public sealed class PlayerChipsComponent : IComponent { public int value; }

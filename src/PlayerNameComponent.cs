@@ -1,0 +1,7 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ludo]
+[Rummy]
+[Event(EventTarget.Self)]
+public sealed class PlayerNameComponent : IComponent { public string value; }

@@ -1,0 +1,7 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ludo]
+[Rummy]
+[Unique]
+public class PlayerSelfComponent : IComponent {}

@@ -1,0 +1,4 @@
+using Entitas;
+
+[Ludo]
+public class ReferralCodeCommandComponent : IComponent { public string value; }

@@ -1,0 +1,5 @@
+using Entitas;
+
+[Ludo]
+[Rummy]
+public class ResultDeclareCommandComponent : IComponent { public bool isGameOver; }

@@ -1,0 +1,4 @@
+using Entitas;
+
+[Network]
+public class RoomNameComponent : IComponent { public string value; }

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Rummy
+{
+    [Rummy]
+    public class DiscardPileComponent : IComponent
+    {
+        public string Value { get; set; }
+    }
+}

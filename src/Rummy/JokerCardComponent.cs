@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Rummy
+{
+    [Rummy]
+    public class JokerCardComponent : IComponent
+    {
+        public string Value;
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Rummy
+{
+    [Rummy]
+    public class PlayerViewComponent : IComponent
+    {
+        public RummyPlayerView Value { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Rummy
+{
+    [Rummy]
+    public class TurnArrangeCardsComponent : IComponent
+    {
+    }
+}

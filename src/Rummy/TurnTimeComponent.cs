@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Rummy
+{
+    [Rummy]
+    public class TurnTimeComponent : IComponent
+    {
+        public int value;
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using Entitas.CodeGeneration.Attributes;
+using Entitas;
+
+[Entitas.CodeGeneration.Attributes.DontGenerateAttribute(false)]
+public sealed class RummyAnyGameOverListenerComponent : IComponent {
+    public System.Collections.Generic.List<IRummyAnyGameOverListener> value;
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using Sfs2X.Entities.Data;
+using Sfs2X.Entities.Variables;
+
+[Network]
+[Event(EventTarget.Any)]
+public class SFSArrayVarComponent : IComponent {
+    public string name;
+    public ISFSArray value;
+}

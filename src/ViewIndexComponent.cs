@@ -1,0 +1,5 @@
+using Entitas;
+
+[Ludo]
+[Rummy]
+public class ViewIndexComponent : IComponent { public int value; }

@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ludo]
+public class WinRankComponent : IComponent { public int Value; }
