@@ -22,7 +22,7 @@ public class DestroySystem : MultiReactiveSystem<IDestroyEntity, Contexts>
 
     protected override ICollector[] GetTrigger(Contexts contexts)
     {
-        return new[]
+        return new ICollector[]
         {
             contexts.network.CreateCollector(NetworkMatcher.Destroy),
             contexts.login.CreateCollector(LoginMatcher.Destroy),

@@ -173,6 +173,7 @@ public static class Extensions
     {
         text.color = new Color(0.7764706f, 0.5058824f, 0.08627451f);
     }
+    public static DateTime FromUnixTime(this string unixSeconds) => DateTimeOffset.FromUnixTimeSeconds(long.Parse(unixSeconds)).LocalDateTime;
     public static bool RectOverlaps(this RectTransform rectTrans1, RectTransform rectTrans2)
     {
         // Corner 0 is bottom-left and corner 2 is top-right, so one array serves both rects.

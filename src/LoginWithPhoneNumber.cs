@@ -26,7 +26,7 @@ public class LoginWithPhoneNumber : MonoBehaviour
         Singleton<AuthManager>.Instance.SignOut();
         var phoneNumber = "+91 " + PhoneNumberInput.text;
         Debug.LogError("Number :::: " + phoneNumber);
-        Singleton<AuthManager>.Instance.VerifyPhoneNumber(phoneNumber);
+        Singleton<AuthManager>.Instance.VerifyPhoneNumber(phoneNumber, false);
     }
 
 }

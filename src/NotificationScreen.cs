@@ -115,7 +115,7 @@ public class NotificationScreen : MonoBehaviour
     {
         if (lstOfNotificationDetail[OfferIndex].section_type == "offer")
         {
-            UIPlayOnline.Instance.onShowForOffer(lstOfNotificationDetail[OfferIndex].lower_limit);
+            UIPlayOnline.Instance.onShowForOffer(lstOfNotificationDetail[OfferIndex].lower_limit, true);
         }
         else if (lstOfNotificationDetail[OfferIndex].section_type == "coupon")
         {

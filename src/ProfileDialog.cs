@@ -1,4 +1,3 @@
-using Ludo.Utility;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;

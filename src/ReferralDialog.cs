@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Proyecto26;
-using FullSerializer;
 using System;
-using Michsky.UI.ModernUIPack;
 
 public class ReferralDialog : MonoBehaviour
 {

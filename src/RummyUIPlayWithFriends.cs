@@ -1,7 +1,4 @@
 using System;
-using Common.Popup;
-using Com;
-using Os;
 using Sfs2X.Entities.Data;
 using Proyecto26;
 using TMPro;

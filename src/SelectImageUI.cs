@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using NativeGalleryNamespace;
 using System.Collections;
 using UnityEngine.Android;
 

@@ -1,5 +1,4 @@
 using Common.Language;
-using Ludo.Utility;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -11,3 +11,27 @@ public abstract class Singleton : MonoBehaviour
         Quitting = true;
     }
 }
+
+/*
+ * One instance of T, set by its Awake and kept across scenes; a later copy destroys itself.
+ */
+public abstract class Singleton<T> : Singleton where T : MonoBehaviour
+{
+    public static T Instance { get; private set; }
+
+    void Awake()
+    {
+        if (Instance != null && Instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        Instance = this as T;
+        DontDestroyOnLoad(gameObject);
+        OnAwake();
+    }
+
+    protected virtual void OnAwake()
+    {
+    }
+}

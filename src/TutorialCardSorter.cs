@@ -13,7 +13,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using Entitas;
-using RummySteps;
 
 
 public class TutorialCardSorter : MonoBehaviour
@@ -139,7 +138,7 @@ public class TutorialCardSorter : MonoBehaviour
         // than one group to count as a sequence with the joker card. Example: a pure sequence with
         // sequenceCount 2 makes both true, and with sequenceCount 1 only anySequenced is true.
         var anySequenced = cards.Any(CardUtils.IsPureSequence);
-        var sequenceCount = cards.Count(x => x.IsSequence(jokerCard));
+        var sequenceCount = cards.Count(x => CardUtils.IsSequence(x, jokerCard));
         var anySequence = (anySequenced && sequenceCount > 1);
 
         // Only active children carrying a CardGroupView are relabelled, including nested ones.
@@ -155,7 +154,7 @@ public class TutorialCardSorter : MonoBehaviour
     /// Membership uses List.Contains on Card, so matching follows Card equality, and a card that is
     /// listed twice or is not in the hand has no extra effect.
     /// </summary>
-    public void SetCardEnable(string cardGroupString)
+    public void SetCardEnable(string cardGroupString = "")
     {        
 
         if (string.IsNullOrWhiteSpace(cardGroupString))

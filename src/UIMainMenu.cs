@@ -1,4 +1,3 @@
-using Ludo.Battleship;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;

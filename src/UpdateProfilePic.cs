@@ -1,6 +1,5 @@
 using UnityEngine;
 using Proyecto26;
-using FullSerializer;
 using System;
 
 public class UpdateProfilePic : MonoBehaviour

@@ -1,4 +1,3 @@
-using Common.Sfs.Network;
 using Sfs2X.Core;
 using Sfs2X.Entities;
 using Sfs2X.Entities.Data;

@@ -1,7 +1,6 @@
 using System;
 using Common;
 using DG.Tweening;
-using Doozy.Engine.UI;
 using Entitas;
 using TMPro;
 using UnityEngine;

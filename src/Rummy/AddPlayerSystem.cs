@@ -30,7 +30,7 @@ namespace Rummy
                 slotView.Hide();
                 if (entity.isPlayerSelf && slotsManager.staticPosition)
                 {
-                    slotsManager.SiftPositions(entity.slot.value);
+                    slotsManager.SiftPositions(entity.slot.value, 0);
                 }
 
                 playerView.Link(entity);

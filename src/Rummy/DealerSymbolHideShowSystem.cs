@@ -1,6 +1,5 @@
 using Entitas;
 using UnityEngine;
-using UnityEngine.Rendering;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 

@@ -1,4 +1,5 @@
 using System.Collections;
+using Entitas;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;

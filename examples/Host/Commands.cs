@@ -1,0 +1,91 @@
+/*
+ * A user's taps, typed one a line: `click Type.Method [args]` calls that public handler on the
+ * active object of that type, `type Type.field text` sets an input field's text, `show` prints the
+ * active texts of the scene, `quit` ends.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Commands
+    {
+        /// <summary>Runs one typed line; false when it asks to quit.</summary>
+        public static bool Run(string line, TextWriter output)
+        {
+            var parts = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return true;
+            try
+            {
+                switch (parts[0])
+                {
+                    case "quit":
+                        return false;
+                    case "show":
+                        foreach (var text in ActiveTexts()) output.WriteLine(text);
+                        break;
+                    case "click":
+                        Click(parts[1], parts.Length > 2 ? parts[2].Split(' ') : new string[0]);
+                        break;
+                    case "type":
+                        Type(parts[1], parts.Length > 2 ? parts[2] : "");
+                        break;
+                    default:
+                        output.WriteLine("unknown command: " + parts[0]);
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                output.WriteLine("error: " + (e.InnerException ?? e).Message);
+            }
+            return true;
+        }
+
+        public static void Click(string target, params string[] args)
+        {
+            var (component, name) = Find(target);
+            var method = component.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            var values = method.GetParameters()
+                .Select((p, i) => p.ParameterType.IsEnum
+                    ? Enum.Parse(p.ParameterType, args[i])
+                    : Convert.ChangeType(args[i], p.ParameterType)).ToArray();
+            method.Invoke(component, values);
+        }
+
+        public static void Type(string target, string text)
+        {
+            var (component, name) = Find(target);
+            var field = component.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            var input = field.GetValue(component);
+            input.GetType().GetProperty("text").SetValue(input, text);
+        }
+
+        public static string[] ActiveTexts()
+        {
+            return Active<UnityEngine.UI.Text>().Select(t => (t.gameObject.name, t.text))
+                .Concat(Active<TMPro.TMP_Text>().Select(t => (t.gameObject.name, t.text)))
+                .Where(t => !string.IsNullOrEmpty(t.text))
+                .Select(t => t.name + ": " + t.text).ToArray();
+        }
+
+        public static T[] Active<T>() where T : Component
+        {
+            return Resources.FindObjectsOfTypeAll<T>().Where(c => c && c.gameObject.activeInHierarchy).ToArray();
+        }
+
+        static (Component, string) Find(string target)
+        {
+            var dot = target.LastIndexOf('.');
+            var typeName = target.Substring(0, dot);
+            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null);
+            var all = (Component[])typeof(Commands).GetMethod(nameof(Active)).MakeGenericMethod(type).Invoke(null, null);
+            if (all.Length == 0) throw new InvalidOperationException("no active " + typeName);
+            return (all[0], target.Substring(dot + 1));
+        }
+    }
+}

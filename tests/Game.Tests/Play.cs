@@ -1,0 +1,60 @@
+/*
+ * Runs the game as the host does, in this process, so that a test can play the user and the
+ * servers: starts a scene, runs frames, waits for a condition and captures standard output.
+ */
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public static class Play
+    {
+        static readonly StringWriter Log = new StringWriter();
+
+        static Play()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",
+                Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
+            Console.SetOut(TextWriter.Synchronized(Log));
+        }
+
+        /// <summary>Starts over from the named scene, with empty contexts and an empty log.</summary>
+        public static void Start(string scene)
+        {
+            PlayerLoop.Reset();
+            Contexts.sharedInstance = new Contexts();
+            lock (Log) Log.GetStringBuilder().Clear();
+            Host.Player.Start(scene);
+            Frames(1);
+        }
+
+        public static void Frames(int count)
+        {
+            for (var i = 0; i < count; i++) PlayerLoop.RunFrame();
+        }
+
+        /// <summary>Runs frames until the condition holds; fails after ten seconds.</summary>
+        public static void Until(Func<bool> condition, string what)
+        {
+            var end = DateTime.UtcNow.AddSeconds(10);
+            while (!condition())
+            {
+                Assert.True(DateTime.UtcNow < end, "timed out waiting for " + what);
+                PlayerLoop.RunFrame();
+                Thread.Sleep(5);
+            }
+        }
+
+        public static string Output
+        {
+            get { lock (Log) return Log.ToString(); }
+        }
+
+        public static void Run(string line) => Host.Commands.Run(line, Console.Out);
+    }
+}
