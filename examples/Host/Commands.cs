@@ -1,6 +1,7 @@
 /*
  * A user's taps, typed one a line: `click Type.Method [args]` calls that public handler on the
- * active object of that type, `type Type.field text` sets an input field's text, `show` prints the
+ * active object of that type (`click Type.field` taps the toggle or button in that field),
+ * `type Type.field text` sets an input field's text, `show` prints the
  * active texts of the scene, `quit` ends.
  */
 using System;
@@ -49,12 +50,24 @@ namespace Host
         {
             var (component, name) = Find(target);
             var method = component.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+            if (method == null)
+            {
+                Tap(component.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(component));
+                return;
+            }
             var values = method.GetParameters()
                 .Select((p, i) => p.ParameterType.IsEnum
                     ? Enum.Parse(p.ParameterType, args[i])
                     : Convert.ChangeType(args[i], p.ParameterType)).ToArray();
             method.Invoke(component, values);
+        }
+
+        /// <summary>A tap on a toggle or a button that a component holds in a field.</summary>
+        static void Tap(object control)
+        {
+            if (control is UnityEngine.UI.Toggle toggle) toggle.isOn = !toggle.isOn;
+            else ((UnityEngine.UI.Button)control).onClick.Invoke();
         }
 
         public static void Type(string target, string text)

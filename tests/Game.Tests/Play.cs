@@ -27,10 +27,11 @@ namespace Game.Tests
         public static void Start(string scene)
         {
             PlayerLoop.Reset();
+            Firebase.Auth.FirebaseAuth.DefaultInstance.SignOut();
             Contexts.sharedInstance = new Contexts();
             lock (Log) Log.GetStringBuilder().Clear();
             Host.Player.Start(scene);
-            Frames(1);
+            Frames(5);
         }
 
         public static void Frames(int count)
@@ -44,7 +45,7 @@ namespace Game.Tests
             var end = DateTime.UtcNow.AddSeconds(10);
             while (!condition())
             {
-                Assert.True(DateTime.UtcNow < end, "timed out waiting for " + what);
+                Assert.True(DateTime.UtcNow < end, "timed out waiting for " + what + "\n" + Output);
                 PlayerLoop.RunFrame();
                 Thread.Sleep(5);
             }
