@@ -3,7 +3,6 @@
  * MonoBehaviours and sets only the references that must be shared or counted; the stand-in engine
  * gives every other serialized reference a blank object of its type, as a scene file would.
  */
-using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -11,13 +10,15 @@ using UnityEngine.UI;
 
 namespace Host
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public static void Register()
         {
             SceneManager.AddScene("Login", Login);
             SceneManager.AddScene("Dashboard", Dashboard);
             SceneManager.AddScene("Ludo", LudoScene);
+            SceneManager.AddScene("Rummy", RummyScene);
+            SceneManager.AddScene("RummyTutorial", RummyTutorial);
         }
 
         static void Login()
@@ -44,20 +45,6 @@ namespace Host
             sms.codeInput = Child<InputField>(sms.panel, "Code");
             sms.btnOtpResend = Child<Button>(sms.panel, "Resend");
             Child<Text>(sms.btnOtpResend.gameObject, "Text");
-            Dialogs();
-        }
-
-        static void Dashboard()
-        {
-            Add<DashboardController>("DashboardController").sounds = Resources.Load<Sounds>("Sounds");
-            Dialogs();
-        }
-
-        static void LudoScene()
-        {
-            var controller = Add<Ludo.LudoController>("LudoController");
-            controller.slots = Enumerable.Range(0, 4).Select(i => Add<LudoPlayerViewHolder>("Seat" + i)).ToList();
-            controller.refs.sounds = Resources.Load<Sounds>("Sounds");
             Dialogs();
         }
 
