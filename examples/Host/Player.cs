@@ -33,6 +33,8 @@ namespace Host
 
         public static void Stop()
         {
+            SmartFox.Stop();
+            Backend.Stop();
         }
     }
 }

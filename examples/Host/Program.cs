@@ -25,12 +25,12 @@ namespace Host
 
             while (!PlayerLoop.QuitRequested)
             {
-                if (lines.TryTake(out var line))
+                PlayerLoop.RunFrame();
+                while (!PlayerLoop.QuitRequested && lines.TryTake(out var line))
                 {
                     if (!Commands.Run(line, Console.Out)) Application.Quit();
                 }
-                else if (lines.IsCompleted) Application.Quit();
-                else PlayerLoop.RunFrame();
+                if (!PlayerLoop.QuitRequested && lines.IsCompleted) Application.Quit();
                 Thread.Sleep((int)(Time.deltaTime * 1000));
             }
             Player.Stop();
