@@ -9,7 +9,7 @@ public class AudioService
     public static readonly AudioService Singleton = new AudioService();
 
     private const string PrefIsSoundEffectsOn = "pref::is::sound::effects::on";
-    private const string PrefIsMusicOn = "pref::is::music::off";
+    private const string PrefIsMusicOn = "pref::is::music::on";
 
     private Sounds _sounds;
 

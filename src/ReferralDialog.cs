@@ -120,7 +120,7 @@ public class ReferralDialog : MonoBehaviour
     }
     public void onCodeClick()
     {
-        UniClipboard.SetText(RoomCode);
+        UniClipboard.SetText(ProfileData.ReferralCode);
     }
 }
 

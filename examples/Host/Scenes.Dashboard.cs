@@ -1,6 +1,7 @@
 /*
  * The Dashboard scene.
  */
+using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -13,8 +14,15 @@ namespace Host
         static void Dashboard()
         {
             Add<DashboardController>("DashboardController").sounds = Resources.Load<Sounds>("Sounds");
+            Add<DashboardUI>("DashboardUI").noInternetPanel = Panel("NoInternetPanel");
             PlayScreens();
             Dialogs();
+            Profile();
+            Lists();
+            Shop();
+            Wallet();
+            Settings();
+            Links();
         }
 
         /// <summary>The screens that start a game: Ludo online, with friends, with robots, pass and play, and Rummy.</summary>
@@ -26,6 +34,123 @@ namespace Host
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
                 Enumerable.Range(1, 4).Select(i => Add<TMP_InputField>("PlayerName" + i)).ToList();
             Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
+        }
+
+        /// <summary>The profile's texts, each binder on its own text, the picture, the Profile dialog and the picture pick.</summary>
+        static void Profile()
+        {
+            Binder<TextMeshProUGUI, ChipsTextBinder>("MainWallet");
+            Binder<TextMeshProUGUI, WinChipsTextBinder>("WinWallet");
+            Binder<TextMeshProUGUI, ExtraWalletTextBinder>("ExtraWallet");
+            Binder<TextMeshProUGUI, TotalWalletTextBinder>("TotalWallet");
+            Binder<TextMeshProUGUI, UserNameTextBinder>("UserName");
+            Binder<TextMeshProUGUI, UserTotalMatchScoreTextBinder>("TotalMatch");
+            Binder<TextMeshProUGUI, UserWonMatchScoreTextBinder>("WonMatch");
+            Binder<TextMeshProUGUI, OnlinePlayerTextBinder>("OnlineUsers");
+            Binder<TMP_InputField, UserEmailTextBinder>("UserEmail");
+            Binder<TMP_InputField, UserPhoneNumberTextBinder>("UserPhone");
+            Binder<NetworkRawImage, UserProfilePicBinder>("ProfilePic");
+            Binder<Text, EmailTextBinder>("ContactEmail");
+            Binder<Text, ContectUsNumberBinder>("ContactNumber");
+            Binder<Text, TollFreeTextBinder>("TollFreeNumber");
+            var badge = Panel("NotificationBadge");
+            var notifications = Add<NotificationTextBinder>("NotificationCount");
+            notifications.badgeObj = badge;
+            notifications._notificationCountText = Child<TextMeshProUGUI>(badge, "Count");
+            Add<ProfileDialog>("ProfileDialog");
+            Add<ProfileDetailDialog>("ProfileDetailDialog");
+            Add<SelectImageUI>("SelectImageUI");
+            Add<UpdateProfilePic>("UpdateProfilePic");
+        }
+
+        /// <summary>Leaderboard, daily tasks, spin wheel, collect popup, waiting players, referrals and offers.</summary>
+        static void Lists()
+        {
+            Add<UILeaderboard>("UILeaderboard").leaderboardItemViewPrefab = Prefab<LeaderboardItemView>("LeaderboardItem");
+            var task = Prefab<DailyTaskItem>("DailyTaskItem");
+            task.gameObject.AddComponent<Image>();
+            Add<DailyTaskManager>("DailyTaskManager").dailyTaskItemPrefab = task;
+            Add<SpinWheelController>("SpinWheelController").wheelRewards = new List<int> { 10, 20, 50, 100, 200, 500, 1000, 5 };
+            var collect = Add<AcceptCoinsDialog>("AcceptCoinsDialog");
+            collect.panel = Panel("CollectPanel");
+            collect.coinsText = Child<TextMeshProUGUI>(collect.panel, "Coins");
+            Add<ParticleManager>("ParticleManager");
+            var online = Add<OnlinePlayerScreen>("OnlinePlayerScreen");
+            online.canvasObj = Panel("OnlinePlayerCanvas");
+            online.onlinePlayerCellView = Prefab<OnlinePlayerCellView>("OnlinePlayerCell");
+            var referral = Add<ReferralDialog>("ReferralDialog");
+            referral.ReferPrefab = Prefab<ReferralRecords>("ReferralRecord").gameObject;
+            var notification = Add<NotificationScreen>("NotificationScreen");
+            notification.Canvas = Panel("NotificationCanvas");
+            var record = Prefab<MyNotificationRecords>("NotificationRecord");
+            record.btnView = Child<Button>(record.gameObject, "View").gameObject;
+            notification.defaultObj = record.gameObject;
+            Add<PaytmController>("PaytmController");
+            Add<JoinOwnRoomDialog>("JoinOwnRoomDialog");
+        }
+
+        /// <summary>The shop: a free character selected by default and one to unlock.</summary>
+        static void Shop()
+        {
+            var shop = Add<LudoShop>("LudoShop");
+            shop.notEnoughChipsPanel = Panel("NotEnoughChips");
+            foreach (var (id, price) in new[] { ("Boy", 0), ("Girl", 500) })
+            {
+                var item = Add<LudoShopItem>("ShopItem" + id);
+                item.ludoShop = shop;
+                item.inventoryCategory = "Character";
+                item.inventoryId = id;
+                item.freeWithGame = item.defaultSelected = price == 0;
+                item.price = price;
+            }
+        }
+
+        /// <summary>Withdrawal with its KYC gate, its history and a transaction's details.</summary>
+        static void Wallet()
+        {
+            var withdraw = Add<WithdrawalUIDialog>("WithdrawalUIDialog");
+            withdraw.WithdrawalUI = Panel("WithdrawalUI");
+            withdraw.AccountVerificationUI = Panel("AccountVerificationUI");
+            Add<WithdrawalHistoryDialog>("WithdrawalHistoryDialog").WithdrwalPrefab =
+                Prefab<WithdrawalRecords>("WithdrawalRecord").gameObject;
+            Add<TrasnsactionDetails>("TransactionDetails");
+        }
+
+        /// <summary>Settings, preferences, network strength and the location state check.</summary>
+        static void Settings()
+        {
+            var constants = Resources.Load<GameConstants>("GameConstants");
+            Add<SettingDialog>("SettingDialog");
+            Add<Preference>("Preference").gameConstants = constants;
+            Add<UIMainMenu>("UIMainMenu").gameConstants = constants;
+            var strength = Add<NetworkStrengthIndicator>("NetworkStrengthIndicator");
+            strength.strengthBars = Enumerable.Range(1, 4).Select(i => Add<Image>("Bar" + i)).ToList();
+            (strength.veryPoorLag, strength.poorLag, strength.mediumLag, strength.showToastAtLag) = (500, 300, 150, 1000);
+            Add<PingPong>("PingPong");
+            Add<PermissionController>("PermissionController");
+        }
+
+        /// <summary>Buttons that open an address: WhatsApp support, toll-free, Rummy guide and the social pages.</summary>
+        static void Links()
+        {
+            Binder<Button, OpenBrowser>("WhatsAppSupport").gameObject.AddComponent<SupportURLUpdate>();
+            Binder<Button, OpenBrowser>("TollFree").gameObject.AddComponent<TollFreeNumberUpdate>();
+            Binder<Button, OpenBrowser>("RummyGuide").gameObject.AddComponent<RummyGuideURLUpdate>();
+            Add<RummyGuideButtonSet>("RummyGuideButtonSet");
+            foreach (GameConstant type in System.Enum.GetValues(typeof(GameConstant)))
+                Binder<Button, OpenBrowserConstant>("Open" + type).type = type;
+        }
+
+        /// <summary>A component that reads another one on its own object, such as a text binder on its text.</summary>
+        static TBinder Binder<TTarget, TBinder>(string name) where TTarget : Component where TBinder : Component
+        {
+            return Add<TTarget>(name).gameObject.AddComponent<TBinder>();
+        }
+
+        /// <summary>A prefab kept in the scene under a hidden holder; its copies are shown.</summary>
+        static T Prefab<T>(string name) where T : Component
+        {
+            return Child<T>(Panel(name + "Prefabs"), name);
         }
     }
 }

@@ -156,8 +156,8 @@ namespace UnityEngine
                 s_Frame++;
                 s_Time += Time.deltaTime;
                 s_UnscaledTime += Time.k_FrameSeconds;
-                s_Context.RunQueued();
                 RunStarts();
+                s_Context.RunQueued();
                 if (s_Frame == 1)
                 {
                     foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb)) Call(mb, "OnApplicationPause", s_Bool, false);
