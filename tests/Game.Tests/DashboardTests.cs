@@ -48,7 +48,7 @@ namespace Game.Tests
         }
 
         void SyncProfile(int mainWallet = 100, int status = 3) => Push("sync_profile",
-            ("numeric_id", 7), ("displayName", "Sam"), ("imageUrl", "http://127.0.0.1/pic.png"), ("mainWallet", mainWallet),
+            ("numeric_id", 7), ("displayName", "Sam"), ("imageUrl", Backend.Prefix + "pic.png"), ("mainWallet", mainWallet),
             ("winWallet", 50), ("extraWallet", 25), ("email", "sam@example.com"), ("mobile", "9876500001"),
             ("otp_verified", true), ("email_verified", true), ("bank_status", status), ("pan_status", status),
             ("total_match", 10), ("total_win", 3), ("rummy_total_match", 4), ("rummy_total_win", 2),
@@ -77,6 +77,7 @@ namespace Game.Tests
             Assert.True(Shows("TotalMatch", "14") && Shows("WonMatch", "5") && Shows("Count", "3"));
             Assert.Equal("sam@example.com", Named<TMPro.TMP_InputField>("UserEmail").text);
             Assert.Equal("9876500001", Named<TMPro.TMP_InputField>("UserPhone").text);
+            Play.Until(() => { lock (Backend.Requests) return Backend.Requests.Any(r => r.Path == "/pic.png"); }, "the picture");
         }
 
         [Fact]
@@ -298,13 +299,19 @@ namespace Game.Tests
             Play.Frames(3);
             var bars = Host.Commands.Active<NetworkStrengthIndicator>()[0].strengthBars;
             Assert.Equal(3, bars.Count(b => b.color != bars[3].color));
+            var reconnectPanel = DashboardUI.Instance.noInternetPanel;
             Server.Drop(user, "idle");
             Play.Until(() => SceneManager.GetActiveScene().name == "Login", "Login");
+            Assert.True(reconnectPanel.activeSelf);
         }
 
         [Fact]
         public void StateCheckSendsTheLocationAndARefusedStateQuits()
         {
+            Enter("dash-state-ok");
+            Play.Until(() => { lock (Backend.Requests) return Backend.Requests.Any(r => r.Path.EndsWith("check_state") && r.Form["token"] == "token-dash-state-ok"); }, "the allowed check");
+            Play.Frames(5);
+            Assert.False(AlertDialog.Instance.panel.activeSelf);
             Enter("dash-state", stateAllowed: false);
             Play.Until(() => Shows("Message", "Not in your state"), "the state alert");
             lock (Backend.Requests)
