@@ -226,11 +226,16 @@ namespace Game.Tests
         [Fact]
         public void LinkFacebookThenLogOutFromProfileAndSettings()
         {
+            AppleAuth.AppleAuthManager.IsCurrentPlatformSupported = true;
             Enter("dash-link");
             Facebook.Unity.FB.TestUser = "facebook-dash-link";
             Play.Run("click DashboardUI.LinkFacebookClick");
             Facebook.Unity.FB.TestUser = "facebook-user-1";
             Play.Until(() => AuthManager.Instance.HasFacebookProvider, "the Facebook link");
+            AppleAuth.AppleAuthManager.TestUser = "apple-dash-link";
+            Play.Run("click DashboardUI.LinkAppleClick");
+            (AppleAuth.AppleAuthManager.TestUser, AppleAuth.AppleAuthManager.IsCurrentPlatformSupported) = ("apple-user-1", false);
+            Play.Until(() => AuthManager.Instance.HasAppleProvider, "the Apple link");
             Play.Run("click ProfileDialog.OnLogoutClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Login", "Login");
             Enter("dash-link2");
