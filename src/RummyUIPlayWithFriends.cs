@@ -22,14 +22,14 @@ public class RummyUIPlayWithFriends : MonoBehaviour
     {
         if (dropDownofAmount != null)
         {
-            int.TryParse(dropDownofAmount.options[dropDownofAmount.value].text.ToString(), out _selectedEntryAmount);
+            OnAmountSelect();
         }
     }
 
     public void OnAmountSelect()
     {
         int.TryParse(dropDownofAmount.options[dropDownofAmount.value].text.ToString(), out  _selectedEntryAmount);
-        
+        GameData.PlayRummyOnline(_selectedEntryAmount);
     }
 
     public void OnPlayerSelect(Dropdown dropDownObj)

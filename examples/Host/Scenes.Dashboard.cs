@@ -25,7 +25,10 @@ namespace Host
             Add<UIPlayWithRobot>("UIPlayWithRobot");
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
                 Enumerable.Range(1, 4).Select(i => Add<TMP_InputField>("PlayerName" + i)).ToList();
-            Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
+            var rummy = Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
+            rummy.dropDownofAmount = Add<Dropdown>("RummyPoints");
+            rummy.dropDownofAmount.options = new[] { "10", "50", "100" }.Select(p => new Dropdown.OptionData(p)).ToList();
+            rummy.JoinOwnRoomUI = Add<JoinOwnRoomDialog>("RummyOwnRoom", false).gameObject;
         }
     }
 }

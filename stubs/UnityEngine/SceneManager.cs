@@ -80,7 +80,7 @@ namespace UnityEngine.SceneManagement
         }
 
         // Gives each null serialized reference of the object's own (non-Unity) classes a blank of its type,
-        // also inside its nested serializable objects and their lists; null lists become empty.
+        // also inside its nested serializable objects and structs and their lists; null lists become empty.
         internal static void FillBlanks(Object target, int depth)
         {
             if (depth >= k_BlankDepth) return;
@@ -115,10 +115,11 @@ namespace UnityEngine.SceneManagement
                         }
                     }
                 }
-                else if (Engine.IsSerializableClass(ft) && !ft.IsValueType)
+                else if (Engine.IsSerializableClass(ft))
                 {
                     if (value == null) f.SetValue(target, value = JsonUtility.Defaults(ft));
                     Fill(value, owner, depth, nest + 1);
+                    if (ft.IsValueType) f.SetValue(target, value);
                 }
             }
         }
