@@ -11,13 +11,6 @@ public class Cards : ScriptableObject
 {
     public List<Card> cards;
 
-    private void OnEnable()
-    {
-        // The card art's sprites are named after their cards ("SPADES_ACE", "Joker"), which the
-        // tutorial's lookups rely on; blank placeholder sprites get the same names.
-        cards.ForEach(card => card.image.name = card.StringCard.Replace(' ', '_'));
-    }
-
     public Card GetCard(string cardString)
     {
         return cards.Find(x => x.StringCard == cardString.Trim());

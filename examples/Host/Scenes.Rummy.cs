@@ -1,6 +1,7 @@
 /*
  * The Rummy scene and the Rummy tutorial.
  */
+using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -46,7 +47,50 @@ namespace Host
 
         static void RummyTutorial()
         {
-            Add<RummyTutorialController>("RummyTutorialController");
+            var cards = Resources.Load<Cards>("Cards");
+            cards.cards.ForEach(card => card.image.name = card.StringCard.Replace(' ', '_'));   // the card art's sprite names
+            var sorter = Add<TutorialCardSorter>("Hand");
+            sorter.cardsConfig = cards;
+            sorter.rummyConfig = Resources.Load<Rummy.RummyConfigs>("RummyConfigs");
+            sorter.cardGroupPrefab = Panel("CardGroup");
+            var label = Child<Transform>(sorter.cardGroupPrefab, "Label").gameObject;
+            Child<TextMeshProUGUI>(Child<Image>(label, "Label").gameObject, "Text (TMP)");
+            Child<HorizontalLayoutGroup>(sorter.cardGroupPrefab, "Cards");
+            sorter.defaultCard = Add<TutorialCardView>("Card", false);
+            CardFace(sorter.defaultCard);
+
+            var tutorial = Add<RummyTutorialController>("RummyTutorialController");
+            tutorial.playerPlace = new[] { "You", "Asha", "Ravi" }.Select(name => new userDetail { userName = name }).ToList();
+            tutorial.otherPlayersIndex = new List<int> { 1, 2 };
+            tutorial.jokerCardStr = "HEARTS CARD_7";
+            tutorial.initialOwnCard = "SPADES CARD_2,SPADES CARD_3,SPADES CARD_8,SPADES CARD_10,SPADES JACK|"
+                + "HEARTS CARD_2,HEARTS CARD_5,HEARTS CARD_10,HEARTS KING|DIAMONDS CARD_10,DIAMONDS KING|CLUBS CARD_2,CLUBS CARD_7";
+            tutorial.stepInfoMessage = new List<string>
+            {
+                "You are dealt 13 cards. Make valid groups and declare to win.",
+                "Tap the discard pile to take the Ace of Spades.",
+                "Select the Ace, 2 and 3 of Spades and tap Group.",
+                "A pure sequence: consecutive cards of one suit, no joker.",
+                "Select 8, 7 of Clubs, 10 and Jack of Spades and tap Group.",
+                "A sequence may use a joker for a missing card.",
+                "Select the 2 of Hearts and discard it.",
+                "Your opponent takes a card and discards one.",
+                "Tap the closed deck to take a card.",
+                "The card goes into your hand.",
+                "Select the three Kings and tap Group.",
+                "A set: cards of one rank in different suits.",
+                "Select the 5 of Hearts and discard it.",
+                "Your opponent takes a card and discards one.",
+                "Tap the discard pile to take the 10 of Clubs.",
+                "Select the three 10s and tap Group.",
+                "Your groups are valid: you can declare.",
+                "Select the 2 of Clubs and tap Declare.",
+            };
+            tutorial.lstOfYellowDialogMessage = new[] { "Pure Sequence", "Sequence", "Set", "Ready to declare" }
+                .Select(title => new yellowDialogMessages { TitleString = title, DetailString = "Tap Next to go on." }).ToList();
+            tutorial.infoPanel = Panel("InfoPanel");
+            tutorial.infoText = Child<TextMeshProUGUI>(tutorial.infoPanel, "Info");
+            tutorial.GameCompleteDialog = Panel("GameComplete");
             Dialogs();
         }
     }

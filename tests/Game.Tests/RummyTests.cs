@@ -292,5 +292,89 @@ namespace Game.Tests
             manager.SiftPositions(1, 3);
             Assert.Equal(new[] { 2, 3, 4, 0, 1 }, manager.slots.Select(s => s.actualNumber));
         }
+
+        static RummyTutorialController Tutorial => Host.Commands.Active<RummyTutorialController>()[0];
+        static TutorialCardView InHand(string card) => TutorialCardSorter.Instance.getMyCardView(card.Replace(' ', '_'));
+        static void Do(string handler) => Play.Run("click RummyTutorialController." + handler);
+
+        static void AtStep(int step) => Play.Until(() => Tutorial.currentTutorialStep == step, "step " + step);
+
+        /// <summary>Taps each named card once it is the one the step lets the player tap.</summary>
+        static void Tap(params string[] cards)
+        {
+            foreach (var card in cards)
+            {
+                Play.Until(() => InHand(card)?.GetComponent<UnityEngine.UI.Image>().raycastTarget == true, card + " enabled");
+                Assert.Single(TutorialCardSorter.Instance.myCardsList, c => c.GetComponent<UnityEngine.UI.Image>().raycastTarget);
+                InHand(card).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                Do("OnCardClick");
+            }
+        }
+
+        static void Group(int nextStep)
+        {
+            Play.Frames(20);
+            Do("OnGroupClick");
+            AtStep(nextStep);
+            foreach (var group in TutorialCardSorter.Instance.cardGroupViewLst)
+            {
+                var cards = group.obj.GetComponentsInChildren<TutorialCardView>().Select(c => c.Card).ToList();
+                var joker = Tutorial.jokerCard;
+                var label = CardUtils.IsPureSequence(cards) ? "Pure Seq" : CardUtils.IsSequence(cards, joker) ? "Sequence"
+                    : CardUtils.IsSet(cards, joker) ? "Set" : "Invalid";
+                Assert.Equal(label, group.textDescription.text);
+            }
+        }
+
+        [Fact]
+        public void TutorialDealsTheOpeningHandAndShowsTheFirstStep()
+        {
+            Play.Start("RummyTutorial");
+            Play.Until(() => Shows("You are dealt 13 cards. Make valid groups and declare to win."), "the first step");
+            Assert.Equal(13, TutorialCardSorter.Instance.myCardsList.Count);
+            Assert.Equal("HEARTS CARD_7", Tutorial.currentJokerCard.StringCard);
+        }
+
+        [Fact]
+        public void TutorialAcceptsOnlyEachStepsActionToTheEndThenLeaves()
+        {
+            Play.Start("RummyTutorial");
+            AtStep(2);
+            Do("OnGroupClick");
+            Do("OnCloseCardClick");
+            Do("OnCardClick");
+            Do("OnDiscardPileClick");
+            AtStep(3);
+            Do("OnDiscardPileClick");
+            Assert.Equal(3, Tutorial.currentTutorialStep);
+            Tap("SPADES ACE", "SPADES CARD_2", "SPADES CARD_3");
+            Group(4);
+            Do("OnNextButtonClick");
+            Tap("SPADES CARD_8", "CLUBS CARD_7", "SPADES CARD_10", "SPADES JACK");
+            Group(6);
+            Do("OnNextButtonClick");
+            Tap("HEARTS CARD_2");
+            Do("OnDiscardPileClick");
+            AtStep(9);
+            Do("OnDiscardPileClick");
+            Assert.Equal(9, Tutorial.currentTutorialStep);
+            Do("OnCloseCardClick");
+            Tap("HEARTS KING", "DIAMONDS KING", "CLUBS KING");
+            Group(12);
+            Do("OnNextButtonClick");
+            Tap("HEARTS CARD_5");
+            Do("OnDiscardPileClick");
+            AtStep(15);
+            Do("OnDiscardPileClick");
+            Tap("DIAMONDS CARD_10", "HEARTS CARD_10", "CLUBS CARD_10");
+            Group(17);
+            Do("OnNextButtonClick");
+            Tap("CLUBS CARD_2");
+            Do("OnDeclareClick");
+            Play.Until(() => Tutorial.GameCompleteDialog.activeSelf, "the tutorial's end");
+
+            Do("OnBackToLobbyClick");
+            Assert.Equal("Dashboard", Scene);
+        }
     }
 }
