@@ -154,6 +154,7 @@ namespace Game.Tests
             Play.Until(() => Hand() == Cards13, "the dealt hand");
             Assert.False(Shows("Game will start in 5 seconds.."));
             Assert.Equal("Pure Seq,Sequence,Set,Sequence", Labels());
+            Assert.Same(C("HEARTS CARD_7").image, Contexts.sharedInstance.rummy.refs.Value.jokerCard.sprite);
         }
 
         [Fact]
