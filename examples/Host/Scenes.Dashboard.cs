@@ -33,7 +33,10 @@ namespace Host
             Add<UIPlayWithRobot>("UIPlayWithRobot");
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
                 Enumerable.Range(1, 4).Select(i => Add<TMP_InputField>("PlayerName" + i)).ToList();
-            Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
+            var rummy = Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
+            rummy.dropDownofAmount = Add<Dropdown>("RummyPoints");
+            rummy.dropDownofAmount.options = new[] { "10", "50", "100" }.Select(p => new Dropdown.OptionData(p)).ToList();
+            rummy.JoinOwnRoomUI = Add<JoinOwnRoomDialog>("RummyOwnRoom", false).gameObject;
         }
 
         /// <summary>The profile's texts, each binder on its own text, the picture, the Profile dialog and the picture pick.</summary>
