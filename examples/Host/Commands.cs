@@ -1,7 +1,7 @@
 /*
  * A user's taps, typed one a line: `click Type.Method [args]` calls that public handler on the
- * active object of that type (`click Type.field` taps the toggle or button in that field),
- * `type Type.field text` sets an input field's text, `show` prints the
+ * active object of that type (`click Type.field` taps the toggle or button in that field; `Type#n` is its n-th active object),
+ * `type Type.field text` sets an input field's text, `show` prints the sprites of the active images and the
  * active texts of the scene, `quit` ends.
  */
 using System;
@@ -82,6 +82,7 @@ namespace Host
         {
             return Active<UnityEngine.UI.Text>().Select(t => (t.gameObject.name, t.text))
                 .Concat(Active<TMPro.TMP_Text>().Select(t => (t.gameObject.name, t.text)))
+                .Concat(Active<UnityEngine.UI.Image>().Where(i => i.sprite).Select(i => (i.gameObject.name, text: i.sprite.name)))
                 .Where(t => !string.IsNullOrEmpty(t.text))
                 .Select(t => t.name + ": " + t.text).ToArray();
         }
@@ -94,11 +95,12 @@ namespace Host
         static (Component, string) Find(string target)
         {
             var dot = target.LastIndexOf('.');
-            var typeName = target.Substring(0, dot);
+            var typeName = target.Substring(0, dot).Split('#')[0];
+            var index = target.Substring(0, dot).Contains('#') ? int.Parse(target.Substring(0, dot).Split('#')[1]) : 0;
             var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null);
             var all = (Component[])typeof(Commands).GetMethod(nameof(Active)).MakeGenericMethod(type).Invoke(null, null);
             if (all.Length == 0) throw new InvalidOperationException("no active " + typeName);
-            return (all[0], target.Substring(dot + 1));
+            return (all[index], target.Substring(dot + 1));
         }
     }
 }

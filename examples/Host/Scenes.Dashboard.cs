@@ -24,7 +24,7 @@ namespace Host
             Add<UIPlayWithFriends>("UIPlayWithFriends");
             Add<UIPlayWithRobot>("UIPlayWithRobot");
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
-                Enumerable.Range(1, 4).Select(i => Add<TMP_InputField>("PlayerName" + i)).ToList();
+                Enumerable.Range(1, 4).Select(i => Add<CanvasGroup>("PlayerName" + i).gameObject.AddComponent<TMP_InputField>()).ToList();
             Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
         }
     }

@@ -200,6 +200,18 @@ namespace Offline
 			var diceNumber = ludoEntity.lastDiceNumber.Value;
 			var moveToken = playerTokens.Find(x => x.id == tokenNumber);
 			var hintData = moveToken.hintData;
+			moveToken.prevPosition = moveToken.position;
+			moveToken.position = hintData.position;
+			if (hintData.killTokenId != -1)
+			{
+				var killedPlayer = _contexts.ludo.GetEntityWithPlayerId(hintData.killPlayerId);
+				var killedToken = killedPlayer.tokens.Value.Find(x => x.id == hintData.killTokenId);
+				killedToken.delayCount = moveToken.position - moveToken.prevPosition;
+				killedToken.prevPosition = killedToken.position;
+				killedToken.position = 0;
+				killedToken.move = true;
+				killedPlayer.ReplaceTokens(killedPlayer.tokens.Value);
+			}
 
 			// Check winner
 			if (playerTokens.All(x => x.position == 57))
