@@ -47,6 +47,8 @@ namespace Host
             ResultDialog();
             Add<Ludo.InputManager>("InputManager");
             Add<EmojiManager>("EmojiManager");
+            Add<ParticleManager>("ParticleManager");
+            Resources.Load<GameConstants>("GameConstants");
             Dialogs();
         }
 

@@ -1,0 +1,138 @@
+using System.Linq;
+using Sfs2X.Entities.Data;
+using Sfs2X.Entities.Variables;
+using SmartFoxServer.StandIn;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>Online Ludo: the test plays the SmartFox server, which has no Ludo rules.</summary>
+    public class LudoOnlineTests
+    {
+        static SfsServer Server => Host.Player.SmartFox;
+
+        static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
+
+        static ServerUser LoginToDashboard(string name)
+        {
+            Host.Player.Backend.AddUser("token-" + name);
+            Firebase.Auth.FirebaseAuth.AnonymousUserId = name;
+            Play.Start("Login");
+            Play.Run("type LoginInputController.guestNameInputField Sam");
+            Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
+            Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
+            var profile = new SFSObject(); // as the server's profile variable binds it
+            profile.PutInt("mainWallet", 100);
+            ProfileData.Bind(profile);
+            return Server.GetUser("token-" + name);
+        }
+
+        static ExtensionCall Request(string cmd) =>
+            Server.ExtensionRequests.LastOrDefault(call => call.Cmd == cmd);
+
+        [Fact]
+        public void PublicTableChecksTheWalletJoinsAndSetsTheCharacter()
+        {
+            var user = LoginToDashboard("ludo-public");
+            Host.Player.Backend.SetResponse("offer/join_table_offer", "{\"status\":1,\"data\":[" +
+                "{\"room_fee\":10,\"offer_amount\":0,\"cut_off_price\":10,\"offer_id\":\"\"}," +
+                "{\"room_fee\":500,\"offer_amount\":0,\"cut_off_price\":500,\"offer_id\":\"\"}]}");
+            GameData.PlayerCount = 2;
+            Play.Run("click UIPlayOnline.onShow True");
+            Play.Until(() => Shows("10"), "the entry fee");
+            Play.Run("click UIPlayOnline.OnAmountPlus");
+            Play.Run("click UIPlayOnline.PlayNowClick");
+            Assert.True(Shows("Not enough amount"));
+
+            Play.Run("click UIPlayOnline.OnAmountMinus");
+            Play.Run("click UIPlayOnline.PlayNowClick");
+            Play.Until(() => Request("req::join::ludo") != null, "the join request");
+            Assert.Equal("Ludo", SceneManager.GetActiveScene().name);
+            Assert.Equal(10, Request("req::join::ludo").Params.GetInt("boot_amount"));
+            Assert.Equal(2, Request("req::join::ludo").Params.GetInt("max_players"));
+
+            var room = Server.CreateRoom("ludo-public-room", "ludo", true, 2);
+            Server.JoinRoom(user, room);
+            Play.Until(() => user.Variables.ContainsKey("characterName"), "the character variable");
+            Assert.Equal("Boy", user.Variables["characterName"].GetStringValue());
+        }
+    
+
+        /// <summary>A logged-in user seated alone at a public table of two, character and slot set.</summary>
+        static (ServerUser, ServerRoom) Seated(string name)
+        {
+            var user = LoginToDashboard(name);
+            GameData.PlayOnline(2, 10);
+            SceneManager.LoadScene("Ludo");
+            Play.Until(() => Request("req::join::ludo") != null && Contexts.sharedInstance.ludo.hasLudoSlots, "the join request");
+            var room = Server.CreateRoom(name + "-room", "ludo", true, 2);
+            Server.JoinRoom(user, room);
+            Play.Until(() => user.Variables.ContainsKey("characterName"), "the character variable");
+            Server.SetUserVariables(user, new SFSUserVariable("slot", 0), new SFSUserVariable("isActive", true));
+            Play.Frames(3);
+            return (user, room);
+        }
+
+        static void Notify(ServerRoom room, string state, int time = 0)
+        {
+            var data = new SFSObject();
+            data.PutUtfString("game-state", state);
+            data.PutInt("time", time);
+            data.PutInt("boot", 10);
+            data.PutBool("game_over", true);
+            Server.Send("notification", data, room);
+            Play.Frames(3);
+        }
+
+        static LudoEntity Me => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(Server.Users.Last().Name);
+
+        [Fact]
+        public void GameStatesDriveCountdownBootPotAndWaitingPanel()
+        {
+            var (user, room) = Seated("ludo-states");
+            var refs = Contexts.sharedInstance.ludo.teenPattiRefs.value;
+            Server.SetRoomVariables(room, new SFSRoomVariable("gameState", "CountDown"), new SFSRoomVariable("time", 5));
+            Notify(room, "CountDown", 5);
+            Assert.True(Shows("Game will start in 5 seconds.."));
+            Notify(room, "CollectBootAmount");
+            Assert.Contains(Host.Commands.Active<CoinsParticle>(), p => p != null);
+            Server.SetRoomVariables(room, new SFSRoomVariable("gameState", "Running"), new SFSRoomVariable("amount", 20));
+            Notify(room, "Running");
+            Play.Until(() => Shows("₹20"), "the pot");
+            Assert.False(refs.countDownView.panel.activeSelf);
+            Notify(room, "Stop");
+            Assert.True(refs.waitingForPlayerPanel.activeSelf);
+        }
+
+        [Fact]
+        public void UserVariablesDriveTheDiceAndTokensAndTapsSendControls()
+        {
+            var (user, room) = Seated("ludo-play");
+            var seat = Me.ludoPlayerView.value;
+            Server.SetUserVariables(user, new SFSUserVariable("turn", true), new SFSUserVariable("enableRoll", true));
+            Play.Frames(3);
+            seat.diceView.OnDiceClick();
+            Play.Until(() => Request("control.roll_dice") != null, "the roll request");
+            Assert.Equal(room, Request("control.roll_dice").Room);
+
+            var tokens = new SFSArray();
+            for (var i = 0; i < 4; i++)
+            {
+                var token = new SFSObject();
+                token.PutInt("id", i);
+                token.PutInt("position", i == 1 ? 5 : 0);
+                token.PutBool("hint", i < 2);
+                tokens.AddSFSObject(token);
+            }
+            Server.SetUserVariables(user, new SFSUserVariable("lastDiceNumber", 6), new SFSUserVariable("rollDice", true),
+                new SFSUserVariable("tokens", tokens));
+            Play.Frames(40);
+            Assert.True(Shows("Dice6"));
+            Assert.True(seat.tokenViews[1].hintIndicator.activeSelf && !seat.tokenViews[2].hintIndicator.activeSelf);
+            seat.tokenViews[1].OnTokenClick();
+            Play.Until(() => Request("control.move_token") != null, "the move request");
+            Assert.Equal(1, Request("control.move_token").Params.GetInt("token_number"));
+        }
+    }
+}
