@@ -134,5 +134,29 @@ namespace Game.Tests
             Play.Until(() => Request("control.move_token") != null, "the move request");
             Assert.Equal(1, Request("control.move_token").Params.GetInt("token_number"));
         }
+    
+
+        [Fact]
+        public void ChatShowsOnTheSendersSeatTheWinShowsAndBackToLobbyLeaves()
+        {
+            var (user, room) = Seated("ludo-end");
+            Play.Run("type EmojiManager.inputMessage hi");
+            Play.Run("click EmojiManager.SendMessage");
+            Play.Until(() => Request("control.send_emoji") != null, "the emoji request");
+            Assert.Equal("hi", Request("control.send_emoji").Params.GetUtfString("text"));
+            var answer = new SFSObject();
+            answer.PutUtfString("username", user.Name);
+            answer.PutSFSObject("data", Request("control.send_emoji").Params);
+            Server.Send("send_emoji", answer, room);
+            Play.Frames(3);
+            Assert.True(Me.ludoPlayerView.value.messagePopup.activeSelf && Shows("hi"));
+
+            Server.SetUserVariables(user, new SFSUserVariable("lastWinningAmount", 18), new SFSUserVariable("winner", true));
+            Play.Until(() => Shows("₹18"), "the win dialog");
+
+            Play.Run("click Ludo.InputManager.OnBackToLobbyClick");
+            Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
+            Assert.DoesNotContain(user, room.Users);
+        }
     }
 }
