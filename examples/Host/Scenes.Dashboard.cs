@@ -21,7 +21,10 @@ namespace Host
         static void PlayScreens()
         {
             Add<UIPlayOnline>("UIPlayOnline");
-            Add<UIPlayWithFriends>("UIPlayWithFriends");
+            var entryAmount = Add<Dropdown>("EntryAmount");
+            entryAmount.options.Add(new Dropdown.OptionData("10"));
+            Add<UIPlayWithFriends>("UIPlayWithFriends").dropDownofAmount = entryAmount;
+            Add<JoinOwnRoomDialog>("JoinOwnRoomDialog");
             Add<UIPlayWithRobot>("UIPlayWithRobot");
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
                 Enumerable.Range(1, 4).Select(i => Add<CanvasGroup>("PlayerName" + i).gameObject.AddComponent<TMP_InputField>()).ToList();

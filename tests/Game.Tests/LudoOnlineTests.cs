@@ -158,5 +158,32 @@ namespace Game.Tests
             Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
             Assert.DoesNotContain(user, room.Users);
         }
+    
+
+        [Fact]
+        public void PrivateTableCreatedShowsItsCodeAndJoinsByCode()
+        {
+            var user = LoginToDashboard("ludo-private");
+            Host.Player.Backend.SetResponse("game/create_table",
+                "{\"status\":1,\"data\":{\"room\":\"r\",\"no_of_players\":\"2\",\"room_fee\":\"10\",\"code\":\"4242\"}}");
+            Play.Run("click UIPlayWithFriends.OnCreatePrivateTableClick");
+            Play.Until(() => Shows("4242"), "the room code");
+
+            Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
+            Assert.True(Shows("Enter private code!!"));
+            Play.Run("type UIPlayWithFriends.privateCodeInput abc");
+            Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
+            Assert.True(Shows("Enter valid private code!!"));
+            Play.Run("type UIPlayWithFriends.privateCodeInput 4242");
+            Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
+            Play.Until(() => Request("req::join::private") != null, "the private join request");
+            Assert.Equal("4242", Request("req::join::private").Params.GetUtfString("private_code"));
+            Assert.Equal(10, Request("req::join::private").Params.GetInt("boot_amount"));
+
+            var room = Server.CreateRoom("ludo-private-room", "ludo", true, 2);
+            Server.JoinRoom(user, room);
+            Server.SetUserVariables(user, new SFSUserVariable("imageUrl", ""));
+            Play.Until(() => Host.Commands.Active<UIWaitPrivateRoomPlayer>().Any(p => p.playerName.text == user.Name), "the waiting room");
+        }
     }
 }
