@@ -50,11 +50,14 @@ namespace Game.Tests
         [InlineData(4)]
         public void PlayWithRobotsSeatsTheHumanAndTheRobotsWithTokensAtHome(int count)
         {
+            ProfileData.Initialized = true; // as the Dashboard's profile binds it
+            ProfileData.DisplayName = "Sam";
             StartFromDashboard(count == 4 ? "click UIPlayWithRobot.FourPlayerToggle True" : "",
                 "click UIPlayWithRobot.OnPlayButtonClick");
             var players = Contexts.sharedInstance.ludo.GetEntities(LudoMatcher.Player);
             Assert.Equal(count, players.Length);
             Assert.Equal(new[] { "0" }, players.Where(p => p.isPlayerSelf && !p.isRobot).Select(p => p.playerId.Value));
+            Assert.Equal("Sam", Player("0").playerName.value);
             Assert.All(players.Where(p => p.isRobot), p => Assert.Equal("Robot", p.playerName.value));
             Assert.All(players, p => Assert.All(p.tokens.Value, t => Assert.Equal(0, t.position)));
             Assert.Equal(count, Host.Commands.ActiveTexts().Count(t => t.StartsWith("Name: ")));
