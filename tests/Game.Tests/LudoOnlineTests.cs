@@ -14,14 +14,14 @@ namespace Game.Tests
 
         static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
 
-        static ServerUser LoginToDashboard(string name)
+        static ServerUser LoginToDashboard(string name, string scene = "Dashboard")
         {
             Host.Player.Backend.AddUser("token-" + name);
             Firebase.Auth.FirebaseAuth.AnonymousUserId = name;
             Play.Start("Login");
             Play.Run("type LoginInputController.guestNameInputField Sam");
             Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
-            Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
+            Play.Until(() => SceneManager.GetActiveScene().name == scene, scene);
             var profile = new SFSObject(); // as the server's profile variable binds it
             profile.PutInt("mainWallet", 100);
             ProfileData.Bind(profile);
@@ -184,6 +184,75 @@ namespace Game.Tests
             Server.JoinRoom(user, room);
             Server.SetUserVariables(user, new SFSUserVariable("imageUrl", ""));
             Play.Until(() => Host.Commands.Active<UIWaitPrivateRoomPlayer>().Any(p => p.playerName.text == user.Name), "the waiting room");
+        }
+    
+
+        [Fact]
+        public void LeavingChangingTablesAndSeatsThatGo()
+        {
+            var (user, room) = Seated("ludo-leave");
+            var client = new Sfs2X.SmartFox(); // a second player
+            client.Connect(new Sfs2X.Util.ConfigData { Host = Server.Host, Port = Server.Port, Zone = "Ludo" });
+            var login = new SFSObject();
+            login.PutUtfString("token", "token-ludo-other");
+            client.Send(new Sfs2X.Requests.LoginRequest("", "", "Ludo", login));
+            var other = Server.GetUser("token-ludo-other");
+            Server.JoinRoom(other, room);
+            var leaving = new SFSObject();
+            leaving.PutUtfString("username", other.Name);
+            foreach (var cmd in new[] { "user_left", "user_leaved" })
+            {
+                Server.SetUserVariables(other, new SFSUserVariable("slot", 1), new SFSUserVariable("characterName", "Boy"));
+                Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
+                var seat = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value;
+                Assert.True(Shows(other.Name) && seat.tokenViews[0].gameObject.activeSelf);
+                Server.Send(cmd, leaving, room);
+                Play.Until(() => !seat.tokenViews[0].gameObject.activeSelf, "the seat emptied by " + cmd);
+                Assert.Null(Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name));
+            }
+
+            Server.SetUserVariables(user, new SFSUserVariable("timeout", true));
+            Server.LeaveRoom(user, room);
+            Play.Until(() => Shows("Timeout"), "the timeout alert");
+
+            Server.ExtensionRequests.Clear();
+            Server.JoinRoom(user, room);
+            Play.Frames(3);
+            Play.Run("click Ludo.InputManager.OnChangeTable");
+            Play.Until(() => Request("req::join::ludo") != null, "a new table");
+            Assert.DoesNotContain(user, room.Users);
+
+            var error = new SFSObject();
+            error.PutUtfString("message", "Table closed");
+            error.PutBool("back_to_lobby", true);
+            Server.Send("error", error, user);
+            Play.Until(() => Shows("Table closed"), "the error toast");
+            Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the lobby");
+        }
+
+        [Fact]
+        public void AReconnectedUserReentersItsGameRoom()
+        {
+            var room = Server.CreateRoom("ludo-rejoin-room", "ludo", true, 2);
+            Server.RoomJoinedParams = user =>
+            {
+                user.Variables["slot"] = new SFSUserVariable("slot", 0);
+                user.Variables["characterName"] = new SFSUserVariable("characterName", "Boy");
+                user.Variables["displayName"] = new SFSUserVariable("displayName", "Rejoiner");
+                Server.JoinRoom(user, room);
+                var answer = new SFSObject();
+                answer.PutBool("rejoined", true);
+                return answer;
+            };
+            try
+            {
+                LoginToDashboard("ludo-rejoin", "Ludo");
+            }
+            finally
+            {
+                Server.RoomJoinedParams = null;
+            }
+            Play.Until(() => Shows("Rejoiner"), "the seat of the rejoined user");
         }
     }
 }
