@@ -95,6 +95,9 @@ namespace Game.Tests
             Server.SetRoomVariables(room, new SFSRoomVariable("gameState", "CountDown"), new SFSRoomVariable("time", 5));
             Notify(room, "CountDown", 5);
             Assert.True(Shows("Game will start in 5 seconds.."));
+            Server.SetRoomVariables(room, new SFSRoomVariable("time", 4));
+            Play.Frames(2);
+            Assert.True(Shows("Game will start in 4 seconds.."));
             Notify(room, "CollectBootAmount");
             Assert.Contains(Host.Commands.Active<CoinsParticle>(), p => p != null);
             Server.SetRoomVariables(room, new SFSRoomVariable("gameState", "Running"), new SFSRoomVariable("amount", 20));
