@@ -29,10 +29,14 @@ namespace Host
         static void PlayScreens()
         {
             Add<UIPlayOnline>("UIPlayOnline");
-            Add<UIPlayWithFriends>("UIPlayWithFriends");
+            var entryAmount = Add<Dropdown>("EntryAmount");
+            entryAmount.options.Add(new Dropdown.OptionData("10"));
+            var friends = Add<UIPlayWithFriends>("UIPlayWithFriends");
+            friends.dropDownofAmount = entryAmount;
+            friends.JoinOwnRoomUI = Add<JoinOwnRoomDialog>("OwnRoom", false).gameObject;
             Add<UIPlayWithRobot>("UIPlayWithRobot");
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
-                Enumerable.Range(1, 4).Select(i => Add<TMP_InputField>("PlayerName" + i)).ToList();
+                Enumerable.Range(1, 4).Select(i => Add<CanvasGroup>("PlayerName" + i).gameObject.AddComponent<TMP_InputField>()).ToList();
             var rummy = Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
             rummy.dropDownofAmount = Add<Dropdown>("RummyPoints");
             rummy.dropDownofAmount.options = new[] { "10", "50", "100" }.Select(p => new Dropdown.OptionData(p)).ToList();

@@ -77,6 +77,12 @@ namespace Backend
             lock (_responses) _responses[path.Trim('/')] = json;
         }
 
+        /// <summary>Forgets every stored answer, so each path answers as when nothing was stored.</summary>
+        public void ClearResponses()
+        {
+            lock (_responses) _responses.Clear();
+        }
+
         /// <summary>Makes the user with this ID token known, as firebase_signup does.</summary>
         public void AddUser(string token)
         {

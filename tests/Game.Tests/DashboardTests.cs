@@ -20,9 +20,9 @@ namespace Game.Tests
         void Enter(string id, bool stateAllowed = true)
         {
             Backend.AddUser("token-" + id);
-            Backend.SetResponse("check_state", stateAllowed ? "{\"status\":1,\"message\":\"\",\"data\":1}" : "{\"status\":0,\"message\":\"Not in your state\",\"data\":0}");
             FirebaseAuth.AnonymousUserId = id;
             Play.Start("Login");
+            Backend.SetResponse("check_state", stateAllowed ? "{\"status\":1,\"message\":\"\",\"data\":1}" : "{\"status\":0,\"message\":\"Not in your state\",\"data\":0}");
             Play.Run("type LoginInputController.guestNameInputField Sam");
             Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
@@ -258,7 +258,7 @@ namespace Game.Tests
             Play.Run("click SettingDialog.OnSoundEffectClick");
 
             Play.Run("click SettingDialog.OnLanguageValueChanged 1");
-            Play.Start("Dashboard");
+            Play.Start("Dashboard", keepData: true);
             Assert.Equal(1, Host.Commands.Active<SettingDialog>()[0].languageSelectionDropdown.value);
             Assert.StartsWith("खेल", Common.Language.LanguageManager.GetString("game_start_count_down"));
             Play.Run("click SettingDialog.OnLanguageValueChanged 0");

@@ -13,10 +13,11 @@ namespace Game.Tests
     {
         static string Scene => SceneManager.GetActiveScene().name;
 
-        static void LoginAsGuest(string userId)
+        static void LoginAsGuest(string userId, string appVersion = null)
         {
             FirebaseAuth.AnonymousUserId = userId;
             Play.Start("Login");
+            if (appVersion != null) Host.Player.Backend.SetResponse("app_version", appVersion);
             Play.Run("type LoginInputController.guestNameInputField Sam");
             Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
         }
@@ -103,16 +104,12 @@ namespace Game.Tests
         [Fact]
         public void VersionAndMaintenanceGates()
         {
-            var backend = Host.Player.Backend;
-            backend.SetResponse("app_version", AppVersion("\"version_code_android\":1", "\"version_code_android\":2"));
-            LoginAsGuest("guest-update");
+            LoginAsGuest("guest-update", AppVersion("\"version_code_android\":1", "\"version_code_android\":2"));
             Play.Until(() => Host.Commands.Active<LoginManager>()[0].VersionUI.activeSelf, "the update panel");
 
-            backend.SetResponse("app_version", AppVersion("\"undermaintenance\":\"N\"", "\"undermaintenance\":\"Y\"")
+            LoginAsGuest("guest-maintenance", AppVersion("\"undermaintenance\":\"N\"", "\"undermaintenance\":\"Y\"")
                 .Replace("\"note\":\"\"", "\"note\":\"Back at noon\""));
-            LoginAsGuest("guest-maintenance");
             Play.Until(() => Shows("Back at noon"), "the maintenance note");
-            backend.SetResponse("app_version", Backend.BackendServer.DefaultAppVersionJson);
 
             FirebaseRemoteConfig.RemoteValues["latest_release"] = "9.0.0";
             FirebaseRemoteConfig.RemoteValues["update_message"] = "Please update";

@@ -4,6 +4,7 @@
  */
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -16,19 +17,27 @@ namespace Game.Tests
     {
         static readonly StringWriter Log = new StringWriter();
 
+        static int _installs;
+
         static Play()
         {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",
-                Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId));
             Console.SetOut(TextWriter.Synchronized(Log));
         }
 
-        /// <summary>Starts over from the named scene, with empty contexts and an empty log.</summary>
-        public static void Start(string scene)
+        /// <summary>Starts over from the named scene, as a fresh install (unless keepData: the same
+        /// PlayerPrefs): empty contexts, online, no profile, no stored backend answers, an empty log.</summary>
+        public static void Start(string scene, bool keepData = false)
         {
+            if (!keepData || _installs == 0)
+                Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH",
+                    Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId, (++_installs).ToString()));
             PlayerLoop.Reset();
             Firebase.Auth.FirebaseAuth.DefaultInstance.SignOut();
             Contexts.sharedInstance = new Contexts();
+            NetworkEntityService.Singleton.Initialize(Contexts.sharedInstance, false);
+            Host.Player.Backend.ClearResponses();
+            foreach (var field in typeof(ProfileData).GetFields(BindingFlags.Public | BindingFlags.Static))
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
             lock (Log) Log.GetStringBuilder().Clear();
             Host.Player.Start(scene);
             Frames(5);
