@@ -557,6 +557,7 @@ public class AuthManager : Singleton<AuthManager>
             FB.LogOut();
         if (_auth.CurrentUser.ProviderData.ToList().Exists(info => info.ProviderId.Contains("google.com")))
             GoogleSignIn.DefaultInstance.SignOut();
+        _isLinkAccount = false;
         _auth.SignOut();
     }
 

@@ -238,6 +238,8 @@ namespace Game.Tests
             Play.Until(() => AuthManager.Instance.HasAppleProvider, "the Apple link");
             Play.Run("click ProfileDialog.OnLogoutClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Login", "Login");
+            Play.Frames(5);
+            Assert.Null(AuthManager.Instance.CurrentUser);
             Enter("dash-link2");
             Play.Run("click SettingDialog.OnLogoutClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Login", "Login");
@@ -246,7 +248,6 @@ namespace Game.Tests
         [Fact]
         public void SettingsMusicSoundAndLanguage()
         {
-            PlayerPrefs.SetInt("pref::is::music::on", 1);
             Enter("dash-settings");
             var music = Host.Commands.Active<DashboardController>()[0].musicAudioSource;
             Play.Run("click SettingDialog.OnMusicClick");
