@@ -1,7 +1,7 @@
 /*
  * Generic extension helpers: picking the item whose key wins a pairwise test (MaxBy builds on
  * this), enum description lookup, a random pick, destroying children, half-second DOTween slides,
- * fixed text colours and a world-space rectangle overlap test. None of them keeps state, so they
+ * fixed text colours, a unix-seconds date parse and a world-space rectangle overlap test. None of them keeps state, so they
  * can be called in any order.
  */
 using System;
@@ -173,7 +173,10 @@ public static class Extensions
     {
         text.color = new Color(0.7764706f, 0.5058824f, 0.08627451f);
     }
-    public static DateTime FromUnixTime(this string unixSeconds) => DateTimeOffset.FromUnixTimeSeconds(long.Parse(unixSeconds)).LocalDateTime;
+    public static DateTime FromUnixTime(this string unixSeconds)
+    {
+        return DateTimeOffset.FromUnixTimeSeconds(long.Parse(unixSeconds)).LocalDateTime;
+    }
     public static bool RectOverlaps(this RectTransform rectTrans1, RectTransform rectTrans2)
     {
         // Corner 0 is bottom-left and corner 2 is top-right, so one array serves both rects.

@@ -1,7 +1,6 @@
 /*
- * Components of the Network context. Variable components pair a name with a value, message
- * components pair a CommandType with a payload, and sender components hold only the CommandType.
- * The rest carry single server values.
+ * Components of the Network context. Message components pair a CommandType with a payload, and
+ * sender components hold only the CommandType.
  */
 using Entitas;
 

@@ -12,9 +12,9 @@ public abstract class Singleton : MonoBehaviour
     }
 }
 
-/*
- * One instance of T, set by its Awake and kept across scenes; a later copy destroys itself.
- */
+/// <summary>
+/// One instance of T, set by its Awake and kept across scenes; a later copy destroys itself.
+/// </summary>
 public abstract class Singleton<T> : Singleton where T : MonoBehaviour
 {
     public static T Instance { get; private set; }

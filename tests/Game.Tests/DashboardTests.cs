@@ -22,6 +22,8 @@ namespace Game.Tests
             Backend.AddUser("token-" + id);
             FirebaseAuth.AnonymousUserId = id;
             Play.Start("Login");
+            Backend.SetResponse("app_version", global::Backend.BackendServer.DefaultAppVersionJson
+                .Replace("\"rummy_guide_link\":\"\"", "\"rummy_guide_link\":\"https://www.example.com/guide\""));
             Backend.SetResponse("check_state", stateAllowed ? "{\"status\":1,\"message\":\"\",\"data\":1}" : "{\"status\":0,\"message\":\"Not in your state\",\"data\":0}");
             Play.Run("type LoginInputController.guestNameInputField Sam");
             Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
@@ -256,13 +258,11 @@ namespace Game.Tests
             Assert.Equal(0.5f, music.volume);
             Play.Run("click SettingDialog.OnSoundEffectClick");
             Assert.True(Shows("soundEffectsText", "Sound Effects On"));
-            Play.Run("click SettingDialog.OnSoundEffectClick");
 
             Play.Run("click SettingDialog.OnLanguageValueChanged 1");
             Play.Start("Dashboard", keepData: true);
             Assert.Equal(1, Host.Commands.Active<SettingDialog>()[0].languageSelectionDropdown.value);
             Assert.StartsWith("खेल", Common.Language.LanguageManager.GetString("game_start_count_down"));
-            Play.Run("click SettingDialog.OnLanguageValueChanged 0");
         }
 
         [Fact]
@@ -290,7 +290,7 @@ namespace Game.Tests
             }
             foreach (var (button, url) in new[] {
                 ("WhatsAppSupport", "https://api.whatsapp.com/send?phone=910000000000&"), ("TollFree", "tel://18000000000"),
-                ("OpenInstagram", "https://www.instagram.com/example"), ("RummyGuide", "") })
+                ("OpenInstagram", "https://www.instagram.com/example"), ("RummyGuide", "https://www.example.com/guide") })
             {
                 Named<Button>(button).onClick.Invoke();
                 Assert.StartsWith(url, Application.lastOpenedURL);

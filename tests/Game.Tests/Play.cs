@@ -25,7 +25,7 @@ namespace Game.Tests
         }
 
         /// <summary>Starts over from the named scene, as a fresh install (unless keepData: the same
-        /// PlayerPrefs): empty contexts, online, no profile, no stored backend answers, an empty log.</summary>
+        /// PlayerPrefs): empty contexts, online, no profile, no stored backend answers nor recorded requests, an empty log.</summary>
         public static void Start(string scene, bool keepData = false)
         {
             if (!keepData || _installs == 0)
@@ -36,6 +36,7 @@ namespace Game.Tests
             Contexts.sharedInstance = new Contexts();
             NetworkEntityService.Singleton.Initialize(Contexts.sharedInstance, false);
             Host.Player.Backend.ClearResponses();
+            Host.Player.SmartFox.ExtensionRequests.Clear();
             foreach (var field in typeof(ProfileData).GetFields(BindingFlags.Public | BindingFlags.Static))
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
             lock (Log) Log.GetStringBuilder().Clear();
