@@ -1,6 +1,6 @@
 // Stand-in for the Sign in with Apple Unity plug-in: supported only when a test sets
 // IsCurrentPlatformSupported; a login is queued and its callback runs in the next Update(), with an
-// identity token TestUser (UTF-8 bytes), or with an error when a test sets TestError.
+// identity token TestUser (UTF-8 bytes).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -64,10 +64,9 @@ namespace AppleAuth
 
     public class AppleAuthManager : IAppleAuthManager
     {
-        /// <summary>Test hooks: platform support (false, as off Apple devices); the Apple user; an error text that fails logins.</summary>
+        /// <summary>Test hooks: platform support (false, as off Apple devices); the Apple user.</summary>
         public static bool IsCurrentPlatformSupported { get; set; }
         public static string TestUser = "apple-user-1";
-        public static string TestError;
 
         private readonly Queue<Action> _pending = new Queue<Action>();
 
@@ -75,13 +74,6 @@ namespace AppleAuth
 
         public void LoginWithAppleId(AppleAuthLoginArgs loginArgs, Action<ICredential> successCallback, Action<IAppleError> errorCallback)
         {
-            if (TestError != null)
-            {
-                var error = new AppleError { LocalizedDescription = TestError };
-                _pending.Enqueue(() => errorCallback(error));
-                return;
-            }
-
             var credential = new AppleIdCredential
             {
                 IdentityToken = Encoding.UTF8.GetBytes(TestUser),
@@ -99,11 +91,6 @@ namespace AppleAuth
         {
             public byte[] IdentityToken { get; set; }
             public byte[] AuthorizationCode { get; set; }
-        }
-
-        private sealed class AppleError : IAppleError
-        {
-            public string LocalizedDescription { get; set; }
         }
     }
 }

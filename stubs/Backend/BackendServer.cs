@@ -13,10 +13,8 @@ namespace Backend
 {
     public class RecordedRequest
     {
-        public string Method;
         /// <summary>The URL path, such as "/api/firebase_login".</summary>
         public string Path;
-        public string Body;
         /// <summary>The bearer token of the Authorization header, or null.</summary>
         public string Token;
         /// <summary>Fields of a urlencoded or multipart body (a file field holds its file name).</summary>
@@ -53,8 +51,6 @@ namespace Backend
 
         /// <summary>The listening prefix, such as "http://127.0.0.1:5123/".</summary>
         public string Prefix { get; private set; }
-
-        public void Start(int port) => Start("http://127.0.0.1:" + port + "/");
 
         public void Start(string prefix)
         {
@@ -129,9 +125,7 @@ namespace Backend
             var auth = request.Headers["Authorization"];
             var recorded = new RecordedRequest
             {
-                Method = request.HttpMethod,
                 Path = request.Url.AbsolutePath,
-                Body = body,
                 Token = auth != null && auth.StartsWith("Bearer ") ? auth.Substring(7) : null,
                 Form = ParseForm(request.ContentType, body)
             };

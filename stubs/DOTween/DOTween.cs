@@ -87,7 +87,7 @@ namespace DG.Tweening
 
     public abstract class Tweener : Tween
     {
-        internal abstract void SetFrom(float value, bool setImmediately, bool isRelative);
+        internal abstract void SetFrom(float value, bool setImmediately);
     }
 
     // A tween of one value of type T between a start and an end value.
@@ -97,14 +97,13 @@ namespace DG.Tweening
         readonly DOSetter<T> setter;
         readonly Func<T, T, float, T> lerp;
         readonly Func<float, T> fromFloat;
-        readonly Func<T, T, T> add;
         readonly T end;
         T start;
         bool started;
         bool hasFrom;
 
         internal ValueTweener(object target, Func<T> getter, DOSetter<T> setter, T end, float duration,
-            Func<T, T, float, T> lerp, Func<float, T> fromFloat, Func<T, T, T> add)
+            Func<T, T, float, T> lerp, Func<float, T> fromFloat)
         {
             this.target = target;
             this.getter = getter;
@@ -113,7 +112,6 @@ namespace DG.Tweening
             this.duration = duration;
             this.lerp = lerp;
             this.fromFloat = fromFloat;
-            this.add = add;
         }
 
         internal void SetStart(T value)
@@ -122,10 +120,9 @@ namespace DG.Tweening
             hasFrom = true;
         }
 
-        internal override void SetFrom(float value, bool setImmediately, bool isRelative)
+        internal override void SetFrom(float value, bool setImmediately)
         {
             var from = fromFloat(value);
-            if (isRelative) from = add(getter(), from);
             SetStart(from);
             if (setImmediately && !TargetDestroyed) setter(from);
         }
@@ -196,7 +193,7 @@ namespace DG.Tweening
         public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
         {
             var t = new ValueTweener<float>(null, () => startValue, setter, endValue, duration,
-                (a, b, p) => a + (b - a) * p, f => f, (a, b) => a + b);
+                (a, b, p) => a + (b - a) * p, f => f);
             t.SetStart(startValue);
             return t;
         }

@@ -29,10 +29,10 @@ namespace DG.Tweening
             return t;
         }
 
-        // The tween starts from fromValue (the current value plus it when isRelative) and ends at its end value.
-        public static Tweener From(this Tweener t, float fromValue, bool setImmediately = true, bool isRelative = false)
+        // The tween starts from fromValue and ends at its end value.
+        public static Tweener From(this Tweener t, float fromValue, bool setImmediately = true)
         {
-            t.SetFrom(fromValue, setImmediately, isRelative);
+            t.SetFrom(fromValue, setImmediately);
             return t;
         }
 

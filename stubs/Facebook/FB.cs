@@ -1,6 +1,5 @@
 // Stand-in for the Facebook Unity SDK (Facebook.Unity): Init succeeds; login gives an access token
-// for TestUser (its TokenString is TestUser too) unless a test sets TestCancel, which leaves no
-// token and also cancels shares. Callbacks run inside the call.
+// for TestUser (its TokenString is TestUser too); nothing is cancelled. Callbacks run inside the call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +26,7 @@ namespace Facebook.Unity
 
     internal sealed class Result : ILoginResult, IShareResult
     {
-        public bool Cancelled { get; set; }
+        public bool Cancelled => false;
     }
 
     public class AccessToken
@@ -41,9 +40,8 @@ namespace Facebook.Unity
 
     public static class FB
     {
-        /// <summary>Test hooks: the Facebook user who logs in; cancel logins and shares.</summary>
+        /// <summary>Test hook: the Facebook user who logs in.</summary>
         public static string TestUser = "facebook-user-1";
-        public static bool TestCancel;
 
         public static bool IsInitialized { get; private set; }
 
@@ -59,13 +57,13 @@ namespace Facebook.Unity
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
-            AccessToken.CurrentAccessToken = TestCancel ? null : new AccessToken
+            AccessToken.CurrentAccessToken = new AccessToken
             {
                 UserId = TestUser,
                 TokenString = TestUser,
                 Permissions = (permissions ?? Enumerable.Empty<string>()).ToList()
             };
-            callback?.Invoke(new Result { Cancelled = TestCancel });
+            callback?.Invoke(new Result());
         }
 
         public static void LogOut() => AccessToken.CurrentAccessToken = null;
@@ -74,7 +72,7 @@ namespace Facebook.Unity
             Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
         {
             Debug.Log("Facebook stand-in: ShareLink " + contentTitle + ": " + contentDescription);
-            callback?.Invoke(new Result { Cancelled = TestCancel });
+            callback?.Invoke(new Result());
         }
     }
 }

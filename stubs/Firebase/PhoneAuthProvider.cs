@@ -18,9 +18,6 @@ namespace Firebase.Auth
         public delegate void CodeSent(string verificationId, ForceResendingToken forceResendingToken);
         public delegate void CodeAutoRetrievalTimeOut(string verificationId);
 
-        /// <summary>Test hook: the last code sent.</summary>
-        public static string LastCode;
-
         private static readonly Dictionary<string, (string phone, string code)> Sent =
             new Dictionary<string, (string, string)>();
         private static readonly System.Random Random = new System.Random();
@@ -49,7 +46,6 @@ namespace Firebase.Auth
             lock (Random) code = Random.Next(0, 1000000).ToString("D6");
             var verificationId = "verification-" + (Sent.Count + 1);
             Sent[verificationId] = (phone, code);
-            LastCode = code;
             Debug.Log("Firebase stand-in: verification code for " + phone + " is " + code);
             codeSent(verificationId, new ForceResendingToken());
         }

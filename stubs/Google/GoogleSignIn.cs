@@ -1,7 +1,5 @@
 // Stand-in for the Google Sign-In Unity plug-in: SignIn completes at once with a user whose IdToken
-// is TestUser, or is canceled or faulted when a test sets TestCancel or TestFail.
-using System;
-using System.Threading;
+// is TestUser.
 using System.Threading.Tasks;
 using UnityEngine;
 
@@ -21,10 +19,8 @@ namespace Google
 
     public class GoogleSignIn
     {
-        /// <summary>Test hooks: the signed-in user's IdToken; cancel or fail the next sign-ins.</summary>
+        /// <summary>Test hook: the signed-in user's IdToken.</summary>
         public static string TestUser = "google-user-1";
-        public static bool TestCancel;
-        public static bool TestFail;
 
         private static GoogleSignIn _default;
 
@@ -32,12 +28,7 @@ namespace Google
 
         public static GoogleSignIn DefaultInstance => _default ??= new GoogleSignIn();
 
-        public Task<GoogleSignInUser> SignIn()
-        {
-            if (TestCancel) return Task.FromCanceled<GoogleSignInUser>(new CancellationToken(true));
-            if (TestFail) return Task.FromException<GoogleSignInUser>(new Exception("Google stand-in: sign-in failed"));
-            return Task.FromResult(new GoogleSignInUser { IdToken = TestUser });
-        }
+        public Task<GoogleSignInUser> SignIn() => Task.FromResult(new GoogleSignInUser { IdToken = TestUser });
 
         public void SignOut() => Debug.Log("Google stand-in: SignOut");
     }

@@ -25,6 +25,6 @@ public static class NativeGallery
     {
         Debug.Log($"NativeGallery.LoadImageAtPath {imagePath} maxSize={maxSize}");
         if (string.IsNullOrEmpty(imagePath) || !File.Exists(imagePath)) return null;
-        return new Texture2D(2, 2);
+        return new Texture2D();
     }
 }

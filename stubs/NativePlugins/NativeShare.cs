@@ -1,4 +1,4 @@
-// Stand-in for the NativeShare plug-in: logs each share, records the last one in public statics and
+// Stand-in for the NativeShare plug-in: logs each share, records the last one's text in LastText and
 // answers its callback with Shared. TargetExists answers from InstalledTargets, which a test fills.
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,9 +12,8 @@ public class NativeShare
     // Package names that TargetExists finds (none by default).
     public static readonly List<string> InstalledTargets = new List<string>();
 
-    // The last share made.
-    public static string LastText, LastSubject, LastTitle;
-    public static List<string> LastTargets = new List<string>();
+    // The text of the last share made.
+    public static string LastText;
 
     string text, subject, title;
     readonly List<string> targets = new List<string>();
@@ -60,9 +59,6 @@ public class NativeShare
     public void Share()
     {
         LastText = text;
-        LastSubject = subject;
-        LastTitle = title;
-        LastTargets = new List<string>(targets);
         Debug.Log($"NativeShare.Share title={title} subject={subject} targets={string.Join(",", targets)} text={text}");
         callback?.Invoke(ShareResult.Shared, targets.Count > 0 ? targets[0] : null);
     }

@@ -110,7 +110,7 @@ namespace Sfs2X
             var args = new Dictionary<string, object>();
             for (int i = 0; i + 1 < keysAndValues.Length; i += 2)
                 args[(string)keysAndValues[i]] = keysAndValues[i + 1];
-            var evt = new SFSEvent(type, args);
+            var evt = new SFSEvent(args);
             if (!listeners.TryGetValue(type, out List<EventListenerDelegate> list)) return;
             foreach (EventListenerDelegate listener in list.ToArray())
                 listener(evt);
@@ -181,9 +181,6 @@ namespace Sfs2X
             LastJoinedRoom = room;
             Dispatch(SFSEvent.ROOM_JOIN, "room", room);
         });
-
-        internal void ReceiveRoomJoinError(short code, string message) => Post(() =>
-            Dispatch(SFSEvent.ROOM_JOIN_ERROR, "errorMessage", message, "errorCode", code));
 
         internal void ReceiveRooms(List<RoomData> list) => Post(() => list.ForEach(r => SyncRoom(r)));
 

@@ -8,19 +8,17 @@ namespace SmartFoxServer.StandIn
 {
     public sealed class ServerUser
     {
-        internal ServerUser(int id, string name, string token, ISFSObject loginParams, SmartFox client)
+        internal ServerUser(int id, string name, string token, SmartFox client)
         {
             Id = id;
             Name = name;
             Token = token;
-            LoginParams = loginParams;
             Client = client;
         }
 
         public int Id { get; }
         public string Name { get; }
         public string Token { get; }
-        public ISFSObject LoginParams { get; }
         public List<ServerRoom> Rooms { get; } = new List<ServerRoom>();
         public List<string> Groups { get; } = new List<string>();
         public Dictionary<string, UserVariable> Variables { get; } = new Dictionary<string, UserVariable>();

@@ -36,12 +36,6 @@ namespace SmartFoxServer.StandIn
         public List<ServerUser> Users { get; } = new List<ServerUser>();
         public List<ExtensionCall> ExtensionRequests { get; } = new List<ExtensionCall>();
 
-        // Raised (after recording) for every extension request, on the sender's thread.
-        public event Action<ExtensionCall> ExtensionRequestReceived;
-
-        // The user name given to a login's token (the "token" of the LoginRequest's params).
-        public Func<string, string> UserNameForToken { get; set; } = token => token;
-
         // The params of the `room_joined` response sent after a login (null: {rejoined: false}).
         // Runs after the user joined The Lobby, so it may also put the user into a game room.
         public Func<ServerUser, SFSObject> RoomJoinedParams { get; set; }
@@ -79,11 +73,6 @@ namespace SmartFoxServer.StandIn
         public ServerUser GetUser(string name)
         {
             lock (gate) return Users.Find(u => u.Name == name);
-        }
-
-        public ServerRoom GetRoom(string name)
-        {
-            lock (gate) return Rooms.Find(r => r.Name == name);
         }
 
         public ServerRoom CreateRoom(string name, string groupId, bool isGame, int maxUsers, params RoomVariable[] variables)
@@ -190,12 +179,6 @@ namespace SmartFoxServer.StandIn
             lock (gate) user.Client.ReceivePingPong(lagValue);
         }
 
-        // ROOM_JOIN_ERROR with this code and message.
-        public void SendRoomJoinError(ServerUser user, short errorCode, string errorMessage)
-        {
-            lock (gate) user.Client.ReceiveRoomJoinError(errorCode, errorMessage);
-        }
-
         // Drops the user's connection: it leaves its rooms (USER_EXIT_ROOM to the others) and its
         // client gets CONNECTION_LOST with this reason ("idle", "kick", "ban", "unknown").
         public void Drop(ServerUser user, string reason)
@@ -250,9 +233,7 @@ namespace SmartFoxServer.StandIn
                 switch (request)
                 {
                     case ExtensionRequest r:
-                        var call = new ExtensionCall(r.Command, r.Params, r.Room == null ? null : Rooms.Find(x => x.Id == r.Room.Id), user);
-                        ExtensionRequests.Add(call);
-                        ExtensionRequestReceived?.Invoke(call);
+                        ExtensionRequests.Add(new ExtensionCall(r.Command, r.Params, r.Room == null ? null : Rooms.Find(x => x.Id == r.Room.Id), user));
                         break;
                     case LeaveRoomRequest r:
                         ServerRoom room = r.Room == null ? null : Rooms.Find(x => x.Id == r.Room.Id);
@@ -278,13 +259,14 @@ namespace SmartFoxServer.StandIn
                 client.ReceiveLoginError(code, refuseParams, "Login refused (error code " + code + ")");
                 return;
             }
+            // The user name is the token (the "token" of the LoginRequest's params).
             string token = request.Params?.GetUtfString("token");
-            string name = UserNameForToken(token);
+            string name = token;
             if (string.IsNullOrEmpty(name)) name = string.IsNullOrEmpty(request.UserName) ? "Guest#" + nextUserId : request.UserName;
             ServerUser old = Users.Find(u => u.Name == name);
             if (old != null) Drop(old, "kick");
 
-            var user = new ServerUser(nextUserId++, name, token, request.Params, client);
+            var user = new ServerUser(nextUserId++, name, token, client);
             sessions[client] = user;
             Users.Add(user);
             user.Groups.Add(DefaultGroup);

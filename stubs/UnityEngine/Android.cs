@@ -1,7 +1,6 @@
 // Stand-in for Unity's Android bridge (AndroidJavaObject/AndroidJavaClass: calls do nothing and answer
-// defaults) and UnityEngine.Android.Permission (answers what a test set; requests are logged and recorded).
+// defaults) and UnityEngine.Android.Permission (answers what a test set; requests are logged).
 using System;
-using System.Collections.Generic;
 using System.Threading;
 
 namespace UnityEngine
@@ -56,9 +55,8 @@ namespace UnityEngine.Android
         public const string Camera = "android.permission.CAMERA";
         public const string CoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
 
-        // Stand-in only: the user's answer to every permission (tests set it), and the permissions asked for.
+        // Stand-in only: the user's answer to every permission (tests set it).
         public static bool userAuthorizes = true;
-        public static readonly List<string> requested = new List<string>();
 
         public static bool HasUserAuthorizedPermission(string permission) => userAuthorizes;
 
@@ -66,7 +64,6 @@ namespace UnityEngine.Android
         public static void RequestUserPermission(string permission, PermissionCallbacks callbacks)
         {
             Debug.Log("RequestUserPermission: " + permission);
-            requested.Add(permission);
             bool granted = userAuthorizes;
             SynchronizationContext context = SynchronizationContext.Current;
             if (callbacks == null) return;

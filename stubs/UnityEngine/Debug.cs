@@ -1,5 +1,5 @@
-// Stand-in for Unity's Debug: one line per message on standard output ("Warning: " and "Error: "
-// prefixes for warnings, errors and exceptions).
+// Stand-in for Unity's Debug: one line per message on standard output ("Error: " prefix for errors
+// and exceptions).
 using System;
 
 namespace UnityEngine
@@ -7,8 +7,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Write("", message);
-
-        public static void LogWarning(object message) => Write("Warning: ", message);
 
         public static void LogError(object message) => Write("Error: ", message);
 

@@ -63,22 +63,6 @@ namespace UnityEngine
                 lock (m_Queue) m_Queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
             }
 
-            public override void Send(SendOrPostCallback d, object state)
-            {
-                if (Thread.CurrentThread == s_FrameThread)
-                {
-                    d(state);
-                    return;
-                }
-                using (var done = new ManualResetEventSlim())
-                {
-                    Post(s => { try { d(s); } finally { done.Set(); } }, state);
-                    done.Wait();
-                }
-            }
-
-            public override SynchronizationContext CreateCopy() => this;
-
             internal void RunQueued()
             {
                 KeyValuePair<SendOrPostCallback, object>[] items;
@@ -106,7 +90,6 @@ namespace UnityEngine
         internal static bool s_InFrame;
         internal static long s_Frame;
         internal static double s_Time;
-        internal static double s_UnscaledTime;
         internal static float s_TimeScale = 1f;
         internal static string s_PendingScene;
         internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
@@ -116,7 +99,6 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();
         static readonly Dictionary<Type, List<FieldInfo>> s_Fields = new Dictionary<Type, List<FieldInfo>>();
         static FrameContext s_Context;
-        static Thread s_FrameThread;
         static readonly Type[] s_Bool = { typeof(bool) };
 
         internal static void Register(Object o)
@@ -141,7 +123,6 @@ namespace UnityEngine
         internal static void EnsureContext()
         {
             if (s_Context == null) s_Context = new FrameContext();
-            s_FrameThread = Thread.CurrentThread;
             if (SynchronizationContext.Current != s_Context) SynchronizationContext.SetSynchronizationContext(s_Context);
         }
 
@@ -155,12 +136,10 @@ namespace UnityEngine
             {
                 s_Frame++;
                 s_Time += Time.deltaTime;
-                s_UnscaledTime += Time.k_FrameSeconds;
                 RunStarts();
                 s_Context.RunQueued();
                 if (s_Frame == 1)
                 {
-                    foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb)) Call(mb, "OnApplicationPause", s_Bool, false);
                     foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb)) Call(mb, "OnApplicationFocus", s_Bool, true);
                 }
                 foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb)) Call(mb, "Update");
@@ -168,7 +147,6 @@ namespace UnityEngine
                 RunCoroutines(false);
                 try { PlayerLoop.RaiseUpdated(); }
                 catch (Exception e) { Debug.LogException(e); }
-                foreach (MonoBehaviour mb in Behaviours()) if (Runs(mb)) Call(mb, "LateUpdate");
                 RunCoroutines(true);
                 FlushDestroys();
             }
@@ -176,7 +154,6 @@ namespace UnityEngine
             {
                 s_InFrame = false;
             }
-            Input.EndFrame();
             if (s_PendingScene != null)
             {
                 string scene = s_PendingScene;
@@ -204,7 +181,7 @@ namespace UnityEngine
                     if (mb.m_Started || !mb.m_EnableCalled || mb.m_Destroyed || mb.m_PendingDestroy) continue;
                     mb.m_Started = true;
                     any = true;
-                    if (Call(mb, "Start") is IEnumerator routine) mb.StartCoroutine(routine);
+                    Call(mb, "Start");
                 }
                 if (!any) return;
             }
@@ -316,12 +293,6 @@ namespace UnityEngine
             return so;
         }
 
-        internal static void CallScriptableObjectStart(ScriptableObject so)
-        {
-            Call(so, "Awake");
-            Call(so, "OnEnable");
-        }
-
         // ---- destroying ----
 
         internal static void ScheduleDestroy(Object obj)
@@ -384,11 +355,7 @@ namespace UnityEngine
                 c.m_GameObject?.m_Components.Remove(c);
                 c.m_Destroyed = true;
             }
-            else
-            {
-                if (obj is ScriptableObject) Call(obj, "OnDestroy");
-                obj.m_Destroyed = true;
-            }
+            else obj.m_Destroyed = true;
         }
 
         static void DestroyTree(GameObject go)
@@ -420,7 +387,6 @@ namespace UnityEngine
             s_Context?.Clear();
             s_Frame = 0;
             s_Time = 0;
-            s_UnscaledTime = 0;
             s_TimeScale = 1f;
             s_PendingScene = null;
             s_Building = false;
@@ -436,11 +402,10 @@ namespace UnityEngine
         {
             while (!co.m_Done)
             {
-                IEnumerator top = co.m_Stack.Peek();
                 bool moved;
                 try
                 {
-                    moved = top.MoveNext();
+                    moved = co.m_Routine.MoveNext();
                 }
                 catch (Exception e)
                 {
@@ -451,15 +416,10 @@ namespace UnityEngine
                 if (co.m_Done) return;
                 if (!moved)
                 {
-                    co.m_Stack.Pop();
-                    if (co.m_Stack.Count == 0)
-                    {
-                        Finish(co);
-                        return;
-                    }
-                    continue;
+                    Finish(co);
+                    return;
                 }
-                object y = top.Current;
+                object y = co.m_Routine.Current;
                 co.m_Wait = null;
                 co.m_ResumeFrame = s_Frame + 1;
                 switch (y)
@@ -481,9 +441,6 @@ namespace UnityEngine
                         if (op.isDone) continue;
                         co.m_Wait = () => op.isDone;
                         return;
-                    case IEnumerator nested:
-                        co.m_Stack.Push(nested);
-                        continue;
                     default:
                         return;
                 }
@@ -567,13 +524,6 @@ namespace UnityEngine
             }
         }
 
-        internal static string PathOf(GameObject go)
-        {
-            string path = go.m_Name;
-            for (Transform t = go.transform.m_Parent; t != null; t = t.m_Parent) path = t.m_GameObject.m_Name + "/" + path;
-            return path;
-        }
-
         // ---- serialized fields (Unity's rule: public or [SerializeField], not [NonSerialized], of a serializable type) ----
 
         internal static List<FieldInfo> SerializedFields(Type type)
@@ -644,15 +594,7 @@ namespace UnityEngine
         internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
         {
             if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject source = original as GameObject ?? (original as Component)?.m_GameObject;
-            if (source == null)
-            {
-                Object copy = original is ScriptableObject ? NewScriptableObject(original.GetType()) : (Object)NewInstance(original.GetType());
-                var single = new Dictionary<object, object>();
-                CopyFields(original, copy, single);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
+            GameObject source = original as GameObject ?? ((Component)original).m_GameObject;
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject clone = CloneTree(source, map);
             foreach (KeyValuePair<object, object> pair in map)

@@ -13,19 +13,12 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         readonly Transform m_Transform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             m_Name = name;
             m_Scene = Engine.s_ActiveScene;
             m_Transform = new RectTransform();
             Attach(m_Transform);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
         }
 
         public Transform transform => m_Transform;
@@ -61,7 +54,7 @@ namespace UnityEngine
         {
             foreach (Object o in Engine.LiveObjects())
             {
-                if (o is GameObject g && g.activeInHierarchy && (g.m_Name == name || Engine.PathOf(g) == name.TrimStart('/'))) return g;
+                if (o is GameObject g && g.activeInHierarchy && g.m_Name == name) return g;
             }
             return null;
         }

@@ -4,28 +4,13 @@
 // nested serializable objects and lists are never null after reading. Built on System.Text.Json.
 using System;
 using System.Collections;
-using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Text.Json;
 
 namespace UnityEngine
 {
     public static class JsonUtility
     {
-        public static string ToJson(object obj) => ToJson(obj, false);
-
-        public static string ToJson(object obj, bool prettyPrint)
-        {
-            if (obj == null) return "";
-            using (var stream = new MemoryStream())
-            {
-                using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Indented = prettyPrint }))
-                    WriteObject(writer, obj, 0);
-                return Encoding.UTF8.GetString(stream.ToArray());
-            }
-        }
-
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
 
         public static object FromJson(string json, Type type)
@@ -156,46 +141,6 @@ namespace UnityEngine
         {
             if (t.IsValueType) return Activator.CreateInstance(t);
             return Engine.IsSerializableClass(t) ? Defaults(t) : null;
-        }
-
-        static void WriteObject(Utf8JsonWriter w, object obj, int depth)
-        {
-            w.WriteStartObject();
-            if (depth <= 7)
-            {
-                foreach (FieldInfo f in Engine.SerializedFields(obj.GetType()))
-                {
-                    if (typeof(Object).IsAssignableFrom(f.FieldType)) continue;
-                    Type element = Engine.ElementType(f.FieldType);
-                    if (element != null && typeof(Object).IsAssignableFrom(element)) continue;
-                    w.WritePropertyName(f.Name);
-                    WriteValue(w, f.GetValue(obj), f.FieldType, depth);
-                }
-            }
-            w.WriteEndObject();
-        }
-
-        static void WriteValue(Utf8JsonWriter w, object v, Type t, int depth)
-        {
-            if (t == typeof(string)) { w.WriteStringValue((string)v ?? ""); return; }
-            if (t == typeof(bool)) { w.WriteBooleanValue((bool)v); return; }
-            if (t.IsEnum) { w.WriteNumberValue(Convert.ToInt64(v)); return; }
-            if (t == typeof(float)) { w.WriteNumberValue((float)v); return; }
-            if (t == typeof(double)) { w.WriteNumberValue((double)v); return; }
-            if (t == typeof(ulong)) { w.WriteNumberValue((ulong)v); return; }
-            if (t.IsPrimitive) { w.WriteNumberValue(Convert.ToInt64(v)); return; }
-            Type element = Engine.ElementType(t);
-            if (element != null)
-            {
-                w.WriteStartArray();
-                if (v != null)
-                {
-                    foreach (object item in (IEnumerable)v) WriteValue(w, item, element, depth + 1);
-                }
-                w.WriteEndArray();
-                return;
-            }
-            WriteObject(w, v ?? Defaults(t), depth + 1);
         }
     }
 }

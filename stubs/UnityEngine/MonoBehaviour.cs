@@ -66,7 +66,7 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour m_Owner;
-        internal readonly System.Collections.Generic.Stack<IEnumerator> m_Stack = new System.Collections.Generic.Stack<IEnumerator>();
+        internal readonly IEnumerator m_Routine;
         internal Func<bool> m_Wait;
         internal long m_ResumeFrame;
         internal bool m_EndOfFrame;
@@ -76,7 +76,7 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
-            m_Stack.Push(routine);
+            m_Routine = routine;
         }
     }
 
@@ -91,31 +91,14 @@ namespace UnityEngine
         public WaitForEndOfFrame() { }
     }
 
-    // Base of UnityWebRequestAsyncOperation: done when its work is; callbacks run on the frame thread.
+    // Base of UnityWebRequestAsyncOperation: done when its work is.
     public class AsyncOperation : YieldInstruction
     {
         volatile bool m_IsDone;
-        Action<AsyncOperation> m_Completed;
 
         public bool isDone => m_IsDone;
 
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (m_IsDone) value(this);
-                else m_Completed += value;
-            }
-            remove { m_Completed -= value; }
-        }
-
         // Called on the frame thread once the work is finished.
-        internal void SetDone()
-        {
-            m_IsDone = true;
-            Action<AsyncOperation> c = m_Completed;
-            m_Completed = null;
-            c?.Invoke(this);
-        }
+        internal void SetDone() => m_IsDone = true;
     }
 }

@@ -15,9 +15,6 @@ namespace UnityEngine.Networking
     {
         internal byte[] m_Data;
 
-        public byte[] data => m_Data;
-        public string text => m_Data == null ? null : Encoding.UTF8.GetString(m_Data);
-
         internal virtual void Received() { }
     }
 
@@ -29,16 +26,14 @@ namespace UnityEngine.Networking
 
         internal override void Received()
         {
-            m_Texture = new Texture2D(2, 2);
+            m_Texture = new Texture2D();
             m_Texture.m_Bytes = m_Data ?? new byte[0];
         }
     }
 
     public sealed class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public UnityWebRequest webRequest { get; }
-
-        internal UnityWebRequestAsyncOperation(UnityWebRequest request) { webRequest = request; }
+        internal UnityWebRequestAsyncOperation() { }
     }
 
     public class UnityWebRequest : IDisposable
@@ -71,7 +66,7 @@ namespace UnityEngine.Networking
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            var op = new UnityWebRequestAsyncOperation(this);
+            var op = new UnityWebRequestAsyncOperation();
             SynchronizationContext context = SynchronizationContext.Current;
             int seconds = timeout;
             Task.Run(async () =>

@@ -1,7 +1,5 @@
 // Stand-in for Unity's UnityEngine.Object: name, identity, "== null" once destroyed, Destroy at the end
 // of the frame, DontDestroyOnLoad, Instantiate (clones a hierarchy, remapping references inside it).
-using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -77,17 +75,7 @@ namespace UnityEngine
         }
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            var so = Engine.NewScriptableObject(type);
-            Engine.CallScriptableObjectStart(so);
-            return so;
-        }
-    }
+    public class ScriptableObject : Object { }
 
     // Blank assets: a scene or Resources hands these out where art, audio or text would be.
     public class Texture : Object { }
@@ -96,11 +84,7 @@ namespace UnityEngine
     {
         internal byte[] m_Bytes = new byte[0];
 
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        internal Texture2D() : this(2, 2) { }
-
-        public int width { get; private set; }
-        public int height { get; private set; }
+        internal Texture2D() { }
 
         public byte[] EncodeToPNG() => m_Bytes;
     }
@@ -117,8 +101,7 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
-        internal string m_Text = "";
-        public TextAsset() { }
-        public string text => m_Text;
+        internal TextAsset() { }
+        public string text => "";
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Resources: Load reads <AppContext.BaseDirectory>/Resources/<path>.json (a
-// ScriptableObject filled by JsonUtility's rules, a TextAsset's text); other types get a blank asset
-// named after the path. Loaded assets are cached.
+// ScriptableObject filled by JsonUtility's rules); other types get a blank asset named after the path.
+// Loaded assets are cached.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,17 +27,11 @@ namespace UnityEngine
                 JsonUtility.FromJsonOverwrite(json, so);
                 SceneManagement.SceneManager.FillBlanks(so, 1);
                 so.name = name;
-                Engine.CallScriptableObjectStart(so);
                 asset = so;
             }
             else if (typeof(T) == typeof(GameObject) || typeof(T) == typeof(Object))
             {
                 asset = SceneManagement.SceneManager.Blank(typeof(GameObject), name, null, 0);
-            }
-            else if (typeof(TextAsset).IsAssignableFrom(typeof(T)))
-            {
-                if (json == null) return null;
-                asset = new TextAsset { m_Text = json, name = name };
             }
             else
             {

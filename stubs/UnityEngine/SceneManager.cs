@@ -148,7 +148,6 @@ namespace UnityEngine.SceneManagement
                 ScriptableObject so = Engine.NewScriptableObject(type);
                 so.name = name;
                 FillBlanks(so, depth + 1);
-                Engine.CallScriptableObjectStart(so);
                 return so;
             }
             var asset = (Object)Activator.CreateInstance(type, true);

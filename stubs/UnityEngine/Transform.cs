@@ -31,8 +31,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => m_Children.Count;
-
         public Transform GetChild(int index) => m_Children[index];
 
         public IEnumerator GetEnumerator() => new List<Transform>(m_Children).GetEnumerator();
@@ -110,12 +108,6 @@ namespace UnityEngine
             set { m_LocalScale = value; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return m_LocalRotation; }
-            set { m_LocalRotation = value; }
-        }
-
         internal Vector3 lossyScale => m_Parent == null ? m_LocalScale : Mul(m_Parent.lossyScale, m_LocalScale);
 
         public Vector3 position
@@ -134,12 +126,6 @@ namespace UnityEngine
         {
             get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
             set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
-        }
-
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 localEulerAngles

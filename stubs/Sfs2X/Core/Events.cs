@@ -8,13 +8,10 @@ namespace Sfs2X.Core
 
     public class BaseEvent
     {
-        internal BaseEvent(string type, Dictionary<string, object> args)
+        internal BaseEvent(Dictionary<string, object> args)
         {
-            Type = type;
             Params = args ?? new Dictionary<string, object>();
         }
-
-        internal string Type { get; }
 
         public Dictionary<string, object> Params { get; }
     }
@@ -37,6 +34,6 @@ namespace Sfs2X.Core
         public static readonly string EXTENSION_RESPONSE = "extensionResponse";
         public static readonly string PING_PONG = "pingPong";
 
-        internal SFSEvent(string type, Dictionary<string, object> args) : base(type, args) { }
+        internal SFSEvent(Dictionary<string, object> args) : base(args) { }
     }
 }

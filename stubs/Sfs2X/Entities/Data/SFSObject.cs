@@ -30,9 +30,8 @@ namespace Sfs2X.Entities.Data
 
         public void PutBool(string key, bool value) => data[key] = value;
         public void PutInt(string key, int value) => data[key] = value;
-        // PutDouble and PutSFSObject: for whoever plays the server (src/ reads these types).
-        public void PutDouble(string key, double value) => data[key] = value;
         public void PutUtfString(string key, string value) => data[key] = value;
+        // For whoever plays the server (src/ reads this type).
         public void PutSFSObject(string key, ISFSObject value) => data[key] = value;
 
         private T Get<T>(string key)
