@@ -80,8 +80,7 @@ namespace SmartFoxServer.StandIn
             lock (gate)
             {
                 var room = new ServerRoom(nextRoomId++, name, groupId, isGame, maxUsers);
-                foreach (RoomVariable v in variables)
-                    if (v.Value != null) room.Variables[v.Name] = v;
+                foreach (RoomVariable v in variables) VariableStore.Set(room.Variables, v);
                 Rooms.Add(room);
                 return room;
             }
@@ -122,11 +121,7 @@ namespace SmartFoxServer.StandIn
             lock (gate)
             {
                 var changed = new List<UserVariable>(variables);
-                foreach (UserVariable v in changed)
-                {
-                    if (v.Value == null) user.Variables.Remove(v.Name);
-                    else user.Variables[v.Name] = v;
-                }
+                changed.ForEach(v => VariableStore.Set(user.Variables, v));
                 var told = new List<ServerUser> { user };
                 foreach (ServerRoom room in user.Rooms)
                     told.AddRange(room.Users.Where(u => !told.Contains(u)));
@@ -140,11 +135,7 @@ namespace SmartFoxServer.StandIn
             lock (gate)
             {
                 var changed = new List<RoomVariable>(variables);
-                foreach (RoomVariable v in changed)
-                {
-                    if (v.Value == null) room.Variables.Remove(v.Name);
-                    else room.Variables[v.Name] = v;
-                }
+                changed.ForEach(v => VariableStore.Set(room.Variables, v));
                 room.Users.ForEach(u => u.Client.ReceiveRoomVariables(room.Id, changed));
             }
         }

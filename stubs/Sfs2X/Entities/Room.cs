@@ -33,11 +33,7 @@ namespace Sfs2X.Entities
 
         public void RemoveUser(User user) => Users.Remove(user);
 
-        internal void SetVariable(RoomVariable variable)
-        {
-            if (variable.Value == null) variables.Remove(variable.Name);
-            else variables[variable.Name] = variable;
-        }
+        internal void SetVariable(RoomVariable variable) => VariableStore.Set(variables, variable);
 
         internal void ReplaceVariables(List<RoomVariable> all)
         {

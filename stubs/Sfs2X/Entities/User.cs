@@ -32,8 +32,7 @@ namespace Sfs2X.Entities
         public void SetVariable(UserVariable variable)
         {
             if (variable == null) return;
-            if (variable.Value == null) variables.Remove(variable.Name);
-            else variables[variable.Name] = variable;
+            VariableStore.Set(variables, variable);
         }
 
         internal void ReplaceVariables(List<UserVariable> all)

@@ -1,5 +1,6 @@
 // Stand-in for Sfs2X's user and room variables: a name and a value, read back through the typed
 // getters (a value of another type throws, as the real casts do). A null value means "delete".
+using System.Collections.Generic;
 using Sfs2X.Entities.Data;
 
 namespace Sfs2X.Entities.Variables
@@ -16,6 +17,16 @@ namespace Sfs2X.Entities.Variables
     }
 
     public interface UserVariable : Variable { }
+
+    // The one rule for keeping variables, client and server side: a null value deletes the variable.
+    internal static class VariableStore
+    {
+        internal static void Set<T>(Dictionary<string, T> variables, T variable) where T : Variable
+        {
+            if (variable.Value == null) variables.Remove(variable.Name);
+            else variables[variable.Name] = variable;
+        }
+    }
 
     public interface RoomVariable : Variable { }
 
