@@ -16,10 +16,8 @@ namespace Host
         public static readonly SfsServer SmartFox = new SfsServer();
         public static readonly BackendServer Backend = new BackendServer();
 
-        /// <summary>Starts over from the named scene: every object of an earlier start is destroyed.</summary>
         public static void Start(string scene)
         {
-            PlayerLoop.Reset();
             if (!_started)
             {
                 _started = true;
