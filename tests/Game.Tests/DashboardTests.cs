@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Firebase.Auth;
 using Sfs2X.Entities.Data;
 using SmartFoxServer.StandIn;
 using UnityEngine;
@@ -20,13 +19,10 @@ namespace Game.Tests
         void Enter(string id, bool stateAllowed = true)
         {
             Backend.AddUser("token-" + id);
-            FirebaseAuth.AnonymousUserId = id;
-            Play.Start("Login");
+            Play.LoginAsGuest(id);
             Backend.SetResponse("app_version", global::Backend.BackendServer.DefaultAppVersionJson
                 .Replace("\"rummy_guide_link\":\"\"", "\"rummy_guide_link\":\"https://www.example.com/guide\""));
             Backend.SetResponse("check_state", stateAllowed ? "{\"status\":1,\"message\":\"\",\"data\":1}" : "{\"status\":0,\"message\":\"Not in your state\",\"data\":0}");
-            Play.Run("type LoginInputController.guestNameInputField Sam");
-            Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
             Play.Frames(5);
             user = Server.GetUser("token-" + id);

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using Firebase.Auth;
 using Firebase.RemoteConfig;
 using Sfs2X.Entities.Data;
 using UnityEngine;
@@ -15,16 +14,11 @@ namespace Game.Tests
 
         static void LoginAsGuest(string userId, string appVersion = null)
         {
-            FirebaseAuth.AnonymousUserId = userId;
-            Play.Start("Login");
+            Play.LoginAsGuest(userId);
             if (appVersion != null) Host.Player.Backend.SetResponse("app_version", appVersion);
-            Play.Run("type LoginInputController.guestNameInputField Sam");
-            Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
         }
 
         static void WaitForDashboard() => Play.Until(() => Scene == "Dashboard", "the Dashboard");
-
-        static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
 
         [Fact]
         public void GuestLoginOpensSignUpForANewUserAndTheDashboardForAKnownOne()
@@ -46,7 +40,7 @@ namespace Game.Tests
         {
             Play.Start("Login");
             Play.Run("click LoginManager.onloginWithPhoneClick");
-            Assert.True(Shows("Please Select Disclaimer"));
+            Assert.True(Play.Shows("Please Select Disclaimer"));
             Assert.Empty(Host.Commands.Active<LoginWithPhoneNumber>());
 
             Play.Start("Login");
@@ -58,7 +52,7 @@ namespace Game.Tests
             var code = Regex.Match(Play.Output, @"code for \+91 ?9876500001 is (\d{6})").Groups[1].Value;
             Play.Run("type SmsVerification.codeInput " + (code == "000000" ? "111111" : "000000"));
             Play.Run("click SmsVerification.OnCodeSubmit");
-            Play.Until(() => Shows("Invalid OTP"), "the wrong code refused");
+            Play.Until(() => Play.Shows("Invalid OTP"), "the wrong code refused");
 
             Host.Player.Backend.AddUser("token-phone:+919876500001");
             Play.Run("type SmsVerification.codeInput " + code);
@@ -91,7 +85,7 @@ namespace Game.Tests
             Play.Run("type SignUPController.inpsignnemail sam@example.com");
             Play.Run("type SignUPController.inpmobile 9876500002");
             Play.Run("click SignUPController.Action_SignUp");
-            Assert.True(Shows("Please Select T&C"));
+            Assert.True(Play.Shows("Please Select T&C"));
 
             Host.Commands.Active<SignUPController>()[0].tglSinupT_C.isOn = true;
             Play.Run("click SignUPController.Action_SignUp");
@@ -109,20 +103,20 @@ namespace Game.Tests
 
             LoginAsGuest("guest-maintenance", AppVersion("\"undermaintenance\":\"N\"", "\"undermaintenance\":\"Y\"")
                 .Replace("\"note\":\"\"", "\"note\":\"Back at noon\""));
-            Play.Until(() => Shows("Back at noon"), "the maintenance note");
+            Play.Until(() => Play.Shows("Back at noon"), "the maintenance note");
 
             FirebaseRemoteConfig.RemoteValues["latest_release"] = "9.0.0";
             FirebaseRemoteConfig.RemoteValues["update_message"] = "Please update";
             FirebaseRemoteConfig.RemoteValues["in_maintenance"] = "true";
             FirebaseRemoteConfig.RemoteValues["maintenance_desc"] = "Down for work";
             Play.Start("Login");
-            Play.Until(() => Shows("Please update") && Shows("Down for work"), "the remote config dialogs");
+            Play.Until(() => Play.Shows("Please update") && Play.Shows("Down for work"), "the remote config dialogs");
             FirebaseRemoteConfig.RemoteValues.Clear();
 
             Host.Player.Backend.AddUser("token-guest-old");
             Host.Player.SmartFox.RefuseNextLogin(201);
             LoginAsGuest("guest-old");
-            Play.Until(() => Shows("Install the latest version.."), "the update dialog");
+            Play.Until(() => Play.Shows("Install the latest version.."), "the update dialog");
         }
 
         static string AppVersion(string field, string value)
@@ -139,7 +133,7 @@ namespace Game.Tests
             try
             {
                 LoginAsGuest("guest-offline");
-                Play.Until(() => Shows("Error when connecting with server.."), "the error toast");
+                Play.Until(() => Play.Shows("Error when connecting with server.."), "the error toast");
             }
             finally
             {

@@ -12,20 +12,13 @@ namespace Game.Tests
     {
         static SfsServer Server => Host.Player.SmartFox;
 
-        static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
-
         static ServerUser LoginToDashboard(string name, string scene = "Dashboard")
         {
-            Host.Player.Backend.AddUser("token-" + name);
-            Firebase.Auth.FirebaseAuth.AnonymousUserId = name;
-            Play.Start("Login");
-            Play.Run("type LoginInputController.guestNameInputField Sam");
-            Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
-            Play.Until(() => SceneManager.GetActiveScene().name == scene, scene);
+            var user = Play.LoginToDashboard(name, scene);
             var profile = new SFSObject(); // as the server's profile variable binds it
             profile.PutInt("mainWallet", 100);
             ProfileData.Bind(profile);
-            return Server.GetUser("token-" + name);
+            return user;
         }
 
         static ExtensionCall Request(string cmd) =>
@@ -40,10 +33,10 @@ namespace Game.Tests
                 "{\"room_fee\":500,\"offer_amount\":0,\"cut_off_price\":500,\"offer_id\":\"\"}]}");
             GameData.PlayerCount = 2;
             Play.Run("click UIPlayOnline.onShow True");
-            Play.Until(() => Shows("10"), "the entry fee");
+            Play.Until(() => Play.Shows("10"), "the entry fee");
             Play.Run("click UIPlayOnline.OnAmountPlus");
             Play.Run("click UIPlayOnline.PlayNowClick");
-            Assert.True(Shows("Not enough amount"), string.Join("|", Host.Commands.ActiveTexts()));
+            Assert.True(Play.Shows("Not enough amount"), string.Join("|", Host.Commands.ActiveTexts()));
 
             Play.Run("click UIPlayOnline.OnAmountMinus");
             Play.Run("click UIPlayOnline.PlayNowClick");
@@ -94,15 +87,15 @@ namespace Game.Tests
             var refs = Contexts.sharedInstance.ludo.teenPattiRefs.value;
             Server.SetRoomVariables(room, new SFSRoomVariable("gameState", "CountDown"), new SFSRoomVariable("time", 5));
             Notify(room, "CountDown", 5);
-            Assert.True(Shows("Game will start in 5 seconds.."));
+            Assert.True(Play.Shows("Game will start in 5 seconds.."));
             Server.SetRoomVariables(room, new SFSRoomVariable("time", 4));
             Play.Frames(2);
-            Assert.True(Shows("Game will start in 4 seconds.."));
+            Assert.True(Play.Shows("Game will start in 4 seconds.."));
             Notify(room, "CollectBootAmount");
             Assert.Contains(Host.Commands.Active<CoinsParticle>(), p => p != null);
             Server.SetRoomVariables(room, new SFSRoomVariable("gameState", "Running"), new SFSRoomVariable("amount", 20));
             Notify(room, "Running");
-            Play.Until(() => Shows("₹20"), "the pot");
+            Play.Until(() => Play.Shows("₹20"), "the pot");
             Assert.False(refs.countDownView.panel.activeSelf);
             Notify(room, "Stop");
             Assert.True(refs.waitingForPlayerPanel.activeSelf);
@@ -131,7 +124,7 @@ namespace Game.Tests
             Server.SetUserVariables(user, new SFSUserVariable("lastDiceNumber", 6), new SFSUserVariable("rollDice", true),
                 new SFSUserVariable("tokens", tokens));
             Play.Frames(40);
-            Assert.True(Shows("Dice6"));
+            Assert.True(Play.Shows("Dice6"));
             Assert.True(seat.tokenViews[1].hintIndicator.activeSelf && !seat.tokenViews[2].hintIndicator.activeSelf);
             seat.tokenViews[1].OnTokenClick();
             Play.Until(() => Request("control.move_token") != null, "the move request");
@@ -152,10 +145,10 @@ namespace Game.Tests
             answer.PutSFSObject("data", Request("control.send_emoji").Params);
             Server.Send("send_emoji", answer, room);
             Play.Frames(3);
-            Assert.True(Me.ludoPlayerView.value.messagePopup.activeSelf && Shows("hi"));
+            Assert.True(Me.ludoPlayerView.value.messagePopup.activeSelf && Play.Shows("hi"));
 
             Server.SetUserVariables(user, new SFSUserVariable("lastWinningAmount", 18), new SFSUserVariable("winner", true));
-            Play.Until(() => Shows("₹18"), "the win dialog");
+            Play.Until(() => Play.Shows("₹18"), "the win dialog");
 
             Play.Run("click Ludo.InputManager.OnBackToLobbyClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
@@ -170,13 +163,13 @@ namespace Game.Tests
             Host.Player.Backend.SetResponse("game/create_table",
                 "{\"status\":1,\"data\":{\"room\":\"r\",\"no_of_players\":\"2\",\"room_fee\":\"10\",\"code\":\"4242\"}}");
             Play.Run("click UIPlayWithFriends.OnCreatePrivateTableClick");
-            Play.Until(() => Shows("4242"), "the room code");
+            Play.Until(() => Play.Shows("4242"), "the room code");
 
             Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
-            Assert.True(Shows("Enter private code!!"));
+            Assert.True(Play.Shows("Enter private code!!"));
             Play.Run("type UIPlayWithFriends.privateCodeInput abc");
             Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
-            Assert.True(Shows("Enter valid private code!!"));
+            Assert.True(Play.Shows("Enter valid private code!!"));
             Play.Run("type UIPlayWithFriends.privateCodeInput 4242");
             Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
             Play.Until(() => Request("req::join::private") != null, "the private join request");
@@ -208,7 +201,7 @@ namespace Game.Tests
                 Server.SetUserVariables(other, new SFSUserVariable("slot", 1), new SFSUserVariable("characterName", "Boy"));
                 Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
                 var seat = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value;
-                Assert.True(Shows(other.Name) && seat.tokenViews[0].gameObject.activeSelf);
+                Assert.True(Play.Shows(other.Name) && seat.tokenViews[0].gameObject.activeSelf);
                 Server.Send(cmd, leaving, room);
                 Play.Until(() => !seat.tokenViews[0].gameObject.activeSelf, "the seat emptied by " + cmd);
                 Assert.Null(Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name));
@@ -216,7 +209,7 @@ namespace Game.Tests
 
             Server.SetUserVariables(user, new SFSUserVariable("timeout", true));
             Server.LeaveRoom(user, room);
-            Play.Until(() => Shows("Timeout"), "the timeout alert");
+            Play.Until(() => Play.Shows("Timeout"), "the timeout alert");
 
             Server.ExtensionRequests.Clear();
             Server.JoinRoom(user, room);
@@ -229,7 +222,7 @@ namespace Game.Tests
             error.PutUtfString("message", "Table closed");
             error.PutBool("back_to_lobby", true);
             Server.Send("error", error, user);
-            Play.Until(() => Shows("Table closed"), "the error toast");
+            Play.Until(() => Play.Shows("Table closed"), "the error toast");
             Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the lobby");
         }
 
@@ -255,7 +248,7 @@ namespace Game.Tests
             {
                 Server.RoomJoinedParams = null;
             }
-            Play.Until(() => Shows("Rejoiner"), "the seat of the rejoined user");
+            Play.Until(() => Play.Shows("Rejoiner"), "the seat of the rejoined user");
         }
     }
 }

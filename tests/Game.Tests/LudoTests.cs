@@ -13,8 +13,6 @@ namespace Game.Tests
 
         static LudoEntity Player(string id) => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(id);
 
-        static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
-
         static void StartFromDashboard(params string[] lines)
         {
             Play.Start("Dashboard");
@@ -78,7 +76,7 @@ namespace Game.Tests
             Play.Run("click TMPro.TMP_InputField#3.set_text Dan");
             Host.Commands.Active<TMPro.TMP_InputField>()[2].text = " ";
             Play.Run("click UIPassAndPlay.OnPlayButtonClick");
-            Assert.True(Shows("Enter valid player name.."));
+            Assert.True(Play.Shows("Enter valid player name.."));
             Assert.Equal("Dashboard", SceneManager.GetActiveScene().name);
 
             StartFromDashboard("click UIPassAndPlay.RedYellowToggle True", "click TMPro.TMP_InputField#2.set_text Cy",
@@ -87,7 +85,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "Cy", "Dan" }, new[] { Player("0").playerName.value, Player("1").playerName.value });
             Assert.Equal(Ludo.Data.Color.Red, Player("0").ludoPlayerView.value.color);
             Assert.Equal(Ludo.Data.Color.Yellow, Player("1").ludoPlayerView.value.color);
-            Assert.True(Shows("Cy") && Shows("Dan"));
+            Assert.True(Play.Shows("Cy") && Play.Shows("Dan"));
         }
 
         [Fact]
@@ -161,7 +159,7 @@ namespace Game.Tests
             WinNow("0");
             Assert.True(Player("0").isWinner);
             Assert.Equal(1, Player("0").winRank.Value);
-            Assert.True(Shows("1. Player1") && Shows("2. Player2"));
+            Assert.True(Play.Shows("1. Player1") && Play.Shows("2. Player2"));
 
             StartFromDashboard("click UIPlayWithRobot.OnPlayButtonClick");
             WinNow("0");

@@ -5,8 +5,11 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Linq;
 using System.Threading;
+using SmartFoxServer.StandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,6 +46,27 @@ namespace Game.Tests
             Host.Player.Start(scene);
             Frames(5);
         }
+
+        /// <summary>Taps a guest login with this id on a new Login scene. No frame runs after the tap,
+        /// so the backend answers a test stores next are there when the game asks.</summary>
+        public static void LoginAsGuest(string id)
+        {
+            Firebase.Auth.FirebaseAuth.AnonymousUserId = id;
+            Start("Login");
+            Run("type LoginInputController.guestNameInputField Sam");
+            Run("click LoginInputController.OnLoginWithAnonymousClick");
+        }
+
+        /// <summary>Logs in as a guest the backend knows and waits for the scene the server sends it to.</summary>
+        public static ServerUser LoginToDashboard(string id, string scene = "Dashboard")
+        {
+            Host.Player.Backend.AddUser("token-" + id);
+            LoginAsGuest(id);
+            Until(() => SceneManager.GetActiveScene().name == scene, scene);
+            return Host.Player.SmartFox.GetUser("token-" + id);
+        }
+
+        public static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
 
         public static void Frames(int count)
         {

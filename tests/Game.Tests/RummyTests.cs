@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Firebase.Auth;
 using Rummy;
 using Sfs2X.Entities.Data;
 using Sfs2X.Entities.Variables;
@@ -15,20 +14,7 @@ namespace Game.Tests
     {
         static SfsServer Server => Host.Player.SmartFox;
         static string Scene => SceneManager.GetActiveScene().name;
-        static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
-
         /// <summary>Logs a known guest in and waits for the Dashboard; returns the server's user.</summary>
-        static ServerUser ToDashboard(string id)
-        {
-            Host.Player.Backend.AddUser("token-" + id);
-            FirebaseAuth.AnonymousUserId = id;
-            Play.Start("Login");
-            Play.Run("type LoginInputController.guestNameInputField Sam");
-            Play.Run("click LoginInputController.OnLoginWithAnonymousClick");
-            Play.Until(() => Scene == "Dashboard", "the Dashboard");
-            return Server.GetUser("token-" + id);
-        }
-
         static ExtensionCall Request(ServerUser user, string cmd)
         {
             ExtensionCall call = null;
@@ -71,7 +57,7 @@ namespace Game.Tests
         /// <summary>A player at a points table, seated in seat 2, with the joker and a dealt hand.</summary>
         static (ServerUser user, ServerRoom room) Dealt(string id)
         {
-            var user = ToDashboard(id);
+            var user = Play.LoginToDashboard(id);
             Play.Run("click RummyUIPlayWithFriends.StartRummy");
             Request(user, "req::join::rummy");
             var room = Server.CreateRoom("rummy-" + id, "rummy", true, 6, new SFSRoomVariable("gameState", "Stop"));
@@ -88,27 +74,27 @@ namespace Game.Tests
         [Fact]
         public void JoinsAPointsTableAndAPrivateTableWithThePoints()
         {
-            var user = ToDashboard("rummy-join");
+            var user = Play.LoginToDashboard("rummy-join");
             Play.Run("click RummyUIPlayWithFriends.StartRummy");
             var join = Request(user, "req::join::rummy");
             Assert.Equal(10, join.Params.GetInt("points"));
             Assert.False(join.Params.ContainsKey("private_code"));
 
-            user = ToDashboard("rummy-join");
+            user = Play.LoginToDashboard("rummy-join");
             Play.Run("click RummyUIPlayWithFriends.OnJoinRoomClick");
-            Play.Until(() => Shows("Enter private code!!"), "the empty code refused");
+            Play.Until(() => Play.Shows("Enter private code!!"), "the empty code refused");
             Play.Run("type RummyUIPlayWithFriends.privateCodeInput 12ab");
             Play.Run("click RummyUIPlayWithFriends.OnJoinRoomClick");
-            Play.Until(() => Shows("Enter valid private code!!"), "the code refused");
+            Play.Until(() => Play.Shows("Enter valid private code!!"), "the code refused");
             Play.Run("click RummyUIPlayWithFriends.OnCreateRoomClick");
-            Play.Until(() => Shows("Not enough amount in both wallet to create the game."), "the wallet refusal");
+            Play.Until(() => Play.Shows("Not enough amount in both wallet to create the game."), "the wallet refusal");
 
             ProfileData.MainWallet = 100;
             Host.Player.Backend.SetResponse("game/create_table",
                 "{\"status\":1,\"message\":\"\",\"data\":{\"code\":\"4321\",\"no_of_players\":\"2\",\"room_fee\":\"50\"}}");
             Host.Commands.Active<RummyUIPlayWithFriends>()[0].dropDownofAmount.value = 1;
             Play.Run("click RummyUIPlayWithFriends.OnCreateRoomClick");
-            Play.Until(() => Shows("4321"), "the created table's code");
+            Play.Until(() => Play.Shows("4321"), "the created table's code");
             Play.Run("type RummyUIPlayWithFriends.privateCodeInput 4321");
             Play.Run("click RummyUIPlayWithFriends.OnJoinRoomClick");
             join = Request(user, "req::join::rummy::private");
@@ -119,7 +105,7 @@ namespace Game.Tests
         [Fact]
         public void PicksASeatAndTurnsItToTheBottom()
         {
-            var user = ToDashboard("rummy-seat");
+            var user = Play.LoginToDashboard("rummy-seat");
             Play.Run("click RummyUIPlayWithFriends.StartRummy");
             Request(user, "req::join::rummy");
             Server.JoinRoom(user, Server.CreateRoom("rummy-seat", "rummy", true, 6));
@@ -140,19 +126,19 @@ namespace Game.Tests
         [Fact]
         public void CountsDownThenDealsTheHandInLabelledGroups()
         {
-            var user = ToDashboard("rummy-deal");
+            var user = Play.LoginToDashboard("rummy-deal");
             Play.Run("click RummyUIPlayWithFriends.StartRummy");
             Request(user, "req::join::rummy");
             var room = Server.CreateRoom("rummy-deal", "rummy", true, 6);
             Server.JoinRoom(user, room);
             RoomVars(room, ("gameState", "CountDown"), ("time", 5));
-            Play.Until(() => Shows("Game will start in 5 seconds.."), "the countdown");
+            Play.Until(() => Play.Shows("Game will start in 5 seconds.."), "the countdown");
             Notify(room, ("game-state", "CountDown"), ("time", 5));
             UserVars(user, ("slot", 0), ("isActive", true), ("cards", Cards13));
             RoomVars(room, ("joker", "HEARTS CARD_7"), ("gameState", "Distribute"), ("time", 0));
             Notify(room, ("game-state", "Distribute"), ("time", 0));
             Play.Until(() => Hand() == Cards13, "the dealt hand");
-            Assert.False(Shows("Game will start in 5 seconds.."));
+            Assert.False(Play.Shows("Game will start in 5 seconds.."));
             Assert.Equal("Pure Seq,Sequence,Set,Sequence", Labels());
             Assert.Same(C("HEARTS CARD_7").image, Contexts.sharedInstance.rummy.refs.Value.jokerCard.sprite);
         }
@@ -228,8 +214,8 @@ namespace Game.Tests
             UserVars(user, ("winner", true), ("points", 0), ("winningAmount", 1200));
             RoomVars(room, ("lastHand", "SPADES ACE,SPADES CARD_2"));
             Play.Until(() => Panel<ResultManager>.Instance.IsOpen, "the result table");
-            Assert.True(Shows("token-rummy-result  0  1,200  Winner"));
-            Assert.True(Shows("SPADES ACE,SPADES CARD_2"));
+            Assert.True(Play.Shows("token-rummy-result  0  1,200  Winner"));
+            Assert.True(Play.Shows("SPADES ACE,SPADES CARD_2"));
 
             Play.Run("click Rummy.InputManager.OnChangeTable");
             Play.Until(() => Server.ExtensionRequests.Count(c => c.User == user && c.Cmd == "req::join::rummy") == 2, "a new table");
@@ -331,7 +317,7 @@ namespace Game.Tests
         public void TutorialDealsTheOpeningHandAndShowsTheFirstStep()
         {
             Play.Start("RummyTutorial");
-            Play.Until(() => Shows("You are dealt 13 cards. Make valid groups and declare to win."), "the first step");
+            Play.Until(() => Play.Shows("You are dealt 13 cards. Make valid groups and declare to win."), "the first step");
             Assert.Equal(13, TutorialCardSorter.Instance.myCardsList.Count);
             Assert.Equal("HEARTS CARD_7", Tutorial.currentJokerCard.StringCard);
         }
