@@ -17,7 +17,7 @@ public class AudioService
     private AudioSource _soundEffectAudioSource;
 
     private static bool IsSoundEffectOn => PlayerPrefs.GetInt(PrefIsSoundEffectsOn, 1) == 1;
-    private static bool IsMusicOn => PlayerPrefs.GetInt(PrefIsMusicOn, 0) == 1;
+    private static bool IsMusicOn => PlayerPrefs.GetInt(PrefIsMusicOn, 1) == 1;
 
     public void Initialize(Sounds sounds, AudioSource musicAudioSource, AudioSource soundEffectAudioSource)
     {

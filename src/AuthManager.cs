@@ -413,6 +413,7 @@ public class AuthManager : Singleton<AuthManager>
     private void HandleLinkWithUser(Task<FirebaseUser> task)
     {
         if (!LogTaskCompletion(task, "Link Account")) return;
+        Loading.Instance.Hide();
         Debug.Log(task.Result.DisplayName + " linked account");
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the game's REST backend: an HttpListener on 127.0.0.1 that records every request,
 // keeps the users that signed up, answers firebase_login by whether the user is known, app_version,
-// and any path a test stored; every other path gets {"status":0,"message":"","data":[]}.
+// check_state (the state is allowed) and any path a test stored; every other path gets
+// {"status":0,"message":"","data":[]}.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -158,6 +159,8 @@ namespace Backend
             {
                 case "app_version":
                     return DefaultAppVersionJson;
+                case "check_state":
+                    return "{\"status\":1,\"message\":\"\",\"data\":1}";
                 case "firebase_signup":
                     if (string.IsNullOrEmpty(token))
                         return "{\"status\":0,\"message\":\"Missing token\",\"data\":\"\"}";

@@ -22,7 +22,7 @@ namespace Game.Tests
             Play.LoginAsGuest(id);
             Backend.SetResponse("app_version", global::Backend.BackendServer.DefaultAppVersionJson
                 .Replace("\"rummy_guide_link\":\"\"", "\"rummy_guide_link\":\"https://www.example.com/guide\""));
-            Backend.SetResponse("check_state", stateAllowed ? "{\"status\":1,\"message\":\"\",\"data\":1}" : "{\"status\":0,\"message\":\"Not in your state\",\"data\":0}");
+            if (!stateAllowed) Backend.SetResponse("check_state", "{\"status\":0,\"message\":\"Not in your state\",\"data\":0}");
             Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard");
             Play.Frames(5);
             user = Server.GetUser("token-" + id);
@@ -230,6 +230,8 @@ namespace Game.Tests
             Play.Run("click DashboardUI.LinkFacebookClick");
             Facebook.Unity.FB.TestUser = "facebook-user-1";
             Play.Until(() => AuthManager.Instance.HasFacebookProvider, "the Facebook link");
+            Play.Frames(3);
+            Assert.False(Play.Shows("Account Linking.."));
             AppleAuth.AppleAuthManager.TestUser = "apple-dash-link";
             Play.Run("click DashboardUI.LinkAppleClick");
             (AppleAuth.AppleAuthManager.TestUser, AppleAuth.AppleAuthManager.IsCurrentPlatformSupported) = ("apple-user-1", false);
@@ -248,6 +250,7 @@ namespace Game.Tests
         {
             Enter("dash-settings");
             var music = Host.Commands.Active<DashboardController>()[0].musicAudioSource;
+            Assert.True(music.isPlaying && music.volume > 0);
             Play.Run("click SettingDialog.OnMusicClick");
             Assert.Equal(0f, music.volume);
             Play.Run("click SettingDialog.OnMusicClick");
