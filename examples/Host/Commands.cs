@@ -1,6 +1,7 @@
 /*
  * A user's taps, typed one a line: `click Type.Method [args]` calls that public handler on the
  * active object of that type (`click Type.field` taps the toggle or button in that field; `Type#n` is its n-th active object),
+ * `tap Name [n]` taps the active button or toggle of the object so named, or picks option n of its dropdown,
  * `type Type.field text` sets an input field's text, `show` prints the sprites of the active images and the
  * active texts of the scene, `quit` ends.
  */
@@ -30,6 +31,9 @@ namespace Host
                         break;
                     case "click":
                         Click(parts[1], parts.Length > 2 ? parts[2].Split(' ') : new string[0]);
+                        break;
+                    case "tap":
+                        TapNamed(parts[1], parts.Length > 2 ? parts[2] : null);
                         break;
                     case "type":
                         Type(parts[1], parts.Length > 2 ? parts[2] : "");
@@ -68,6 +72,14 @@ namespace Host
         {
             if (control is UnityEngine.UI.Toggle toggle) toggle.isOn = !toggle.isOn;
             else ((UnityEngine.UI.Button)control).onClick.Invoke();
+        }
+
+        /// <summary>A tap on the active control of the object with that name; with an option, a pick in its dropdown.</summary>
+        public static void TapNamed(string name, string option = null)
+        {
+            var control = Active<UnityEngine.UI.Selectable>().First(c => c.gameObject.name == name);
+            if (option != null) ((UnityEngine.UI.Dropdown)control).value = int.Parse(option);
+            else Tap(control);
         }
 
         public static void Type(string target, string text)

@@ -28,19 +28,42 @@ namespace Host
         /// <summary>The screens that start a game: Ludo online, with friends, with robots, pass and play, and Rummy.</summary>
         static void PlayScreens()
         {
-            Add<UIPlayOnline>("UIPlayOnline");
-            var entryAmount = Add<Dropdown>("EntryAmount");
-            entryAmount.options.Add(new Dropdown.OptionData("10"));
+            var online = Add<UIPlayOnline>("UIPlayOnline");
+            online.Canvas = Panel("PlayOnlineCanvas");
+            var two = PlayerCount(online, "TwoPlayers", 2, true);
+            var four = PlayerCount(online, "FourPlayers", 4, false);
+            two.onValueChanged.AddListener(on => four.isOn &= !on); // one on at a time, as in a toggle group
+            four.onValueChanged.AddListener(on => two.isOn &= !on);
             var friends = Add<UIPlayWithFriends>("UIPlayWithFriends");
-            friends.dropDownofAmount = entryAmount;
+            friends.dropDownofAmount = Choices("EntryAmount", _ => friends.OnAmountSelect(), "10", "50", "100");
+            Choices("LudoPlayers", friends.OnPlayerSelect, "2", "3", "4");
             friends.JoinOwnRoomUI = Add<JoinOwnRoomDialog>("OwnRoom", false).gameObject;
             Add<UIPlayWithRobot>("UIPlayWithRobot");
             Add<UIPassAndPlay>("UIPassAndPlay").playerNamesText =
                 Enumerable.Range(1, 4).Select(i => Add<CanvasGroup>("PlayerName" + i).gameObject.AddComponent<TMP_InputField>()).ToList();
             var rummy = Add<RummyUIPlayWithFriends>("RummyUIPlayWithFriends");
-            rummy.dropDownofAmount = Add<Dropdown>("RummyPoints");
-            rummy.dropDownofAmount.options = new[] { "10", "50", "100" }.Select(p => new Dropdown.OptionData(p)).ToList();
+            rummy.dropDownofAmount = Choices("RummyPoints", _ => rummy.OnAmountSelect(), "10", "50", "100");
+            Choices("RummyPlayers", rummy.OnPlayerSelect, "2", "3", "4", "5", "6");
             rummy.JoinOwnRoomUI = Add<JoinOwnRoomDialog>("RummyOwnRoom", false).gameObject;
+        }
+
+        /// <summary>A toggle of the play-online screen that sets the player count; a change updates the offer.</summary>
+        static Toggle PlayerCount(UIPlayOnline online, string name, int count, bool on)
+        {
+            var toggle = Child<Toggle>(online.Canvas, name);
+            toggle.isOn = on;
+            toggle.gameObject.AddComponent<PlayerCountToggle>().PlayerCount = count;
+            toggle.onValueChanged.AddListener(_ => online.onPlayerUpdate());
+            return toggle;
+        }
+
+        /// <summary>A dropdown with these options; picking one calls onPick with the dropdown.</summary>
+        static Dropdown Choices(string name, UnityEngine.Events.UnityAction<Dropdown> onPick, params string[] options)
+        {
+            var dropdown = Add<Dropdown>(name);
+            dropdown.options = options.Select(option => new Dropdown.OptionData(option)).ToList();
+            dropdown.onValueChanged.AddListener(_ => onPick(dropdown));
+            return dropdown;
         }
 
         /// <summary>The profile's texts, each binder on its own text, the picture, the Profile dialog and the picture pick.</summary>

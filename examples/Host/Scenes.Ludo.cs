@@ -1,8 +1,8 @@
 /*
  * The Ludo scene: online, private, robot and pass-and-play games all start here from GameData.
- * The four seats are siblings 0, 3, 2, 1 of one parent (a seat's sibling index is its board slot
- * counted from the local player's, which the token paths use); the board's track has 52 cells and
- * each seat's home track 6.
+ * The four seats are siblings 0, 3, 2, 1 of their own parent (a seat's sibling index is its board
+ * slot counted from the local player's, which the token paths use); the board's track has 52 cells
+ * and each seat's home track 6; each seat and cell stands in a place of its own.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -21,9 +21,10 @@ namespace Host
             var track = Cells(board, "Track", 52);
             var homeTracks = new GameObject("HomeTracks").transform;
             homeTracks.SetParent(board.transform);
-            for (var i = 0; i < 4; i++) Cells(homeTracks.gameObject, "HomeTrack" + i, 6).SetParent(homeTracks);
+            for (var i = 0; i < 4; i++) Cells(homeTracks.gameObject, "HomeTrack" + i, 6).localPosition = new Vector3(0, i + 1, 0);
             var dice = Enumerable.Range(1, 6).Select(i => Resources.Load<Sprite>("Dice" + i)).ToList();
-            controller.slots = Enumerable.Range(0, 4).Select(i => Seat(board, i, track, homeTracks, dice)).ToList();
+            var seats = new GameObject("Seats");
+            controller.slots = Enumerable.Range(0, 4).Select(i => Seat(seats, i, track, homeTracks, dice)).ToList();
             controller.slots[1].transform.SetSiblingIndex(3);
             controller.slots[3].transform.SetSiblingIndex(1);
             Add<ColorSelector>("ColorSelector").board = board.transform;
@@ -46,7 +47,10 @@ namespace Host
             controller.refs.countDownView.countDownText = Child<TextMeshProUGUI>(controller.refs.countDownView.panel, "Text");
             ResultDialog();
             Add<Ludo.InputManager>("InputManager");
-            Add<EmojiManager>("EmojiManager");
+            var emoji = Add<EmojiManager>("EmojiManager");
+            emoji.emojiPrefabs = new[] { "Smile", "Laugh", "Angry" }.Select(name => Prefab<Button>(name).gameObject).ToList();
+            emoji.emojiContent = Add<Transform>("EmojiContent");
+            emoji.emojiSpawnPosition = Add<Transform>("EmojiSpawnPosition");
             Add<ParticleManager>("ParticleManager");
             Resources.Load<GameConstants>("GameConstants");
             Dialogs();
@@ -56,16 +60,24 @@ namespace Host
         {
             var cells = new GameObject(name).transform;
             cells.SetParent(parent.transform);
-            for (var i = 0; i < count; i++) new GameObject(name + "Cell" + i).transform.SetParent(cells);
+            for (var i = 0; i < count; i++)
+            {
+                var cell = new GameObject(name + "Cell" + i).transform;
+                cell.SetParent(cells);
+                cell.localPosition = new Vector3(i, 0, 0);
+            }
             return cells;
         }
 
-        static LudoPlayerViewHolder Seat(GameObject board, int index, Transform track, Transform homeTracks, List<Sprite> dice)
+        static LudoPlayerViewHolder Seat(GameObject parent, int index, Transform track, Transform homeTracks, List<Sprite> dice)
         {
-            var seat = Child<LudoPlayerViewHolder>(board, "Seat" + index);
+            var seat = Child<LudoPlayerViewHolder>(parent, "Seat" + index);
+            seat.transform.localPosition = new Vector3(index + 1, -1, 0);
+            seat.profilePicImage = Child<NetworkRawImage>(seat.gameObject, "ProfilePic");
             seat.userName = Child<TextMeshProUGUI>(seat.gameObject, "Name");
             seat.diceView = Child<DiceView>(seat.gameObject, "Dice");
             seat.diceView.diceSprites = dice;
+            seat.timeoutIndicators = Enumerable.Range(1, 3).Select(i => Child<Image>(seat.gameObject, "Timeout" + i)).ToList();
             seat.messagePopup = Panel("MessagePopup");
             seat.messagePopup.transform.SetParent(seat.transform);
             Child<Text>(seat.messagePopup, "Text");

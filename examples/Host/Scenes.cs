@@ -29,6 +29,7 @@ namespace Host
             Add<AuthManager>("AuthManager");
             Add<InitializeFirebase>("InitializeFirebase");
             Add<GameVersionController>("GameVersionController");
+            Add<Common.SmartFoxErrorCode>("SmartFoxErrorCode");
             Add<AppUpdateHandler>("AppUpdateHandler").container = Panel("UpdateDialog");
             Add<VersionTextBinder>("Version").gameObject.AddComponent<TextMeshProUGUI>();
             var manager = Add<LoginManager>("LoginManager");

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.UI: the components hold their values and raise their events
-// (Button.onClick, Toggle.onValueChanged); nothing is drawn or laid out.
+// (Button.onClick, Toggle and Dropdown onValueChanged); nothing is drawn or laid out.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -156,8 +156,13 @@ namespace UnityEngine.UI
             }
         }
 
+        [Serializable]
+        public class DropdownEvent : UnityEvent<int> { }
+
         [SerializeField] List<OptionData> m_Options = new List<OptionData>();
         [SerializeField] int m_Value;
+
+        public DropdownEvent onValueChanged = new DropdownEvent();
 
         public List<OptionData> options
         {
@@ -165,10 +170,16 @@ namespace UnityEngine.UI
             set { m_Options = value; }
         }
 
+        // Picking another option raises onValueChanged.
         public int value
         {
             get { return m_Value; }
-            set { m_Value = value; }
+            set
+            {
+                if (m_Value == value) return;
+                m_Value = value;
+                onValueChanged.Invoke(value);
+            }
         }
     }
 

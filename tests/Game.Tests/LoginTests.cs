@@ -117,6 +117,7 @@ namespace Game.Tests
             Host.Player.SmartFox.RefuseNextLogin(201);
             LoginAsGuest("guest-old");
             Play.Until(() => Play.Shows("Install the latest version.."), "the update dialog");
+            Assert.True(Play.Shows("Download latest version to play the game!!"));
         }
 
         static string AppVersion(string field, string value)

@@ -31,9 +31,10 @@ namespace Game.Tests
             Host.Player.Backend.SetResponse("offer/join_table_offer", "{\"status\":1,\"data\":[" +
                 "{\"room_fee\":10,\"offer_amount\":0,\"cut_off_price\":10,\"offer_id\":\"\"}," +
                 "{\"room_fee\":500,\"offer_amount\":0,\"cut_off_price\":500,\"offer_id\":\"\"}]}");
-            GameData.PlayerCount = 2;
             Play.Run("click UIPlayOnline.onShow True");
-            Play.Until(() => Play.Shows("10"), "the entry fee");
+            Play.Until(() => Play.Shows("10") && Play.Shows("₹20"), "the entry fee and the win of two players");
+            Play.Run("tap FourPlayers");
+            Play.Until(() => Play.Shows("₹40"), "the win of four players");
             Play.Run("click UIPlayOnline.OnAmountPlus");
             Play.Run("click UIPlayOnline.PlayNowClick");
             Assert.True(Play.Shows("Not enough amount"), string.Join("|", Host.Commands.ActiveTexts()));
@@ -43,7 +44,7 @@ namespace Game.Tests
             Play.Until(() => Request("req::join::ludo") != null, "the join request");
             Assert.Equal("Ludo", SceneManager.GetActiveScene().name);
             Assert.Equal(10, Request("req::join::ludo").Params.GetInt("boot_amount"));
-            Assert.Equal(2, Request("req::join::ludo").Params.GetInt("max_players"));
+            Assert.Equal(4, Request("req::join::ludo").Params.GetInt("max_players"));
 
             var room = Server.CreateRoom("ludo-public-room", "ludo", true, 2);
             Server.JoinRoom(user, room);
@@ -136,16 +137,26 @@ namespace Game.Tests
         public void ChatShowsOnTheSendersSeatTheWinShowsAndBackToLobbyLeaves()
         {
             var (user, room) = Seated("ludo-end");
+            void Echo() // the server's answer to the last send_emoji
+            {
+                var answer = new SFSObject();
+                answer.PutUtfString("username", user.Name);
+                answer.PutSFSObject("data", Request("control.send_emoji").Params);
+                Server.Send("send_emoji", answer, room);
+                Play.Frames(3);
+            }
             Play.Run("type EmojiManager.inputMessage hi");
             Play.Run("click EmojiManager.SendMessage");
             Play.Until(() => Request("control.send_emoji") != null, "the emoji request");
             Assert.Equal("hi", Request("control.send_emoji").Params.GetUtfString("text"));
-            var answer = new SFSObject();
-            answer.PutUtfString("username", user.Name);
-            answer.PutSFSObject("data", Request("control.send_emoji").Params);
-            Server.Send("send_emoji", answer, room);
-            Play.Frames(3);
+            Echo();
             Assert.True(Me.ludoPlayerView.value.messagePopup.activeSelf && Play.Shows("hi"));
+            Play.Run("tap Smile");
+            Play.Until(() => !Request("control.send_emoji").Params.GetBool("isTextEmoji"), "the picture emoji request");
+            Assert.Equal("Smile", Request("control.send_emoji").Params.GetUtfString("emojiId"));
+            Echo();
+            var shown = Host.Commands.Active<UnityEngine.UI.Button>().Single(b => b.name == "Smile(Clone)").transform.position;
+            Assert.Equal(Me.ludoPlayerView.value.profilePicImage.transform.position.x, shown.x);
 
             Server.SetUserVariables(user, new SFSUserVariable("lastWinningAmount", 18), new SFSUserVariable("winner", true));
             Play.Until(() => Play.Shows("₹18"), "the win dialog");
@@ -162,8 +173,15 @@ namespace Game.Tests
             var user = LoginToDashboard("ludo-private");
             Host.Player.Backend.SetResponse("game/create_table",
                 "{\"status\":1,\"data\":{\"room\":\"r\",\"no_of_players\":\"2\",\"room_fee\":\"10\",\"code\":\"4242\"}}");
+            Play.Run("tap LudoPlayers 2");
+            Play.Run("tap EntryAmount 1");
             Play.Run("click UIPlayWithFriends.OnCreatePrivateTableClick");
             Play.Until(() => Play.Shows("4242"), "the room code");
+            lock (Host.Player.Backend.Requests)
+            {
+                var create = Host.Player.Backend.Requests.Last(r => r.Path.EndsWith("create_table")).Form;
+                Assert.Equal(("4", "50"), (create["no_of_players"], create["room_fee"]));
+            }
 
             Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
             Assert.True(Play.Shows("Enter private code!!"));
@@ -174,7 +192,7 @@ namespace Game.Tests
             Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
             Play.Until(() => Request("req::join::private") != null, "the private join request");
             Assert.Equal("4242", Request("req::join::private").Params.GetUtfString("private_code"));
-            Assert.Equal(10, Request("req::join::private").Params.GetInt("boot_amount"));
+            Assert.Equal(50, Request("req::join::private").Params.GetInt("boot_amount"));
 
             var room = Server.CreateRoom("ludo-private-room", "ludo", true, 2);
             Server.JoinRoom(user, room);
@@ -183,17 +201,48 @@ namespace Game.Tests
         }
     
 
+        /// <summary>A second player, logged in from a client of its own, in the room.</summary>
+        static ServerUser SecondPlayer(ServerRoom room, string token)
+        {
+            var client = new Sfs2X.SmartFox();
+            client.Connect(new Sfs2X.Util.ConfigData { Host = Server.Host, Port = Server.Port, Zone = "Ludo" });
+            var login = new SFSObject();
+            login.PutUtfString("token", token);
+            client.Send(new Sfs2X.Requests.LoginRequest("", "", "Ludo", login));
+            var other = Server.GetUser(token);
+            Server.JoinRoom(other, room);
+            return other;
+        }
+
+        [Fact]
+        public void AnotherSeatsTokensStandOnItsCellsAndItsTimeoutsShow()
+        {
+            var (_, room) = Seated("ludo-cells");
+            var other = SecondPlayer(room, "token-ludo-cells-other");
+            Server.SetUserVariables(other, new SFSUserVariable("slot", 2), new SFSUserVariable("characterName", "Boy"));
+            Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
+            var tokens = new SFSArray();
+            foreach (var position in new[] { 53, 10, 0, 0 })
+            {
+                var token = new SFSObject();
+                token.PutInt("id", tokens.Count);
+                token.PutInt("position", position);
+                tokens.AddSFSObject(token);
+            }
+            Server.SetUserVariables(other, new SFSUserVariable("tokens", tokens), new SFSUserVariable("timeouts", 2));
+            Play.Frames(3);
+            var seat = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value;
+            // board slot 2 is two seats on from the local player's: home track 2, and track cell 10 + 2 * 13
+            Assert.Equal(UnityEngine.GameObject.Find("HomeTrack2Cell1").transform.position, seat.tokenViews[0].transform.position);
+            Assert.Equal(UnityEngine.GameObject.Find("TrackCell36").transform.position, seat.tokenViews[1].transform.position);
+            Assert.Equal(2, seat.timeoutIndicators.Count(indicator => indicator.color == UnityEngine.Color.red));
+        }
+
         [Fact]
         public void LeavingChangingTablesAndSeatsThatGo()
         {
             var (user, room) = Seated("ludo-leave");
-            var client = new Sfs2X.SmartFox(); // a second player
-            client.Connect(new Sfs2X.Util.ConfigData { Host = Server.Host, Port = Server.Port, Zone = "Ludo" });
-            var login = new SFSObject();
-            login.PutUtfString("token", "token-ludo-other");
-            client.Send(new Sfs2X.Requests.LoginRequest("", "", "Ludo", login));
-            var other = Server.GetUser("token-ludo-other");
-            Server.JoinRoom(other, room);
+            var other = SecondPlayer(room, "token-ludo-other");
             var leaving = new SFSObject();
             leaving.PutUtfString("username", other.Name);
             foreach (var cmd in new[] { "user_left", "user_leaved" })

@@ -92,9 +92,12 @@ namespace Game.Tests
             ProfileData.MainWallet = 100;
             Host.Player.Backend.SetResponse("game/create_table",
                 "{\"status\":1,\"message\":\"\",\"data\":{\"code\":\"4321\",\"no_of_players\":\"2\",\"room_fee\":\"50\"}}");
-            Host.Commands.Active<RummyUIPlayWithFriends>()[0].dropDownofAmount.value = 1;
+            Play.Run("tap RummyPoints 1");
+            Play.Run("tap RummyPlayers 4");
             Play.Run("click RummyUIPlayWithFriends.OnCreateRoomClick");
             Play.Until(() => Play.Shows("4321"), "the created table's code");
+            lock (Host.Player.Backend.Requests)
+                Assert.Equal("6", Host.Player.Backend.Requests.Last(r => r.Path.EndsWith("create_table")).Form["no_of_players"]);
             Play.Run("type RummyUIPlayWithFriends.privateCodeInput 4321");
             Play.Run("click RummyUIPlayWithFriends.OnJoinRoomClick");
             join = Request(user, "req::join::rummy::private");
