@@ -319,11 +319,8 @@ namespace Game.Tests
             Assert.False(AlertDialog.Instance.panel.activeSelf);
             Enter("dash-state", stateAllowed: false);
             Play.Until(() => Shows("Message", "Not in your state"), "the state alert");
-            lock (Backend.Requests)
-            {
-                var check = Backend.Requests.Last(r => r.Path.EndsWith("check_state"));
-                Assert.Equal(("0", "0", "token-dash-state"), (check.Form["latitude"], check.Form["longitude"], check.Form["token"]));
-            }
+            var check = Play.LastForm("check_state");
+            Assert.Equal(("0", "0", "token-dash-state"), (check["latitude"], check["longitude"], check["token"]));
             Play.Run("click AlertDialog.OkButton");
             Assert.True(PlayerLoop.QuitRequested);
         }

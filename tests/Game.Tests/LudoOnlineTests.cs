@@ -177,11 +177,8 @@ namespace Game.Tests
             Play.Run("tap EntryAmount 1");
             Play.Run("click UIPlayWithFriends.OnCreatePrivateTableClick");
             Play.Until(() => Play.Shows("4242"), "the room code");
-            lock (Host.Player.Backend.Requests)
-            {
-                var create = Host.Player.Backend.Requests.Last(r => r.Path.EndsWith("create_table")).Form;
-                Assert.Equal(("4", "50"), (create["no_of_players"], create["room_fee"]));
-            }
+            var create = Play.LastForm("create_table");
+            Assert.Equal(("4", "50"), (create["no_of_players"], create["room_fee"]));
 
             Play.Run("click UIPlayWithFriends.OnJoinRoomClick");
             Assert.True(Play.Shows("Enter private code!!"));

@@ -66,6 +66,12 @@ namespace Game.Tests
             return Host.Player.SmartFox.GetUser("token-" + id);
         }
 
+        /// <summary>The form of the last request to the backend whose path ends with this one.</summary>
+        public static System.Collections.Generic.Dictionary<string, string> LastForm(string path)
+        {
+            lock (Host.Player.Backend.Requests) return Host.Player.Backend.Requests.Last(r => r.Path.EndsWith(path)).Form;
+        }
+
         public static bool Shows(string text) => Host.Commands.ActiveTexts().Any(t => t.EndsWith(": " + text));
 
         public static void Frames(int count)

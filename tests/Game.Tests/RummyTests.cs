@@ -96,8 +96,7 @@ namespace Game.Tests
             Play.Run("tap RummyPlayers 4");
             Play.Run("click RummyUIPlayWithFriends.OnCreateRoomClick");
             Play.Until(() => Play.Shows("4321"), "the created table's code");
-            lock (Host.Player.Backend.Requests)
-                Assert.Equal("6", Host.Player.Backend.Requests.Last(r => r.Path.EndsWith("create_table")).Form["no_of_players"]);
+            Assert.Equal("6", Play.LastForm("create_table")["no_of_players"]);
             Play.Run("type RummyUIPlayWithFriends.privateCodeInput 4321");
             Play.Run("click RummyUIPlayWithFriends.OnJoinRoomClick");
             join = Request(user, "req::join::rummy::private");
