@@ -2,7 +2,8 @@
  * The Ludo scene: online, private, robot and pass-and-play games all start here from GameData.
  * The four seats are siblings 0, 3, 2, 1 of their own parent (a seat's sibling index is its board
  * slot counted from the local player's, which the token paths use); the board's track has 52 cells
- * and each seat's home track 6; each seat and cell stands in a place of its own.
+ * and each seat's home track 6; each seat and cell stands in a place of its own, and each token's
+ * yard place (its homePosition) beside its seat.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -86,6 +87,8 @@ namespace Host
                 var token = Child<TokenView>(seat.gameObject, "Token" + i);
                 token.track = track;
                 token.homeTracks = homeTracks;
+                token.homePosition = Child<Transform>(seat.gameObject, "Yard" + i);
+                token.homePosition.localPosition = new Vector3(i * 0.2f, -0.5f, 0);
                 return token;
             }).ToList();
             return seat;

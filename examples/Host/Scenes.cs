@@ -74,7 +74,7 @@ namespace Host
         static T Child<T>(GameObject parent, string name) where T : Component
         {
             var child = Add<T>(name);
-            child.transform.SetParent(parent.transform);
+            child.transform.SetParent(parent.transform, false);
             return child;
         }
 

@@ -137,10 +137,10 @@ namespace Game.Tests
         public void ChatShowsOnTheSendersSeatTheWinShowsAndBackToLobbyLeaves()
         {
             var (user, room) = Seated("ludo-end");
-            void Echo() // the server's answer to the last send_emoji
+            void Echo(ServerUser sender) // the server's answer to the last send_emoji
             {
                 var answer = new SFSObject();
-                answer.PutUtfString("username", user.Name);
+                answer.PutUtfString("username", sender.Name);
                 answer.PutSFSObject("data", Request("control.send_emoji").Params);
                 Server.Send("send_emoji", answer, room);
                 Play.Frames(3);
@@ -149,14 +149,19 @@ namespace Game.Tests
             Play.Run("click EmojiManager.SendMessage");
             Play.Until(() => Request("control.send_emoji") != null, "the emoji request");
             Assert.Equal("hi", Request("control.send_emoji").Params.GetUtfString("text"));
-            Echo();
+            Echo(user);
             Assert.True(Me.ludoPlayerView.value.messagePopup.activeSelf && Play.Shows("hi"));
             Play.Run("tap Smile");
             Play.Until(() => !Request("control.send_emoji").Params.GetBool("isTextEmoji"), "the picture emoji request");
             Assert.Equal("Smile", Request("control.send_emoji").Params.GetUtfString("emojiId"));
-            Echo();
+            var other = SecondPlayer(room, "token-ludo-end-other");
+            Server.SetUserVariables(other, new SFSUserVariable("slot", 1), new SFSUserVariable("characterName", "Boy"));
+            Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
+            Echo(other); // the other player's picture emoji shows at the other player's picture
             var shown = Host.Commands.Active<UnityEngine.UI.Button>().Single(b => b.name == "Smile(Clone)").transform.position;
-            Assert.Equal(Me.ludoPlayerView.value.profilePicImage.transform.position.x, shown.x);
+            var picture = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value.profilePicImage.transform.position;
+            Assert.Equal(picture.x, shown.x);
+            Assert.NotEqual(Contexts.sharedInstance.ludo.GetEntityWithPlayerId(user.Name).ludoPlayerView.value.profilePicImage.transform.position.x, shown.x);
 
             Server.SetUserVariables(user, new SFSUserVariable("lastWinningAmount", 18), new SFSUserVariable("winner", true));
             Play.Until(() => Play.Shows("₹18"), "the win dialog");

@@ -1,3 +1,4 @@
+using System;
 using Entitas;
 using System.Linq;
 using UnityEngine.SceneManagement;
@@ -150,6 +151,11 @@ namespace Game.Tests
             Player("1").isPlayerTurn = true;
             Play.Until(() => Position("0", 3) == 0, "the robot's hit");
             Assert.Equal(8, Position("1", 0));
+            var token = Player("0").ludoPlayerView.value.tokenViews[3]; // goes back to its yard once its move is over
+            Play.Until(() => token.State != Ludo.Data.TokenState.Move, "the hit token's move home");
+            var (home, at) = (token.homePosition.position, token.transform.position);
+            Assert.Equal((home.x, home.y), (MathF.Round(at.x, 3), MathF.Round(at.y, 3)));
+            Assert.NotEqual(UnityEngine.GameObject.Find("TrackCell34").transform.position, token.transform.position);
         }
 
         [Fact]
