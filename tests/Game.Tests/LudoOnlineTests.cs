@@ -79,7 +79,7 @@ namespace Game.Tests
             Play.Frames(3);
         }
 
-        static LudoEntity Me => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(Server.Users.Last().Name);
+        static LudoEntity Me => Contexts.sharedInstance.ludo.GetGroup(LudoMatcher.PlayerSelf).GetSingleEntity();
 
         [Fact]
         public void GameStatesDriveCountdownBootPotAndWaitingPanel()
@@ -155,13 +155,11 @@ namespace Game.Tests
             Play.Until(() => !Request("control.send_emoji").Params.GetBool("isTextEmoji"), "the picture emoji request");
             Assert.Equal("Smile", Request("control.send_emoji").Params.GetUtfString("emojiId"));
             var other = SecondPlayer(room, "token-ludo-end-other");
-            Server.SetUserVariables(other, new SFSUserVariable("slot", 1), new SFSUserVariable("characterName", "Boy"));
-            Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
+            var picture = SeatOf(other, 1).profilePicImage.transform.position;
             Echo(other); // the other player's picture emoji shows at the other player's picture
             var shown = Host.Commands.Active<UnityEngine.UI.Button>().Single(b => b.name == "Smile(Clone)").transform.position;
-            var picture = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value.profilePicImage.transform.position;
             Assert.Equal(picture.x, shown.x);
-            Assert.NotEqual(Contexts.sharedInstance.ludo.GetEntityWithPlayerId(user.Name).ludoPlayerView.value.profilePicImage.transform.position.x, shown.x);
+            Assert.NotEqual(Me.ludoPlayerView.value.profilePicImage.transform.position.x, shown.x);
 
             Server.SetUserVariables(user, new SFSUserVariable("lastWinningAmount", 18), new SFSUserVariable("winner", true));
             Play.Until(() => Play.Shows("₹18"), "the win dialog");
@@ -216,13 +214,20 @@ namespace Game.Tests
             return other;
         }
 
+        /// <summary>Seats another player at a slot, as the server's variables do, and gives its seat view.</summary>
+        static LudoPlayerViewHolder SeatOf(ServerUser other, int slot)
+        {
+            Server.SetUserVariables(other, new SFSUserVariable("slot", slot), new SFSUserVariable("characterName", "Boy"));
+            Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
+            return Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value;
+        }
+
         [Fact]
         public void AnotherSeatsTokensStandOnItsCellsAndItsTimeoutsShow()
         {
             var (_, room) = Seated("ludo-cells");
             var other = SecondPlayer(room, "token-ludo-cells-other");
-            Server.SetUserVariables(other, new SFSUserVariable("slot", 2), new SFSUserVariable("characterName", "Boy"));
-            Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
+            var seat = SeatOf(other, 2);
             var tokens = new SFSArray();
             foreach (var position in new[] { 53, 10, 0, 0 })
             {
@@ -233,7 +238,6 @@ namespace Game.Tests
             }
             Server.SetUserVariables(other, new SFSUserVariable("tokens", tokens), new SFSUserVariable("timeouts", 2));
             Play.Frames(3);
-            var seat = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value;
             // board slot 2 is two seats on from the local player's: home track 2, and track cell 10 + 2 * 13
             Assert.Equal(UnityEngine.GameObject.Find("HomeTrack2Cell1").transform.position, seat.tokenViews[0].transform.position);
             Assert.Equal(UnityEngine.GameObject.Find("TrackCell36").transform.position, seat.tokenViews[1].transform.position);
@@ -249,9 +253,7 @@ namespace Game.Tests
             leaving.PutUtfString("username", other.Name);
             foreach (var cmd in new[] { "user_left", "user_leaved" })
             {
-                Server.SetUserVariables(other, new SFSUserVariable("slot", 1), new SFSUserVariable("characterName", "Boy"));
-                Play.Until(() => Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name)?.hasLudoPlayerView == true, "the other seat");
-                var seat = Contexts.sharedInstance.ludo.GetEntityWithPlayerId(other.Name).ludoPlayerView.value;
+                var seat = SeatOf(other, 1);
                 Assert.True(Play.Shows(other.Name) && seat.tokenViews[0].gameObject.activeSelf);
                 Server.Send(cmd, leaving, room);
                 Play.Until(() => !seat.tokenViews[0].gameObject.activeSelf, "the seat emptied by " + cmd);
