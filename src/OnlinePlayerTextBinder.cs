@@ -4,11 +4,18 @@ using UnityEngine;
 public class OnlinePlayerTextBinder : MonoBehaviour, IAnyUserCountListener
 {
     private TextMeshProUGUI _onlinePlayerText;
+    private NetworkEntity _listener;
 
     private void Start()
     {
         _onlinePlayerText = GetComponent<TextMeshProUGUI>();
-        Contexts.sharedInstance.network.CreateEntity().AddAnyUserCountListener(this);
+        _listener = Contexts.sharedInstance.network.CreateEntity();
+        _listener.AddAnyUserCountListener(this);
+    }
+
+    private void OnDestroy()
+    {
+        _listener?.Destroy();
     }
 
     private void OnEnable()

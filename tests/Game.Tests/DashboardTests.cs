@@ -79,7 +79,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OnlineUsersAndWaitingPlayers()
+        public void OnlineUsersAndWaitingPlayersThenBackFromAGame()
         {
             Enter("dash-online");
             Server.PushUserCount(Server.Lobby, 42);
@@ -87,6 +87,19 @@ namespace Game.Tests
             Push("waiting_count", ("data", "[{\"players\":2,\"roomFee\":10,\"count\":3}]"));
             Play.Frames(3);
             Assert.True(Shows("roomFeeText", "₹10") && Shows("countText", "3") && Shows("playersText", "2"));
+
+            // The Dashboard's listeners are as many after a game and back as before it.
+            var listeners = Contexts.sharedInstance.network.GetGroup(NetworkMatcher.AnyOf(NetworkMatcher.AnyUserCountListener,
+                NetworkMatcher.AnySFSObjectVarListener, NetworkMatcher.AnyPingPongCommandListener));
+            var before = listeners.Count();
+            Play.Run("click UIPlayWithRobot.OnPlayButtonClick");
+            Play.Until(() => SceneManager.GetActiveScene().name == "Ludo", "the Ludo game");
+            Play.Frames(2);
+            Play.Run("click Ludo.InputManager.OnBackToLobbyClick");
+            Play.Until(() => SceneManager.GetActiveScene().name == "Dashboard", "the Dashboard again");
+            Server.PushUserCount(Server.Lobby, 43);
+            Play.Until(() => Shows("OnlineUsers", "43"), "the online count after the game");
+            Assert.Equal(before, listeners.Count());
         }
 
         [Fact]
