@@ -16,6 +16,5 @@ public class RoomBootTextBinder : MonoBehaviour, ILudoAnyRoomBootListener
     public void OnAnyRoomBoot(LudoEntity entity, int value)
     {
         _amountText.text = string.Format(textFormat, value);
-        _amountText.text = $"Room Fee: ₹{value:N00}";
     }
 }

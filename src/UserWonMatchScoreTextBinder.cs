@@ -31,7 +31,7 @@ public class UserWonMatchScoreTextBinder : MonoBehaviour,IAnySFSObjectVarListene
     {
         if (_nameText != null)
         {
-            Debug.LogError("Won Match :::::: " + ProfileData.WinMatch.ToString());
+            Debug.Log("Won Match :::::: " + ProfileData.WinMatch.ToString());
             _nameText.text = ProfileData.WinMatch.ToString();
         }
     }
