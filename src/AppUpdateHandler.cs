@@ -96,9 +96,9 @@ public class AppUpdateHandler : MonoBehaviour
     {
         if (FetchSuccess)
         {
-            CheckForUpdate();
-            CheckIfMaintenance();
             FetchSuccess = false;
+            CheckIfMaintenance();
+            CheckForUpdate();
         }
     }
 

@@ -50,8 +50,9 @@ public class AudioService
         }
         else
         {
+            _soundEffectAudioSource.clip = sound.clip;
             if (lastSeconds > 0)
-                _soundEffectAudioSource.time = sound.clip.length - lastSeconds - 2;
+                _soundEffectAudioSource.time = Mathf.Max(0, sound.clip.length - lastSeconds - 2);
             else
             {
                 _soundEffectAudioSource.time = lastSeconds;
@@ -59,7 +60,6 @@ public class AudioService
 
             _soundEffectAudioSource.volume = sound.volume;
             _soundEffectAudioSource.pitch = sound.pitch;
-            _soundEffectAudioSource.clip = sound.clip;
             _soundEffectAudioSource.Play();
         }
     }

@@ -216,7 +216,7 @@ public class AuthManager : Singleton<AuthManager>
         // signed-in _user.
         _user.TokenAsync(forceRefresh).ContinueWithOnMainThread(task =>
             {
-                token.Invoke(task.IsCompleted ? task.Result : "");
+                token.Invoke(task.IsCompletedSuccessfully ? task.Result : "");
             }
         );
     }
@@ -413,6 +413,7 @@ public class AuthManager : Singleton<AuthManager>
     private void HandleLinkWithUser(Task<FirebaseUser> task)
     {
         if (!LogTaskCompletion(task, "Link Account")) return;
+        _isLinkAccount = false;
         Loading.Instance.Hide();
         Debug.Log(task.Result.DisplayName + " linked account");
     }
@@ -587,8 +588,9 @@ public class AuthManager : Singleton<AuthManager>
     private void HandleMergeConflict(Task<FirebaseUser> task)
     {
         if (!LogTaskCompletion(task, "Merge")) return;
-        // Success only updates the loading text; the next step is HandleDeleteUser.
+        // Success deletes the account that holds the credential, then HandleDeleteUser links it again.
         Loading.Instance.Show("Deleting existing account..");
+        task.Result.DeleteAsync().ContinueWithOnMainThread(deleteTask => HandleDeleteUser());
     }
 
     public void HandleDeleteUser()

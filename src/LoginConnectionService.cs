@@ -25,6 +25,7 @@ public class LoginConnectionService
     public void Init()
     {
         sfs?.RemoveAllEventListeners();
+        sfs?.Disconnect();
         sfs = null;
         sfs = new SmartFox();
         sfs.ThreadSafeMode = true;
@@ -110,6 +111,7 @@ public class LoginConnectionService
         short code = (short)evt.Params["errorCode"];
 
         trace("Login failed: " + ErrMessage);
+        Loading.Instance.Hide();
         Toast.Instance.ShowError(ErrMessage);
 
         if (code == 201) {

@@ -119,7 +119,7 @@ public class LoginManager : MonoBehaviour
                     if (response.status == 0)
                         throw new RequestException(response.message);
                     Singleton<GameVersionController>.Instance.SetData(response.data);
-                    if (response.data.version_code_android > 1)
+                    if ((Application.platform == RuntimePlatform.IPhonePlayer ? response.data.version_code_ios : response.data.version_code_android) > 1)
                     {
                         VersionUI.SetActive(true);
                         throw new RequestException("Update available");

@@ -19,7 +19,7 @@ public class MyNotificationRecords : MonoBehaviour
 
         textDetail.text = data.description;
         btnView.SetActive(data.section_type != "");
-        if (data.title != "") return;
+        if ((data.section_type == "coupon" ? data.coupon_title : data.title) != "") return;
         textTitle.gameObject.SetActive(false);
         textDetail.transform.GetComponent<RectTransform>().anchoredPosition = new Vector3(85f, 0f, 0f);
     }

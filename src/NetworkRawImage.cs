@@ -9,6 +9,8 @@ using UnityEngine.Networking;
 
 public class NetworkRawImage : RawImage
 {
+    private Texture2D _downloadedTexture;
+
     public void SetImageUrl(string url)
     {
         // Coroutines cannot start on an inactive object, so calls made while it is hidden load
@@ -23,14 +25,17 @@ public class NetworkRawImage : RawImage
     {
         UnityWebRequest request = UnityWebRequestTexture.GetTexture(url);
         yield return request.SendWebRequest();
-        // On failure, only the error is logged and the previous texture stays.
+        // On failure, only the error is logged and the previous texture stays; on success the
+        // previously downloaded texture is destroyed.
         if (request.isNetworkError || request.isHttpError)
         {
             Debug.LogError(request.error);
         }
         else
         {
-            texture = ((DownloadHandlerTexture)request.downloadHandler).texture;
+            Destroy(_downloadedTexture);
+            texture = _downloadedTexture = ((DownloadHandlerTexture)request.downloadHandler).texture;
         }
+        request.Dispose();
     }
 }

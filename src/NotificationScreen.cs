@@ -86,7 +86,12 @@ public class NotificationScreen : MonoBehaviour
 
                 Loading.Instance.Hide();
             })
-            .Catch(err => { Debug.LogError("Catch Error : " + err); });
+            .Catch(err =>
+            {
+                NoDataObj.SetActive(true);
+                Loading.Instance.Hide();
+                Debug.LogError("Catch Error : " + err);
+            });
     }
 
     private void setNotificationData()

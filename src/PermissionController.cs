@@ -2,6 +2,7 @@ using Proyecto26;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Android;
 using RestClient = Proyecto26.RestClient;
@@ -87,8 +88,8 @@ public class PermissionController : Singleton<PermissionController>
             SimpleForm = new Dictionary<string, string>
                         {
                             { "token", GameDefaults.AUTH_KEY },
-                            { "latitude", Lattitude.ToString() },
-                            { "longitude", longitude.ToString() },
+                            { "latitude", Lattitude.ToString(CultureInfo.InvariantCulture) },
+                            { "longitude", longitude.ToString(CultureInfo.InvariantCulture) },
                         },
             EnableDebug = true
 
@@ -196,11 +197,13 @@ public class PermissionController : Singleton<PermissionController>
 
         if (maxWait < 1)
         {
+            Input.location.Stop();
             yield break;
         }
 
         if (Input.location.status == LocationServiceStatus.Failed)
         {
+            Input.location.Stop();
             yield break;
         }
         else

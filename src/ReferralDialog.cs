@@ -61,6 +61,7 @@ public class ReferralDialog : MonoBehaviour
                         int i = 0;
                         for (; i < count; i++)
                         {
+                            RefralElements[i].Parent.SetActive(true);
                             SetRefrealData(RefralElements[i], dataitem[i]);
                         }
                         for (; i < dataitem.Count; i++)
@@ -111,7 +112,7 @@ public class ReferralDialog : MonoBehaviour
     private void SetRefrealData(ReferralRecords records, ReferralData data)
     {
         records.txtplayernameid.text = data.name;
-        records.txtmatches.text = data.numeric_id;
+        records.txtmatches.text = data.matches;
         records.txtamount.text = data.amount;
     }
     public void onReferralButtonClick()

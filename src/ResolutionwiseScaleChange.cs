@@ -29,8 +29,7 @@ public class ResolutionwiseScaleChange : MonoBehaviour
     {
         float actualAspectRation = Camera.main.aspect;
 
-        // Example: 0.5625, scale 1 and screen 0.75 give 0.75, which is raised to 0.85. Assigning a
-        // Vector2 sets the z scale to 0.
+        // Example: 0.5625, scale 1 and screen 0.75 give 0.75, which is raised to 0.85.
         float setScale = (defaultAspectRation * defaultScale) / actualAspectRation;
 
         if (setScale < 0.85f)
@@ -38,7 +37,7 @@ public class ResolutionwiseScaleChange : MonoBehaviour
 
         if (setScale < defaultScale)
         {
-            _rect.localScale = new Vector2(setScale, setScale);
+            _rect.localScale = new Vector3(setScale, setScale, 1f);
         }
     }
 }

@@ -48,11 +48,11 @@ public class SignUPController : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("email", inpsignnemail.text.Trim());
         form.AddField("mobile_no", inpmobile.text.Trim());
-        form.AddField("name", inpsignusername.text.Trim());
+        form.AddField("name", inpsignname.text.Trim());
         form.AddField("app_version", 1);
         form.AddField("referral_code", inprefcode.text.Trim());
         form.AddField("username", inpsignusername.text.Trim());
-        form.AddField("platform", "Android");
+        form.AddField("platform", Application.platform == RuntimePlatform.IPhonePlayer ? "iOS" : "Android");
         form.AddField("device_id", SystemInfo.deviceUniqueIdentifier);
 
         if (GameDefaults.PUSHID == null || GameDefaults.PUSHID == "")

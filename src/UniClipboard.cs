@@ -1,7 +1,7 @@
 /*
  * Gives static text clipboard access. UniClipboard creates one board on first use and forwards
- * SetText and GetText to it. The board it creates is always AndroidBoard, which calls static
- * setText and getText on a Java class. StandardBoard instead reads and writes Unity's
+ * SetText and GetText to it. On Android the board is AndroidBoard, which calls static setText
+ * and getText on a Java class; elsewhere it is StandardBoard, which reads and writes Unity's
  * GUIUtility.systemCopyBuffer through reflection.
  */
 using System;
@@ -18,7 +18,7 @@ public class UniClipboard
         {
             // The board is created only on first access, so its Java class object is made the
             // first time the clipboard is used.
-            if (_board == null) _board = new AndroidBoard();
+            if (_board == null) _board = Application.platform == RuntimePlatform.Android ? new AndroidBoard() : new StandardBoard();
 
             return _board;
         }

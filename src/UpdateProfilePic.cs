@@ -63,6 +63,7 @@ public class UpdateProfilePic : MonoBehaviour
         })
         .Catch(err =>
         {
+            AlertDialog.Instance.Show("Failed", "Some thing went wrong, Please try again later.", () => { });
             Debug.LogError(err.Message);
         });
         Loading.Instance.Hide();

@@ -52,6 +52,7 @@ public class WithdrawalHistoryDialog : MonoBehaviour
         RestClient.Post<BaseResponse<List<WithdrawalHistoryData>>>(requestHelper).Then(
             response =>
             {
+                      Loading.Instance.Hide();
                       if (response.status == 1)
                       {
                               
@@ -100,9 +101,9 @@ public class WithdrawalHistoryDialog : MonoBehaviour
                             }
                       }
              }).Catch(err => {
+                Loading.Instance.Hide();
                 Debug.LogError(err.Message);
             });
-        Loading.Instance.Hide();
 
 
     }
@@ -111,7 +112,7 @@ public class WithdrawalHistoryDialog : MonoBehaviour
     {
         foreach (var item in WithdrwalElements)
         {
-            Destroy(item);
+            Destroy(item.Parent);
         }
         WithdrwalElements.Clear();
     }

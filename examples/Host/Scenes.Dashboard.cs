@@ -109,7 +109,8 @@ namespace Host
             online.canvasObj = Panel("OnlinePlayerCanvas");
             online.onlinePlayerCellView = Prefab<OnlinePlayerCellView>("OnlinePlayerCell");
             var referral = Add<ReferralDialog>("ReferralDialog");
-            referral.ReferPrefab = Prefab<ReferralRecords>("ReferralRecord").gameObject;
+            var referralRecord = Prefab<ReferralRecords>("ReferralRecord");
+            referral.ReferPrefab = referralRecord.Parent = referralRecord.gameObject;
             var notification = Add<NotificationScreen>("NotificationScreen");
             notification.Canvas = Panel("NotificationCanvas");
             var record = Prefab<MyNotificationRecords>("NotificationRecord");
@@ -135,14 +136,22 @@ namespace Host
             }
         }
 
-        /// <summary>Withdrawal with its KYC gate, its history and a transaction's details.</summary>
+        /// <summary>Withdrawal with its KYC gate, its history (a closed dialog with one row of its own, opened
+        /// and closed by buttons) and a transaction's details.</summary>
         static void Wallet()
         {
             var withdraw = Add<WithdrawalUIDialog>("WithdrawalUIDialog");
             withdraw.WithdrawalUI = Panel("WithdrawalUI");
             withdraw.AccountVerificationUI = Panel("AccountVerificationUI");
-            Add<WithdrawalHistoryDialog>("WithdrawalHistoryDialog").WithdrwalPrefab =
-                Prefab<WithdrawalRecords>("WithdrawalRecord").gameObject;
+            var history = Add<WithdrawalHistoryDialog>("WithdrawalHistoryDialog", false);
+            var record = Prefab<WithdrawalRecords>("WithdrawalRecord");
+            var row = Child<WithdrawalRecords>(history.gameObject, "WithdrawalRow");
+            history.WithdrwalPrefab = record.Parent = record.gameObject;
+            row.Parent = row.gameObject;
+            history.WithdrwalElements = new List<WithdrawalRecords> { row };
+            history.WithdrwalParent = history.transform;
+            Add<Button>("WithdrawalHistory").onClick.AddListener(() => history.gameObject.SetActive(true));
+            Child<Button>(history.gameObject, "CloseWithdrawalHistory").onClick.AddListener(() => history.gameObject.SetActive(false));
             Add<TrasnsactionDetails>("TransactionDetails");
         }
 

@@ -73,6 +73,14 @@ namespace Firebase.Auth
             return Task.FromResult(this);
         }
 
+        /// <summary>Deletes the account, so that its credentials sign in to or link with nothing.</summary>
+        public Task DeleteAsync()
+        {
+            foreach (var key in FirebaseAuth.Accounts.Where(a => a.Value == this).Select(a => a.Key).ToList())
+                FirebaseAuth.Accounts.Remove(key);
+            return Task.CompletedTask;
+        }
+
         internal void Attach(Credential credential)
         {
             providers.Add(new UserInfo { ProviderId = credential.ProviderId, Key = credential.Key });

@@ -9,11 +9,14 @@ namespace Firebase.Extensions
 {
     public static class TaskExtension
     {
-        public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation)
+        public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation) =>
+            ((Task)task).ContinueWithOnMainThread(t => continuation((Task<T>)t));
+
+        public static Task ContinueWithOnMainThread(this Task task, Action<Task> continuation)
         {
             var context = SynchronizationContext.Current;
             var done = new TaskCompletionSource<bool>();
-            void Run(Task<T> t)
+            void Run(Task t)
             {
                 try
                 {
@@ -28,7 +31,7 @@ namespace Firebase.Extensions
                 }
             }
 
-            void Deliver(Task<T> t)
+            void Deliver(Task t)
             {
                 if (context == null) Run(t);
                 else context.Post(_ => Run(t), null);

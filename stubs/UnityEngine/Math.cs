@@ -158,6 +158,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) => Math.Abs(f);
+        public static float Max(float a, float b) => Math.Max(a, b);
         internal static float Clamp01(float value) => value < 0f ? 0f : value > 1f ? 1f : value;
     }
 

@@ -166,17 +166,27 @@ namespace Game.Tests
             var dialog = Host.Commands.Active<ReferralDialog>()[0];
             Reopen(dialog);
             Play.Until(() => Shows("txtplayernameid", "Ann"), "the referral row");
+            Backend.SetResponse("referral_records", "{\"status\":1,\"message\":\"\",\"data\":[]}");
+            Reopen(dialog);
+            Play.Until(() => !Shows("txtplayernameid", "Ann"), "the row hidden");
+            Backend.SetResponse("referral_records", "{\"status\":1,\"message\":\"\",\"data\":[{\"name\":\"Bob\",\"numeric_id\":\"13\",\"matches\":\"1\",\"amount\":\"10\"}]}");
+            Reopen(dialog);
+            Play.Until(() => Shows("txtplayernameid", "Bob"), "the row shown again");
             Assert.Equal("REF777", dialog.ReferalCodeTxt.text);
             Play.Run("click ReferralDialog.onReferralButtonClick");
             Assert.Contains("REF777", NativeShare.LastText);
             Play.Run("click ReferralDialog.onCodeClick");
-            Assert.Contains("Set Text At AndroidBoard: REF777", Play.Output);
+            Assert.Equal("REF777", GUIUtility.systemCopyBuffer);
         }
 
         [Fact]
         public void OffersOpenTheTableOfferAndCouponsTheDeposit()
         {
             Enter("dash-offers");
+            Backend.SetResponse("offer/offer_history", "Server error");
+            Play.Run("click NotificationScreen.onShow");
+            Play.Until(() => Play.Output.Contains("Catch Error"), "the failed offers");
+            Assert.False(Play.Shows("Loading.."));
             Backend.SetResponse("offer/offer_history", "{\"status\":1,\"message\":\"\",\"data\":[" +
                 "{\"title\":\"Ten off\",\"description\":\"On 10 tables\",\"section_type\":\"offer\",\"lower_limit\":10}," +
                 "{\"title\":\"Gift\",\"coupon_title\":\"Bonus 5\",\"description\":\"Use C5\",\"section_type\":\"coupon\",\"coupon_code\":\"C5\",\"coupon_value\":5}]}");
@@ -206,9 +216,14 @@ namespace Game.Tests
             Assert.True(withdraw.WithdrawalUI.activeSelf);
 
             Backend.SetResponse("withdrawl_history", "{\"status\":1,\"message\":\"\",\"data\":[{\"mode\":\"upi\",\"amount\":\"100\",\"status\":\"A\",\"created_at\":\"1700000000\"}]}");
-            Reopen(Host.Commands.Active<WithdrawalHistoryDialog>()[0]);
+            Play.Run("tap WithdrawalHistory");
             Play.Until(() => Shows("textMode", "UPI"), "the withdrawal row");
             Assert.True(Shows("textStatus", "Accept") && Shows("textAmount", "₹100"));
+            Play.Run("tap CloseWithdrawalHistory");
+            Backend.SetResponse("withdrawl_history", "{\"status\":1,\"message\":\"\",\"data\":[{\"mode\":\"neft\",\"amount\":\"50\",\"status\":\"P\",\"created_at\":\"1700000000\"}]}");
+            Play.Run("tap WithdrawalHistory");
+            Play.Until(() => Shows("textMode", "NEFT"), "the new withdrawal row");
+            Assert.False(Shows("textMode", "UPI"));
 
             Host.Commands.Active<TrasnsactionDetails>()[0].setData(new TransactionDetail
                 { txn_type = "G", txn_amount = "-10", txn_main_amount = "-10", txn_win_amount = "0", extra_Cash = "0", status = "S" });
@@ -254,6 +269,15 @@ namespace Game.Tests
             Play.Frames(5);
             Assert.Null(AuthManager.Instance.CurrentUser);
             Enter("dash-link2");
+            Facebook.Unity.FB.TestUser = "facebook-dash-link";
+            Play.Run("click DashboardUI.LinkFacebookClick");
+            Facebook.Unity.FB.TestUser = "facebook-user-1";
+            Play.Until(() => Play.Shows("Link Account encountered an error."), "the link conflict");
+            Play.Run("click AuthManager.ConfirmLinkConflict");
+            Play.Until(() => AuthManager.Instance.HasFacebookProvider, "the link that replaces the other account");
+            Play.Frames(3);
+            Firebase.Auth.FirebaseAuth.DefaultInstance.SignOut(); // the session ends at Firebase
+            Assert.Null(AuthManager.Instance.CurrentUser);
             Play.Run("click SettingDialog.OnLogoutClick");
             Play.Until(() => SceneManager.GetActiveScene().name == "Login", "Login");
         }
@@ -330,10 +354,20 @@ namespace Game.Tests
             Play.Until(() => { lock (Backend.Requests) return Backend.Requests.Any(r => r.Path.EndsWith("check_state") && r.Form["token"] == "token-dash-state-ok"); }, "the allowed check");
             Play.Frames(5);
             Assert.False(AlertDialog.Instance.panel.activeSelf);
-            Enter("dash-state", stateAllowed: false);
-            Play.Until(() => Shows("Message", "Not in your state"), "the state alert");
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Input.location.lastData = new LocationInfo { latitude = 12.5f, longitude = 77.25f };
+            try
+            {
+                Enter("dash-state", stateAllowed: false);
+                Play.Until(() => Shows("Message", "Not in your state"), "the state alert");
+            }
+            finally
+            {
+                (System.Globalization.CultureInfo.CurrentCulture, Input.location.lastData) = (culture, default);
+            }
             var check = Play.LastForm("check_state");
-            Assert.Equal(("0", "0", "token-dash-state"), (check["latitude"], check["longitude"], check["token"]));
+            Assert.Equal(("12.5", "77.25", "token-dash-state"), (check["latitude"], check["longitude"], check["token"]));
             Play.Run("click AlertDialog.OkButton");
             Assert.True(PlayerLoop.QuitRequested);
         }

@@ -81,6 +81,7 @@ namespace Game.Tests
         {
             LoginAsGuest("guest-signup");
             Play.Until(() => Host.Commands.Active<SignUPController>().Any(), "the sign-up panel");
+            Play.Run("type SignUPController.inpsignname Samuel");
             Play.Run("type SignUPController.inpsignusername Sam");
             Play.Run("type SignUPController.inpsignnemail sam@example.com");
             Play.Run("type SignUPController.inpmobile 9876500002");
@@ -92,7 +93,7 @@ namespace Game.Tests
             WaitForDashboard();
             var form = Host.Player.Backend.GetUser("token-guest-signup");
             Assert.Equal("sam@example.com", form["email"]);
-            Assert.Equal("Sam", form["username"]);
+            Assert.Equal(("Sam", "Samuel"), (form["username"], form["name"]));
         }
 
         [Fact]
@@ -118,6 +119,20 @@ namespace Game.Tests
             LoginAsGuest("guest-old");
             Play.Until(() => Play.Shows("Install the latest version.."), "the update dialog");
             Assert.True(Play.Shows("Download latest version to play the game!!"));
+            Assert.False(Play.Shows("Verifying user with server.."));
+
+            // An iPhone is held back by the iOS version code only.
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            try
+            {
+                Host.Player.Backend.AddUser("token-guest-ios");
+                LoginAsGuest("guest-ios", AppVersion("\"version_code_android\":1", "\"version_code_android\":2"));
+                WaitForDashboard();
+            }
+            finally
+            {
+                Application.platform = RuntimePlatform.LinuxPlayer;
+            }
         }
 
         static string AppVersion(string field, string value)
