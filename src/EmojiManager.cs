@@ -26,7 +26,7 @@ public class EmojiManager : MonoBehaviour
 
     public UnityEvent onEmojiSend;
 
-    private Coroutine _textEmojiCoroutine;
+    private readonly Dictionary<GameObject, Coroutine> _textEmojiCoroutines = new Dictionary<GameObject, Coroutine>();
 
     void Start()
     {
@@ -91,9 +91,9 @@ public class EmojiManager : MonoBehaviour
             var messagePopup = player.ludoPlayerView.value.messagePopup;
             var message = innerData.GetUtfString("text");
 
-            if (_textEmojiCoroutine != null)
-                StopCoroutine(_textEmojiCoroutine);
-            _textEmojiCoroutine = StartCoroutine(ShowTextEmoji(messagePopup, message));
+            if (_textEmojiCoroutines.TryGetValue(messagePopup, out var running))
+                StopCoroutine(running);
+            _textEmojiCoroutines[messagePopup] = StartCoroutine(ShowTextEmoji(messagePopup, message));
         }
     }
 

@@ -51,6 +51,7 @@ public class TutorialCardView : MonoBehaviour
 
         if (_cardImage)
         {
+            _button.onClick.RemoveAllListeners();
             _button.onClick.AddListener(() =>
             {
                 if (!_clickable) return;

@@ -103,7 +103,12 @@ public class UIPlayOnline : MonoBehaviour {
                 Loading.Instance.Hide();
             }
             Loading.Instance.Hide();
-        }).Catch(err => Debug.LogError($"Catch Error : {err}"));
+        }).Catch(err =>
+        {
+            Debug.LogError($"Catch Error : {err}");
+            Loading.Instance.Hide();
+            Toast.Instance.ShowError(err.Message);
+        });
 
 
         reactiveDetailObj();
@@ -248,7 +253,11 @@ public class UIPlayOnline : MonoBehaviour {
             }
             Loading.Instance.Hide();
 
-        }).Catch(err => Debug.LogError($"Catch Error : {err}"));
+        }).Catch(err =>
+        {
+            Debug.LogError($"Catch Error : {err}");
+            AlertDialog.Instance.Show("Alert", err.Message, () => { });
+        });
 
     }
 

@@ -28,6 +28,10 @@ namespace Game.Tests
         public void PublicTableChecksTheWalletJoinsAndSetsTheCharacter()
         {
             var user = LoginToDashboard("ludo-public");
+            Host.Player.Backend.SetResponse("offer/join_table_offer", "<html>502 Bad Gateway</html>");
+            Play.Run("click UIPlayOnline.onShow True");
+            Play.Until(() => Toast.Instance.panel.activeSelf, "the failed offer list's message");
+            Assert.False(Play.Shows("Loading.."));
             Host.Player.Backend.SetResponse("offer/join_table_offer", "{\"status\":1,\"data\":[" +
                 "{\"room_fee\":10,\"offer_amount\":0,\"cut_off_price\":10,\"offer_id\":\"\"}," +
                 "{\"room_fee\":500,\"offer_amount\":0,\"cut_off_price\":500,\"offer_id\":\"\"}]}");
@@ -145,17 +149,21 @@ namespace Game.Tests
                 Server.Send("send_emoji", answer, room);
                 Play.Frames(3);
             }
+            var other = SecondPlayer(room, "token-ludo-end-other");
+            var seat = SeatOf(other, 1);
             Play.Run("type EmojiManager.inputMessage hi");
             Play.Run("click EmojiManager.SendMessage");
             Play.Until(() => Request("control.send_emoji") != null, "the emoji request");
             Assert.Equal("hi", Request("control.send_emoji").Params.GetUtfString("text"));
             Echo(user);
             Assert.True(Me.ludoPlayerView.value.messagePopup.activeSelf && Play.Shows("hi"));
+            Echo(other); // a second message within four seconds, from the other player: each popup hides in its time
+            Assert.True(seat.messagePopup.activeSelf && Me.ludoPlayerView.value.messagePopup.activeSelf);
+            Play.Until(() => !seat.messagePopup.activeSelf && !Me.ludoPlayerView.value.messagePopup.activeSelf, "both messages hidden");
             Play.Run("tap Smile");
             Play.Until(() => !Request("control.send_emoji").Params.GetBool("isTextEmoji"), "the picture emoji request");
             Assert.Equal("Smile", Request("control.send_emoji").Params.GetUtfString("emojiId"));
-            var other = SecondPlayer(room, "token-ludo-end-other");
-            var picture = SeatOf(other, 1).profilePicImage.transform.position;
+            var picture = seat.profilePicImage.transform.position;
             Echo(other); // the other player's picture emoji shows at the other player's picture
             var shown = Host.Commands.Active<UnityEngine.UI.Button>().Single(b => b.name == "Smile(Clone)").transform.position;
             Assert.Equal(picture.x, shown.x);
