@@ -612,7 +612,7 @@ public class RummyTutorialController : MonoBehaviour
 
     void ShowInfoPanel()
     {
-        if (currentTutorialStep < stepInfoMessage.Count)
+        if (currentTutorialStep <= stepInfoMessage.Count)
         {
             infoPanel.SetActive(true);
             infoText.text = stepInfoMessage[currentTutorialStep - 1];
@@ -853,7 +853,7 @@ public class RummyTutorialController : MonoBehaviour
         var cardViewTemp = Instantiate(backCard, backCard.transform, false);
         cardViewTemp.gameObject.SetActive(true);
         var destination = TutorialCardSorter.Instance.CardPositionToTake();
-        cardViewTemp.transform.position = backCard.transform.localPosition;
+        cardViewTemp.transform.position = backCard.transform.position;
         cardViewTemp.transform.DOMove(destination, 0.5f).OnComplete(() =>
         {
             Destroy(cardViewTemp);

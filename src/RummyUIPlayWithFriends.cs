@@ -80,7 +80,11 @@ public class RummyUIPlayWithFriends : MonoBehaviour
                 }
                 Loading.Instance.Hide();
             })
-            .Catch(err => { Debug.LogError("Catch Error : " + err); });
+            .Catch(err =>
+            {
+                Debug.LogError("Catch Error : " + err);
+                txtCreatedRoomInfo.text = err.Message;
+            });
     }
 
     public void OnJoinRoomClick()

@@ -87,7 +87,11 @@ public class UIPlayWithFriends : MonoBehaviour {
             }
             Loading.Instance.Hide();
 
-        }).Catch(err => Debug.LogError($"Catch Error : {err}"));
+        }).Catch(err =>
+        {
+            Debug.LogError($"Catch Error : {err}");
+            txtCreatedRoomInfo.text = err.Message;
+        });
 
         
     }

@@ -41,10 +41,10 @@ namespace Common
             int selectedAmount = SceneExtraInfo.selectedAmount;
             if (HasMySlot())
             {
+                slot.button.interactable = true;
                 if (staticPosition)
                     return;
                 SiftPositions(GetMySlot(), slot.actualNumber);
-                slot.button.interactable = true;
             }
             else
             {

@@ -17,6 +17,8 @@ namespace Ludo
     public class PotPointsDisplaySystem : ReactiveSystem<LudoEntity>
     {
         private readonly Contexts contexts;
+        // Counts the label's writes: a count-up stops once a newer pot or a game over writes the label.
+        private int _lastWrite;
 
         public PotPointsDisplaySystem(Contexts contexts) : base(contexts.ludo)
         {
@@ -32,6 +34,7 @@ namespace Ludo
                 if (entity.isRoom && entity.hasRoomPotAmount)
                 {
                     var potAmount = entity.roomPotAmount.value;
+                    var write = ++_lastWrite;
                     // A zero pot is shown at once, with no delay or animation.
                     if (potAmount == 0)
                     {
@@ -46,7 +49,7 @@ namespace Ludo
                     var steps = potAmount / 20;
                     var gameConstants = GameConstants.Instance;
                     await Task.Delay(TimeSpan.FromMilliseconds(gameConstants.collectDelayInMills));
-                    for (int i = 0; i < 20; i++)
+                    for (int i = 0; i < 20 && write == _lastWrite; i++)
                     {
                         stepCoin += steps;
                         // The "N00" format prints no decimals and uses the current culture's group
@@ -56,11 +59,12 @@ namespace Ludo
                     }
 
                     // Sets the exact amount, covering the remainder that the integer steps drop.
-                    contexts.ludo.potAmount.value.text = $"₹{potAmount:N00}";
+                    if (write == _lastWrite) contexts.ludo.potAmount.value.text = $"₹{potAmount:N00}";
                 }
 
                 if (entity.isGameOver)
                 {
+                    _lastWrite++;
                     contexts.ludo.potAmount.value.SetText("--");
                 }
             });

@@ -23,7 +23,7 @@ namespace Rummy
                 if (entity.isPlayer)
                 {
                     Panel<ResultManager>.Instance.Update();
-                    if (entity.isWinner)
+                    if (entity.isWinner && entity.hasPlayerView && entity.hasPlayerPoints && entity.hasWinningAmount)
                     {
                         entity.playerView.Value.winningParticles.SetActive(true);
                         entity.playerView.Value.crownImage.SetActive(true);

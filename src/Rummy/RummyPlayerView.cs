@@ -153,11 +153,13 @@ namespace Rummy
             if (_restListener != null && _restListener.hasRummyAnyResetGameListener)
             {
                 _restListener?.RemoveRummyAnyResetGameListener(this);
+                _restListener.Destroy();
             }
 
             if (_gameOverListener != null && _gameOverListener.hasRummyAnyGameOverListener)
             {
                 _gameOverListener?.RemoveRummyAnyGameOverListener(this);
+                _gameOverListener.Destroy();
             }
         }
 
