@@ -102,6 +102,7 @@ public class WithdrawalHistoryDialog : MonoBehaviour
                       }
              }).Catch(err => {
                 Loading.Instance.Hide();
+                Toast.Instance.ShowError(err.Message);
                 Debug.LogError(err.Message);
             });
 
