@@ -1,7 +1,6 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using Sfs2X.Entities;
-using Entitas;
 
 [Network]
 [Event(EventTarget.Any), Unique]
