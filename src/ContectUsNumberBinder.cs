@@ -3,23 +3,23 @@ using UnityEngine.UI;
 
 public class ContectUsNumberBinder : MonoBehaviour
 {
-    private Text _emailText;
+    private Text _numberText;
 
     private void Start()
     {
-        _emailText = GetComponent<Text>();
+        _numberText = GetComponent<Text>();
         SetValue();
     }
 
     private void OnEnable()
     {
-        if (_emailText != null)
+        if (_numberText != null)
             SetValue();
     }
 
     private void SetValue()
     {
         if (!ProfileData.Initialized) return;
-        _emailText.text = GameDefaults.WHATSUPNO;
+        _numberText.text = GameDefaults.WHATSUPNO;
     }
 }

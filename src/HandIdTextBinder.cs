@@ -5,13 +5,13 @@ public class HandIdTextBinder: MonoBehaviour, ILudoAnyHandIdListener, IRummyAnyH
 {
     [SerializeField] private string textFormat = "Room Code: {0}";
 
-    private TextMeshProUGUI _amountText;
+    private TextMeshProUGUI _handIdText;
 
     public bool isLudo, isRummy;
 
     private void Start()
     {
-        _amountText = GetComponent<TextMeshProUGUI>();
+        _handIdText = GetComponent<TextMeshProUGUI>();
 
         if (isLudo) Contexts.sharedInstance.ludo.CreateEntity().AddLudoAnyHandIdListener(this);
         if (isRummy) Contexts.sharedInstance.rummy.CreateEntity().AddRummyAnyHandIdListener(this);
@@ -19,11 +19,11 @@ public class HandIdTextBinder: MonoBehaviour, ILudoAnyHandIdListener, IRummyAnyH
 
     public void OnAnyHandId(LudoEntity entity, string value)
     {
-        _amountText.text = string.Format(textFormat, value);
+        _handIdText.text = string.Format(textFormat, value);
     }
 
     public void OnAnyHandId(RummyEntity entity, string value)
     {
-        _amountText.text = string.Format(textFormat, value);
+        _handIdText.text = string.Format(textFormat, value);
     }
 }

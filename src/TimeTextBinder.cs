@@ -5,11 +5,11 @@ public class TimeTextBinder : MonoBehaviour, ILudoAnyTimeListener
 {
     [SerializeField] private string textFormat = "{0}";
 
-    private TextMeshProUGUI _amountText;
+    private TextMeshProUGUI _timeText;
 
     private void Start()
     {
-        _amountText = GetComponent<TextMeshProUGUI>();
+        _timeText = GetComponent<TextMeshProUGUI>();
         Contexts.sharedInstance.ludo.CreateEntity().AddLudoAnyTimeListener(this);
     }
 
@@ -18,9 +18,9 @@ public class TimeTextBinder : MonoBehaviour, ILudoAnyTimeListener
         if (value > 0)
         {
             var ts = System.TimeSpan.FromSeconds(value);
-            _amountText.text = string.Format(textFormat, ts.ToString(@"mm\:ss"));
+            _timeText.text = string.Format(textFormat, ts.ToString(@"mm\:ss"));
         }
         else
-            _amountText.text = string.Format(textFormat, "00:00");
+            _timeText.text = string.Format(textFormat, "00:00");
     }
 }

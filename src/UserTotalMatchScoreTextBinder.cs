@@ -5,11 +5,11 @@ using UnityEngine;
 
 public class UserTotalMatchScoreTextBinder : MonoBehaviour,IAnySFSObjectVarListener
 {
-    private TextMeshProUGUI _nameText;
+    private TextMeshProUGUI _totalMatchText;
     
     void Start()
     {
-        _nameText = GetComponent<TextMeshProUGUI>();
+        _totalMatchText = GetComponent<TextMeshProUGUI>();
         Contexts.sharedInstance.network.CreateEntity().AddAnySFSObjectVarListener(this);
         SetValue();
     }
@@ -29,9 +29,9 @@ public class UserTotalMatchScoreTextBinder : MonoBehaviour,IAnySFSObjectVarListe
 
     void SetValue()
     {
-        if (_nameText != null)
+        if (_totalMatchText != null)
         {
-            _nameText.text = ProfileData.TotalMatch.ToString();
+            _totalMatchText.text = ProfileData.TotalMatch.ToString();
         }
     }
 }

@@ -5,11 +5,11 @@ using UnityEngine;
 
 public class UserWonMatchScoreTextBinder : MonoBehaviour,IAnySFSObjectVarListener
 {
-    private TextMeshProUGUI _nameText;
+    private TextMeshProUGUI _wonMatchText;
     
     void Start()
     {
-        _nameText = GetComponent<TextMeshProUGUI>();
+        _wonMatchText = GetComponent<TextMeshProUGUI>();
         Contexts.sharedInstance.network.CreateEntity().AddAnySFSObjectVarListener(this);
         SetValue();
     }
@@ -29,10 +29,10 @@ public class UserWonMatchScoreTextBinder : MonoBehaviour,IAnySFSObjectVarListene
 
     void SetValue()
     {
-        if (_nameText != null)
+        if (_wonMatchText != null)
         {
             Debug.Log("Won Match :::::: " + ProfileData.WinMatch.ToString());
-            _nameText.text = ProfileData.WinMatch.ToString();
+            _wonMatchText.text = ProfileData.WinMatch.ToString();
         }
     }
 }
