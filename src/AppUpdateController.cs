@@ -18,7 +18,7 @@ public class AppUpdateController : Singleton<AppUpdateController>
     {
         Debug.LogError("InstallApp : apkPath :: $" + apkPath);
         canvas.SetActive(true);
-        bool Userdata = true;
+        bool installed = true;
         txtDetail.GetComponent<Text>().text = "Installing App";
         try
         {
@@ -56,9 +56,9 @@ public class AppUpdateController : Singleton<AppUpdateController>
             Debug.LogError("InstallApp : catch : " + ex);
             ButtonCloseDialog.SetActive(true);
             txtDetail.GetComponent<Text>().text = "Error: " + ex.Message;
-            Userdata = false;
+            installed = false;
 
         }
-        return Userdata;
+        return installed;
     }
 }

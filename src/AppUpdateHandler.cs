@@ -128,8 +128,8 @@ public class AppUpdateHandler : MonoBehaviour
 
     private void CheckIfMaintenance()
     {
-        var isM = FirebaseRemoteConfig.DefaultInstance.GetValue("in_maintenance").BooleanValue;
-        var dec = FirebaseRemoteConfig.DefaultInstance.GetValue("maintenance_desc").StringValue;
-        if (isM) Loading.Instance.Show(dec);
+        var inMaintenance = FirebaseRemoteConfig.DefaultInstance.GetValue("in_maintenance").BooleanValue;
+        var description = FirebaseRemoteConfig.DefaultInstance.GetValue("maintenance_desc").StringValue;
+        if (inMaintenance) Loading.Instance.Show(description);
     }
 }

@@ -18,13 +18,13 @@ public class LeaveRoomSystem : ReactiveSystem<NetworkEntity>
     {
         entities.ForEach(entity =>
         {
-            Sfs2X.SmartFox sfx = _contexts.network.connection.value;
-            sfx.JoinedRooms.FindAll(x => x.Name != "The Lobby").ForEach(x =>
+            Sfs2X.SmartFox sfs = _contexts.network.connection.value;
+            sfs.JoinedRooms.FindAll(x => x.Name != "The Lobby").ForEach(x =>
             {
-                sfx.Send(new LeaveRoomRequest(x));
+                sfs.Send(new LeaveRoomRequest(x));
 
             });
-            sfx.MySelf.GetVariables().ForEach(x => sfx.MySelf.SetVariable(new SFSUserVariable(x.Name, null)));
+            sfs.MySelf.GetVariables().ForEach(x => sfs.MySelf.SetVariable(new SFSUserVariable(x.Name, null)));
             SceneManager.LoadScene(_contexts.network.sceneToLoad.value);
         });
 

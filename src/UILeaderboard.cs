@@ -22,9 +22,9 @@ public class UILeaderboard:MonoBehaviour, IAnySFSObjectVarListener
         if (name != "leaderboard") return;
         
         leaderboardContent.Clear();
-        var dailyTasks = JsonUtility.FromJson<BaseResponse<List<PlayerDetailsVM>>>("{\"data\":" + value.GetUtfString("value") + "}");
+        var leaderboard = JsonUtility.FromJson<BaseResponse<List<PlayerDetailsVM>>>("{\"data\":" + value.GetUtfString("value") + "}");
         var rank = 1;
-        dailyTasks.data.ForEach(playerDetails =>
+        leaderboard.data.ForEach(playerDetails =>
         {
             Instantiate(leaderboardItemViewPrefab, leaderboardContent, false).Bind(playerDetails,rank++);
         });

@@ -33,11 +33,11 @@ namespace Common.Language
                 return defaultValue;
             }
 
-            var find = LanguageList.list.Find(x => x.key == key);
+            var element = LanguageList.list.Find(x => x.key == key);
 
             var lang = GetLanguage();
 
-            var value = find.values.Exists(x => x.language == lang) ? find.values.Find(x => x.language == lang).value : defaultValue;
+            var value = element.values.Exists(x => x.language == lang) ? element.values.Find(x => x.language == lang).value : defaultValue;
 
             if (!LanguageList.fonts.Exists(x => x.language == lang))
             {
