@@ -78,13 +78,13 @@ public class SignUPController : MonoBehaviour
         form.AddField("systemMemorySize", SystemInfo.systemMemorySize);
 
         ConnectionConfigs connectionConfigs = Contexts.sharedInstance.network.connectionConfigs.value;
-        var r = RestClient.Post<BaseResponse<string>>(new RequestHelper
+        RestClient.Post<BaseResponse<string>>(new RequestHelper
         {
             Uri = connectionConfigs.apiUrl + "firebase_signup",
             EnableDebug = true,
             FormData = form
-        });
-        r.Then(response =>
+        })
+        .Then(response =>
         {
             switch (response.status)
             {

@@ -21,7 +21,6 @@ public class SupportURLUpdate : MonoBehaviour
 
     private void updateData()
     {
-        string value = "https://api.whatsapp.com/send?phone=" + GameDefaults.WHATSUPNO + "&text=I%20want%20to%20know%20about%20your%20services&source=&data=%23";
-        _openBrowser.url = value;
+        _openBrowser.url = "https://api.whatsapp.com/send?phone=" + GameDefaults.WHATSUPNO + "&text=I%20want%20to%20know%20about%20your%20services&source=&data=%23";
     }
 }

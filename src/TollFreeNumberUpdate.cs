@@ -21,7 +21,6 @@ public class TollFreeNumberUpdate : MonoBehaviour
 
     private void updateData()
     {
-        string value = "tel://" + GameDefaults.TOLLFREENO;
-        _openBrowser.url = value;
+        _openBrowser.url = "tel://" + GameDefaults.TOLLFREENO;
     }
 }

@@ -84,7 +84,6 @@ class AndroidBoard : IBoard
 
     public string GetText()
     {
-        var text = cb.CallStatic<string>("getText");
-        return text;
+        return cb.CallStatic<string>("getText");
     }
 }

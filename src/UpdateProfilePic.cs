@@ -36,13 +36,13 @@ public class UpdateProfilePic : MonoBehaviour
         form.AddField("token", GameDefaults.AUTH_KEY);
         form.AddBinaryData("profile_pic", texture.EncodeToPNG(), "pic.png", "image/png");
         ConnectionConfigs connectionConfigs = Contexts.sharedInstance.network.connectionConfigs.value;
-        var r = RestClient.Post<BaseResponse<string>>(new RequestHelper
+        RestClient.Post<BaseResponse<string>>(new RequestHelper
         {
             Uri = connectionConfigs.apiUrl + "profile_update",
             FormData = form,
             EnableDebug = true
-        });
-        r.Then(response =>
+        })
+        .Then(response =>
         {
             if (response.status == 1)
             {

@@ -44,9 +44,7 @@ namespace Common.Language
                 return value;
             }
 
-            var r = "<font=" + LanguageList.fonts.Find(x => x.language == lang).value + ">" + value;
-
-            return r;
+            return "<font=" + LanguageList.fonts.Find(x => x.language == lang).value + ">" + value;
         }
 
         public static void SetLanguage(Language language)
