@@ -80,7 +80,7 @@ public class SelectImageUI : MonoBehaviour
         {
             if (isCameraPermissionDontAsk)
             {
-                RedirectToSettingForLocationPermission();
+                RedirectToSettingForCameraPermission();
             }
             else
             {
@@ -97,24 +97,24 @@ public class SelectImageUI : MonoBehaviour
         }
     }
 
-    private void RedirectToSettingForLocationPermission()
+    private void RedirectToSettingForCameraPermission()
     {
         try
         {
-            using (AndroidJavaClass class1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                using (AndroidJavaObject obj = class1.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity"))
                 {
-                    string packname = obj.Call<string>("getPackageName");
-                    using (AndroidJavaClass class2 = new AndroidJavaClass("android.net.Uri"))
+                    string packageName = currentActivity.Call<string>("getPackageName");
+                    using (AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri"))
                     {
-                        using (AndroidJavaObject uri = class2.CallStatic<AndroidJavaObject>("fromParts", "package", packname, null))
+                        using (AndroidJavaObject uri = uriClass.CallStatic<AndroidJavaObject>("fromParts", "package", packageName, null))
                         {
-                            using (AndroidJavaObject obj1 = new AndroidJavaObject("android.content.Intent", "android.settings.APPLICATION_DETAILS_SETTINGS", uri))
+                            using (AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", "android.settings.APPLICATION_DETAILS_SETTINGS", uri))
                             {
-                                obj1.Call<AndroidJavaObject>("addCategory", "android.intent.category.DEFAULT");
-                                obj1.Call<AndroidJavaObject>("setFlags", 0x10000000);
-                                obj.Call("startActivity", obj1);
+                                intent.Call<AndroidJavaObject>("addCategory", "android.intent.category.DEFAULT");
+                                intent.Call<AndroidJavaObject>("setFlags", 0x10000000);
+                                currentActivity.Call("startActivity", intent);
                             }
                         }
                     }
