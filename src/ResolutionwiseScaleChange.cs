@@ -14,18 +14,18 @@ public class ResolutionwiseScaleChange : MonoBehaviour
     void Start()
     {
         _rect = GetComponent<RectTransform>();
-        setHeight();
+        setScale();
     }
 
     private void OnEnable()
     {
         if (_rect != null)
         {
-            setHeight();
+            setScale();
         }
     }
 
-    void setHeight()
+    void setScale()
     {
         float actualAspectRation = Camera.main.aspect;
 

@@ -15,7 +15,7 @@ public class ResolutionwiseVerticalLayoutChange : MonoBehaviour
     void Start()
     {
         _verticalLayout = GetComponent<VerticalLayoutGroup>();
-        setHeight();
+        setSpacing();
     }
 
     private void OnEnable()
@@ -23,11 +23,11 @@ public class ResolutionwiseVerticalLayoutChange : MonoBehaviour
         // The first OnEnable runs before Start, while the layout is still null.
         if (_verticalLayout != null)
         {
-            setHeight();
+            setSpacing();
         }
     }
 
-    void setHeight()
+    void setSpacing()
     {
         float actualAspectRation = Camera.main.aspect;
 
