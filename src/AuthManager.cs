@@ -88,10 +88,10 @@ public class AuthManager : Singleton<AuthManager>
             {
                 if (!string.IsNullOrWhiteSpace(CurrentUser.PhoneNumber))
                 {
-                    var pm = CurrentUser.PhoneNumber;
-                    var numLength = pm.Length;
-                    var frSubStr = numLength - 10;
-                    return pm.Substring(frSubStr, numLength - frSubStr);
+                    var phoneNumber = CurrentUser.PhoneNumber;
+                    var numLength = phoneNumber.Length;
+                    var start = numLength - 10;
+                    return phoneNumber.Substring(start, numLength - start);
                 }
 
                 return "";
@@ -339,11 +339,11 @@ public class AuthManager : Singleton<AuthManager>
                     appleIdCredential.AuthorizationCode,
                     0,
                     appleIdCredential.AuthorizationCode.Length);
-                var fbCred =
+                var firebaseCredential =
                     OAuthProvider.GetCredential("apple.com", identityToken,
                         rawNonce,
                         authorizationCode);
-                LinkOrSignInWithCredentials(fbCred);
+                LinkOrSignInWithCredentials(firebaseCredential);
             },
             error =>
             {

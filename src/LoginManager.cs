@@ -141,19 +141,19 @@ public class LoginManager : MonoBehaviour
                         platform = "iOS";
 #endif
 
-                    var FBToken = "ABC";
+                    var fcmToken = "ABC";
                     if (string.IsNullOrEmpty(GameDefaults.PUSHID))
                     {
                         if (UnityEngine.Application.platform == RuntimePlatform.Android || UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer)
                         {
-                            FBToken = Singleton<InitializeFirebase>.Instance.Token;
+                            fcmToken = Singleton<InitializeFirebase>.Instance.Token;
                             GameDefaults.PUSHID = Singleton<InitializeFirebase>.Instance.Token;
                         }
                         else
-                            FBToken = "ABC";
+                            fcmToken = "ABC";
                     }
                     else
-                        FBToken = GameDefaults.PUSHID;
+                        fcmToken = GameDefaults.PUSHID;
                     var request = new RequestHelper
                     {
                         Uri = config.apiUrl + "firebase_login",
@@ -166,7 +166,7 @@ public class LoginManager : MonoBehaviour
                                 { "systemMemorySize", SystemInfo.systemMemorySize.ToString() },
                                 { "app_version",  1.ToString()},
                                 { "platform", platform},
-                                { "fcm_token", FBToken}
+                                { "fcm_token", fcmToken}
                             },
                         EnableDebug = true
                     };

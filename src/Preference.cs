@@ -121,9 +121,9 @@ public class Preference : MonoBehaviour
         FB.ShareLink(
             contentTitle: Application.productName,
             contentDescription:gameConstants.AppShareText, 
-            callback: callback =>
+            callback: result =>
             {
-                if (callback.Cancelled)
+                if (result.Cancelled)
                     return;
                 var sfsObject = new SFSObject();
                 sfsObject.PutUtfString("type", "facebook");
