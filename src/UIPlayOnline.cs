@@ -275,11 +275,11 @@ public class UIPlayOnline : MonoBehaviour {
         
         if(Number >= 100000)
         {
-            moneyFormat = ((float)(Number) / 100000).ToString() + " L";
+            moneyFormat = (Number / 100000).ToString() + " L";
         }
         else if(Number >= 1000)
         {
-            moneyFormat = ((float)(Number) / 1000).ToString() + " K ";
+            moneyFormat = (Number / 1000).ToString() + " K ";
         }
 
         return moneyFormat;
