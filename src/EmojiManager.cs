@@ -97,11 +97,11 @@ public class EmojiManager : MonoBehaviour
         }
     }
 
-    IEnumerator ShowTextEmoji(GameObject valueMessagePopup,string message) {
-        valueMessagePopup.SetActive(true);
-       valueMessagePopup.GetComponentInChildren<Text>().text = message;
+    IEnumerator ShowTextEmoji(GameObject messagePopup,string message) {
+        messagePopup.SetActive(true);
+       messagePopup.GetComponentInChildren<Text>().text = message;
         yield return new WaitForSeconds(4f);
-        valueMessagePopup.SetActive(false);
+        messagePopup.SetActive(false);
 
     }
 }

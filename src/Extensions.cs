@@ -104,7 +104,7 @@ public static class Extensions
         comparer = comparer ?? Comparer<TKey>.Default;
         // An item replaces the best only when its key is strictly greater, so ties keep the
         // earliest item: keys 3, 7, 7 return the first item keyed 7.
-        return source.ArgBy<TSource, TKey>(keySelector, lag => comparer.Compare(lag.Current, lag.Candidate) > 0);
+        return source.ArgBy<TSource, TKey>(keySelector, keys => comparer.Compare(keys.Current, keys.Candidate) > 0);
     }
 
     public static TSource Random<TSource>(this IEnumerable<TSource> source)

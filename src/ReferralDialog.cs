@@ -25,7 +25,7 @@ public class ReferralDialog : MonoBehaviour
     {
         Loading.Instance.Show("Loading..");
         ConnectionConfigs connectionConfigs = Contexts.sharedInstance.network.connectionConfigs.value;
-        var r = new RequestHelper
+        var request = new RequestHelper
         {
             Uri = connectionConfigs.apiUrl + "referral_records",
             SimpleForm = new Dictionary<string, string>
@@ -35,7 +35,7 @@ public class ReferralDialog : MonoBehaviour
             EnableDebug = true
         };
 
-        RestClient.Post<BaseResponse<List<ReferralData>>>(r)
+        RestClient.Post<BaseResponse<List<ReferralData>>>(request)
             .Then(response =>
             {
                 if (response.status == 1)

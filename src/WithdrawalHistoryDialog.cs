@@ -76,11 +76,11 @@ public class WithdrawalHistoryDialog : MonoBehaviour
                             // above count of element add
                             for (; i < dataItem.Count; i++)
                             {
-                                GameObject temporary =  Instantiate(WithdrwalPrefab, WithdrwalParent, true);
-                                temporary.transform.localScale = Vector3.one;
-                                temporary.SetActive(true);
-                                listOfChild.Add(temporary);
-                                WithdrawalRecords withdrawalRecords = temporary.GetComponent<WithdrawalRecords>();
+                                GameObject recordObject =  Instantiate(WithdrwalPrefab, WithdrwalParent, true);
+                                recordObject.transform.localScale = Vector3.one;
+                                recordObject.SetActive(true);
+                                listOfChild.Add(recordObject);
+                                WithdrawalRecords withdrawalRecords = recordObject.GetComponent<WithdrawalRecords>();
                                 WithdrwalElements.Add(withdrawalRecords);
     
                                 WithdrwalElements[i].Bind(dataItem[i]);
