@@ -25,12 +25,12 @@ public class UpdateProfilePic : MonoBehaviour
             SelectImageUI.Instance.HidePopup();
             if (SelectImageType == "UpdatePic" && textureCallBack != null)
             {
-                UpdateKycPic(textureCallBack);
+                UploadProfilePic(textureCallBack);
             }
         }
     }
 
-    private void UpdateKycPic(Texture2D texture)
+    private void UploadProfilePic(Texture2D texture)
     {
         WWWForm form = new WWWForm();
         form.AddField("token", GameDefaults.AUTH_KEY);
