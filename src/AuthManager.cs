@@ -565,7 +565,7 @@ public class AuthManager : Singleton<AuthManager>
 
     #endregion
 
-    #region ledge 406
+    #region LinkConflict
 
     /// <summary>
     /// Signs in with _cred on the separate auth, which reaches the account that already holds that

@@ -19,11 +19,11 @@ public class TipsHandler : MonoBehaviour
         Container.Clear();
         tips.ForEach(tipAmount =>
         {
-            var newTipDailog = Instantiate(TipChipsPrefab);
-            newTipDailog.transform.SetParent(Container, false);
-            newTipDailog.SetText($"<sprite=0> {tipAmount}");
-            newTipDailog.GetComponent<Button>().onClick.RemoveAllListeners();
-            newTipDailog.GetComponent<Button>().onClick.AddListener(() => { });
+            var tipChip = Instantiate(TipChipsPrefab);
+            tipChip.transform.SetParent(Container, false);
+            tipChip.SetText($"<sprite=0> {tipAmount}");
+            tipChip.GetComponent<Button>().onClick.RemoveAllListeners();
+            tipChip.GetComponent<Button>().onClick.AddListener(() => { });
         });
     }
 }
