@@ -31,11 +31,11 @@ namespace Offline
 			
 			playerTokens.ForEach(t1 =>
 			{
-				if (t1.position != 0 && t1.position < 57)
+				if (t1.position != 0 && t1.position < Token.WonPosition)
 				{
 					playerTokens.ForEach(t2 =>
 					{
-						if (t2.IsSafePosition() || t2.position == 0 || t2.position == 57 || t2.position <= t1.position)
+						if (t2.IsSafePosition() || t2.position == 0 || t2.position == Token.WonPosition || t2.position <= t1.position)
 						{
 							return;
 						}
@@ -87,7 +87,7 @@ namespace Offline
 			}
 			
 			var position = token.position + diceNumber;
-			if (position > 57)
+			if (position > Token.WonPosition)
 			{
 				return -1;
 			}
@@ -214,7 +214,7 @@ namespace Offline
 			}
 
 			// Check winner
-			if (playerTokens.All(x => x.position == 57))
+			if (playerTokens.All(x => x.position == Token.WonPosition))
 			{
 				ludoEntity.isWinner = true;
 
@@ -227,7 +227,7 @@ namespace Offline
 			if (ludoEntity.isWinner 
 				|| (diceNumber != 6 
 					&& hintData.killTokenId == -1 
-					&& moveToken.position != 57))
+					&& moveToken.position != Token.WonPosition))
 			{
 				var stillPlayersLeft = _contexts.ludo.GetEntities(LudoMatcher.AllOf(LudoMatcher.Player).NoneOf(LudoMatcher.Winner)).Length;
 				if (stillPlayersLeft != 1)

@@ -92,7 +92,7 @@ public class RobotSystem : ReactiveSystem<LudoEntity> {
 				// Next
 				if (diceNumber != 6 
 				    && hintData.killTokenId == -1 
-				    && newMoveToken.position != 57)
+				    && newMoveToken.position != Token.WonPosition)
 				{
 					OfflineService.Singleton.NextPlayer(playerEntity.slot.value);
 				}
@@ -112,7 +112,7 @@ public class RobotSystem : ReactiveSystem<LudoEntity> {
 				playerTokens.Remove(moveToken);
 				playerTokens.Add(newMoveToken);
 
-				if (playerTokens.All(x => x.position == 57))
+				if (playerTokens.All(x => x.position == Token.WonPosition))
 				{
 					playerEntity.isWinner = true;
 				}
