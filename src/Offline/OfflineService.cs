@@ -49,14 +49,14 @@ namespace Offline
 			});
 			
 			var previousDiceNumbers = player.previousDiceNumbers.Value;
-			var lastThreeDice = previousDiceNumbers
+			var lastTwoDice = previousDiceNumbers
 				.Skip(Math.Max(0, previousDiceNumbers.Count - 2))
 				.Take(2)
 				.ToList();
 			
-			if (lastThreeDice.Count == 2)
+			if (lastTwoDice.Count == 2)
 			{
-				if (lastThreeDice.All(it => it == 6))
+				if (lastTwoDice.All(it => it == 6))
 				{
 					if (diceNumbers.Except(unsupportedMoves).Any(it => it != 6))
 					{
