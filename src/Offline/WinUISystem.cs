@@ -30,8 +30,8 @@ namespace Offline
                     return;
                 }
                 
-                var appliedPlayers = _contexts.ludo.GetEntities(LudoMatcher.AllOf(LudoMatcher.Player).NoneOf(LudoMatcher.Winner)).Length;
-                if (appliedPlayers == 1)
+                var playersLeft = _contexts.ludo.GetEntities(LudoMatcher.AllOf(LudoMatcher.Player).NoneOf(LudoMatcher.Winner)).Length;
+                if (playersLeft == 1)
                 {
                     var winRanks = _contexts.ludo.GetEntities(LudoMatcher.Player)
                         .OrderBy(x => x.winRank.Value)
