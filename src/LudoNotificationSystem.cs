@@ -22,10 +22,10 @@ public class LudoNotificationSystem : ReactiveSystem<LudoEntity>
 
             if (responseParams.ContainsKey("game-state"))
             {
-                string txt = responseParams.GetUtfString("game-state");
+                string gameState = responseParams.GetUtfString("game-state");
                 int count = responseParams.GetInt("time");
 
-                switch (txt)
+                switch (gameState)
                 {
                     case "Stop":
                         {
