@@ -95,7 +95,7 @@ public sealed class LudoMatcher {
 			if (_matcherAnyAssetListener == null) {
 				// AllOf(0) requires component index 0 and nothing else. The cast to the concrete
 				// Matcher type is what gives access to componentNames on the next line.
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(0);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.AnyAssetListener);
 				// Names are read by the same index, so when this matcher is turned into a string
 				// it shows componentNames[0] instead of the number 0.
 				matcher.componentNames = LudoComponentsLookup.componentNames;
@@ -113,7 +113,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> AnyRoomPotAmountListener { get {
 			if (_matcherAnyRoomPotAmountListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(1);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.AnyRoomPotAmountListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherAnyRoomPotAmountListener = matcher;
 			}
@@ -127,7 +127,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Asset { get {
 			if (_matcherAsset == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(2);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Asset);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherAsset = matcher;
 			}
@@ -141,7 +141,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> BootAmountSelected { get {
 			if (_matcherBootAmountSelected == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(3);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.BootAmountSelected);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherBootAmountSelected = matcher;
 			}
@@ -155,7 +155,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> ButtonClick { get {
 			if (_matcherButtonClick == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(4);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.ButtonClick);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherButtonClick = matcher;
 			}
@@ -168,7 +168,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> CharacterName { get {
 			if (_matcherCharacterName == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(5);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.CharacterName);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherCharacterName = matcher;
 			}
@@ -182,7 +182,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> CollectBootCommand { get {
 			if (_matcherCollectBootCommand == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(6);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.CollectBootCommand);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherCollectBootCommand = matcher;
 			}
@@ -195,7 +195,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Configs { get {
 			if (_matcherConfigs == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(7);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Configs);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherConfigs = matcher;
 			}
@@ -209,7 +209,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Destroy { get {
 			if (_matcherDestroy == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(8);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Destroy);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherDestroy = matcher;
 			}
@@ -223,7 +223,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> EnableRoll { get {
 			if (_matcherEnableRoll == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(9);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.EnableRoll);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherEnableRoll = matcher;
 			}
@@ -237,7 +237,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> GameOver { get {
 			if (_matcherGameOver == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(10);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.GameOver);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherGameOver = matcher;
 			}
@@ -250,7 +250,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> GameRunning { get {
 			if (_matcherGameRunning == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(11);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.GameRunning);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherGameRunning = matcher;
 			}
@@ -263,7 +263,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> GameState { get {
 			if (_matcherGameState == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(12);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.GameState);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherGameState = matcher;
 			}
@@ -276,7 +276,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> HandId { get {
 			if (_matcherHandId == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(13);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.HandId);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherHandId = matcher;
 			}
@@ -291,7 +291,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LastDiceNumber { get {
 			if (_matcherLastDiceNumber == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(15);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LastDiceNumber);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLastDiceNumber = matcher;
 			}
@@ -305,7 +305,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LastTokenNumber { get {
 			if (_matcherLastTokenNumber == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(16);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LastTokenNumber);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLastTokenNumber = matcher;
 			}
@@ -318,7 +318,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LastWinningAmount { get {
 			if (_matcherLastWinningAmount == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(14);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LastWinningAmount);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLastWinningAmount = matcher;
 			}
@@ -332,7 +332,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyGameOverListener { get {
 			if (_matcherLudoAnyGameOverListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(18);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyGameOverListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyGameOverListener = matcher;
 			}
@@ -346,7 +346,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyGameStateListener { get {
 			if (_matcherLudoAnyGameStateListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(19);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyGameStateListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyGameStateListener = matcher;
 			}
@@ -359,7 +359,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyHandIdListener { get {
 			if (_matcherLudoAnyHandIdListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(20);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyHandIdListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyHandIdListener = matcher;
 			}
@@ -373,7 +373,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyResetGameListener { get {
 			if (_matcherLudoAnyResetGameListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(21);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyResetGameListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyResetGameListener = matcher;
 			}
@@ -386,7 +386,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyRoomBootListener { get {
 			if (_matcherLudoAnyRoomBootListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(22);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyRoomBootListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyRoomBootListener = matcher;
 			}
@@ -399,7 +399,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnySlotListener { get {
 			if (_matcherLudoAnySlotListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(23);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnySlotListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnySlotListener = matcher;
 			}
@@ -412,7 +412,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyStartCountDownListener { get {
 			if (_matcherLudoAnyStartCountDownListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(24);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyStartCountDownListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyStartCountDownListener = matcher;
 			}
@@ -425,7 +425,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoAnyTimeListener { get {
 			if (_matcherLudoAnyTimeListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(25);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoAnyTimeListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoAnyTimeListener = matcher;
 			}
@@ -439,7 +439,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoPlayerNameListener { get {
 			if (_matcherLudoPlayerNameListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(26);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoPlayerNameListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoPlayerNameListener = matcher;
 			}
@@ -452,7 +452,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoPlayerProfilePicListener { get {
 			if (_matcherLudoPlayerProfilePicListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(27);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoPlayerProfilePicListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoPlayerProfilePicListener = matcher;
 			}
@@ -466,7 +466,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoPlayerView { get {
 			if (_matcherLudoPlayerView == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(28);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoPlayerView);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoPlayerView = matcher;
 			}
@@ -479,7 +479,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> LudoSlots { get {
 			if (_matcherLudoSlots == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(29);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.LudoSlots);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherLudoSlots = matcher;
 			}
@@ -492,7 +492,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> MoveToken { get {
 			if (_matcherMoveToken == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(30);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.MoveToken);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherMoveToken = matcher;
 			}
@@ -505,7 +505,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> MySlot { get {
 			if (_matcherMySlot == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(31);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.MySlot);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherMySlot = matcher;
 			}
@@ -518,7 +518,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Notification { get {
 			if (_matcherNotification == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(32);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Notification);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherNotification = matcher;
 			}
@@ -532,7 +532,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerActive { get {
 			if (_matcherPlayerActive == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(33);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerActive);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerActive = matcher;
 			}
@@ -545,7 +545,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerBetCommand { get {
 			if (_matcherPlayerBetCommand == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(34);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerBetCommand);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerBetCommand = matcher;
 			}
@@ -558,7 +558,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerChips { get {
 			if (_matcherPlayerChips == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(35);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerChips);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerChips = matcher;
 			}
@@ -572,7 +572,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Player { get {
 			if (_matcherPlayer == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(36);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Player);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayer = matcher;
 			}
@@ -585,7 +585,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerId { get {
 			if (_matcherPlayerId == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(37);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerId);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerId = matcher;
 			}
@@ -598,7 +598,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerName { get {
 			if (_matcherPlayerName == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(38);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerName);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerName = matcher;
 			}
@@ -611,7 +611,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerProfilePic { get {
 			if (_matcherPlayerProfilePic == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(39);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerProfilePic);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerProfilePic = matcher;
 			}
@@ -624,7 +624,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerSelf { get {
 			if (_matcherPlayerSelf == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(40);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerSelf);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerSelf = matcher;
 			}
@@ -638,7 +638,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerTurn { get {
 			if (_matcherPlayerTurn == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(41);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerTurn);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerTurn = matcher;
 			}
@@ -651,7 +651,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerTurnCount { get {
 			if (_matcherPlayerTurnCount == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(42);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerTurnCount);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerTurnCount = matcher;
 			}
@@ -664,7 +664,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PlayerVariable { get {
 			if (_matcherPlayerVariable == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(43);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PlayerVariable);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPlayerVariable = matcher;
 			}
@@ -678,7 +678,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PotAmount { get {
 			if (_matcherPotAmount == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(44);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PotAmount);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPotAmount = matcher;
 			}
@@ -691,7 +691,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> PreviousDiceNumbers { get {
 			if (_matcherPreviousDiceNumbers == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(45);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.PreviousDiceNumbers);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherPreviousDiceNumbers = matcher;
 			}
@@ -704,7 +704,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> ReferralCodeCommand { get {
 			if (_matcherReferralCodeCommand == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(46);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.ReferralCodeCommand);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherReferralCodeCommand = matcher;
 			}
@@ -717,7 +717,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> ResetGame { get {
 			if (_matcherResetGame == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(47);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.ResetGame);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherResetGame = matcher;
 			}
@@ -730,7 +730,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> ResultDeclareCommand { get {
 			if (_matcherResultDeclareCommand == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(48);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.ResultDeclareCommand);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherResultDeclareCommand = matcher;
 			}
@@ -743,7 +743,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Robot { get {
 			if (_matcherRobot == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(49);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Robot);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherRobot = matcher;
 			}
@@ -756,7 +756,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> RollDice { get {
 			if (_matcherRollDice == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(50);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.RollDice);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherRollDice = matcher;
 			}
@@ -769,7 +769,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> RoomBoot { get {
 			if (_matcherRoomBoot == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(51);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.RoomBoot);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherRoomBoot = matcher;
 			}
@@ -782,7 +782,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Room { get {
 			if (_matcherRoom == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(52);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Room);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherRoom = matcher;
 			}
@@ -795,7 +795,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> RoomPotAmount { get {
 			if (_matcherRoomPotAmount == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(53);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.RoomPotAmount);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherRoomPotAmount = matcher;
 			}
@@ -808,7 +808,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> RoomVariable { get {
 			if (_matcherRoomVariable == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(54);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.RoomVariable);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherRoomVariable = matcher;
 			}
@@ -821,7 +821,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Slot { get {
 			if (_matcherSlot == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(55);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Slot);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherSlot = matcher;
 			}
@@ -834,7 +834,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> StartCountDown { get {
 			if (_matcherStartCountDown == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(56);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.StartCountDown);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherStartCountDown = matcher;
 			}
@@ -847,7 +847,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> TeenPattiRefs { get {
 			if (_matcherTeenPattiRefs == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(57);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.TeenPattiRefs);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherTeenPattiRefs = matcher;
 			}
@@ -860,7 +860,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Time { get {
 			if (_matcherTime == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(58);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Time);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherTime = matcher;
 			}
@@ -873,7 +873,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Timeouts { get {
 			if (_matcherTimeouts == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(59);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Timeouts);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherTimeouts = matcher;
 			}
@@ -886,7 +886,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> TimeoutsListener { get {
 			if (_matcherTimeoutsListener == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(60);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.TimeoutsListener);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherTimeoutsListener = matcher;
 			}
@@ -901,7 +901,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Tokens { get {
 			if (_matcherTokens == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(17);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Tokens);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherTokens = matcher;
 			}
@@ -914,7 +914,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> View { get {
 			if (_matcherView == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(61);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.View);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherView = matcher;
 			}
@@ -927,7 +927,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> ViewIndex { get {
 			if (_matcherViewIndex == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(62);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.ViewIndex);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherViewIndex = matcher;
 			}
@@ -941,7 +941,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> WinRank { get {
 			if (_matcherWinRank == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(64);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.WinRank);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherWinRank = matcher;
 			}
@@ -954,7 +954,7 @@ public sealed class LudoMatcher {
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> Winner { get {
 			if (_matcherWinner == null) {
-				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(63);
+				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.Winner);
 				matcher.componentNames = LudoComponentsLookup.componentNames;
 				_matcherWinner = matcher;
 			}
