@@ -11,10 +11,9 @@ using Entitas;
 using Entitas.CodeGeneration.Attributes;
 
 /// <summary>
-/// Sealed and holding only static members, so there is never an instance. The number in each
-/// property is that component's slot in LudoEntity's component arrays, and the same number picks
-/// its name out of componentNames. An index that falls out of step with LudoComponentsLookup would
-/// filter on a different component and print the wrong name.
+/// Sealed and holding only static members, so there is never an instance. Each property passes its
+/// component's LudoComponentsLookup index, that component's slot in LudoEntity's component arrays,
+/// and the same index picks its name out of componentNames.
 /// </summary>
 public sealed class LudoMatcher {
 
@@ -93,7 +92,7 @@ public sealed class LudoMatcher {
 			// The null check means the first read builds the filter and every later read skips
 			// straight to the return, handing out the identical object.
 			if (_matcherAnyAssetListener == null) {
-				// AllOf(0) requires component index 0 and nothing else. The cast to the concrete
+				// AllOf on index 0 requires that component and nothing else. The cast to the concrete
 				// Matcher type is what gives access to componentNames on the next line.
 				var matcher = (Entitas.Matcher<LudoEntity>)Entitas.Matcher<LudoEntity>.AllOf(LudoComponentsLookup.AnyAssetListener);
 				// Names are read by the same index, so when this matcher is turned into a string
@@ -108,7 +107,7 @@ public sealed class LudoMatcher {
 		} }
 
 	/// <summary>
-	/// Index 1, built the same way as AnyAssetListener above; only the number passed to AllOf and
+	/// Index 1, built the same way as AnyAssetListener above; only the index passed to AllOf and
 	/// the field that caches the result differ.
 	/// </summary>
 	public static Entitas.IMatcher<LudoEntity> AnyRoomPotAmountListener { get {
