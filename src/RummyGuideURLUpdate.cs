@@ -12,7 +12,6 @@ public class RummyGuideURLUpdate : MonoBehaviour
 
     private void updateData()
     {
-        string value = GameDefaults.game_settings.rummy_guide_link ?? "";
-        _openBrowser.url = value;
+        _openBrowser.url = GameDefaults.game_settings.rummy_guide_link ?? "";
     }
 }

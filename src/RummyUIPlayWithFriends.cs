@@ -28,7 +28,7 @@ public class RummyUIPlayWithFriends : MonoBehaviour
 
     public void OnAmountSelect()
     {
-        int.TryParse(dropDownofAmount.options[dropDownofAmount.value].text.ToString(), out  _selectedEntryAmount);
+        int.TryParse(dropDownofAmount.options[dropDownofAmount.value].text, out  _selectedEntryAmount);
         GameData.PlayRummyOnline(_selectedEntryAmount);
     }
 

@@ -21,7 +21,7 @@ namespace Rummy
             entities.ForEach(entity =>
             {
                 string userId = entity.playerVariable.userId;
-                var variable = (UserVariable) entity.playerVariable.value;
+                var variable = entity.playerVariable.value;
                 RummyEntity clientPlayer = _contexts.rummy.GetEntityWithPlayerId(userId);
                 if (clientPlayer == null)
                 {

@@ -41,8 +41,7 @@ namespace Rummy
                 }
                 else
                 {
-                    var backCardView = Object.Instantiate(rummy.rummyConfigs.value.backCardPrefab, spawnArea, false);
-                    cardViewObject = backCardView;
+                    cardViewObject = Object.Instantiate(rummy.rummyConfigs.value.backCardPrefab, spawnArea, false);
                 }
 
                 var fromPosition = from == "Discard" ? refs.discardPile.transform : refs.stack;
