@@ -134,17 +134,17 @@ public class TutorialCardSorter : MonoBehaviour
     private void UpdateLabel(IReadOnlyCollection<List<Card>> cards)
     {
         var jokerCard = cardsConfig.GetCard("Joker");
-        // anySequenced is true when any group is a pure sequence, and anySequence also needs more
+        // hasPureSequence is true when any group is a pure sequence, and hasTwoSequences also needs more
         // than one group to count as a sequence with the joker card. Example: a pure sequence with
-        // sequenceCount 2 makes both true, and with sequenceCount 1 only anySequenced is true.
-        var anySequenced = cards.Any(CardUtils.IsPureSequence);
+        // sequenceCount 2 makes both true, and with sequenceCount 1 only hasPureSequence is true.
+        var hasPureSequence = cards.Any(CardUtils.IsPureSequence);
         var sequenceCount = cards.Count(x => CardUtils.IsSequence(x, jokerCard));
-        var anySequence = (anySequenced && sequenceCount > 1);
+        var hasTwoSequences = (hasPureSequence && sequenceCount > 1);
 
         // Only active children carrying a CardGroupView are relabelled, including nested ones.
         foreach (var cardGroup in transform.GetComponentsInChildren<CardGroupView>())
         {
-            cardGroup.UpdateLabel(jokerCard, anySequenced, anySequence, false);
+            cardGroup.UpdateLabel(jokerCard, hasPureSequence, hasTwoSequences, false);
         }
     }
 

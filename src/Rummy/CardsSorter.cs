@@ -54,14 +54,14 @@ namespace Rummy
         {
             RummyContext context = Contexts.sharedInstance.rummy;
             Card jokerCard = context.cards.value.GetCard(context.roomEntity.jokerCard.Value);
-            var dropAllowed = cards.Any(CardUtils.IsPureSequence);
-            var inValidGroups = cards.Count(x => CardUtils.IsSequence(x, jokerCard));
-            var declareValid = dropAllowed && inValidGroups > 1;
+            var hasPureSequence = cards.Any(CardUtils.IsPureSequence);
+            var sequenceCount = cards.Count(x => CardUtils.IsSequence(x, jokerCard));
+            var declareValid = hasPureSequence && sequenceCount > 1;
 
             CardGroupView[] cardGroupViews = transform.GetComponentsInChildren<CardGroupView>();
             foreach (CardGroupView cardGroupView in cardGroupViews)
             {
-                cardGroupView.UpdateLabel(jokerCard, true, dropAllowed, declareValid);
+                cardGroupView.UpdateLabel(jokerCard, true, hasPureSequence, declareValid);
             }
         }
 
