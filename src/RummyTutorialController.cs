@@ -772,9 +772,9 @@ public class RummyTutorialController : MonoBehaviour
         cardView.gameObject.SetActive(true);
         cardView.Bind(card);
         var cardViewObject = cardView.gameObject;
-        var localPosition = DiscardPileObj.transform;
+        var from = DiscardPileObj.transform;
         var destination = TutorialCardSorter.Instance.CardPositionToTake();
-        cardViewObject.transform.position = localPosition.position;
+        cardViewObject.transform.position = from.position;
         cardViewObject.transform.DOMove(destination, 0.5f).OnComplete(() =>
         {
             HideHandAnimation();
@@ -782,22 +782,22 @@ public class RummyTutorialController : MonoBehaviour
             if (TutorialCardSorter.Instance)
             {
                 string cardsString = "";
-                string sq = "";
+                string sequenceLabels = "";
                 if (currentTutorialStep == 3)
                 {
                     cardsString =
                         "SPADES CARD_2,SPADES CARD_3,SPADES CARD_8,SPADES CARD_10,SPADES JACK|HEARTS CARD_2,HEARTS CARD_5,HEARTS CARD_10,HEARTS KING|DIAMONDS CARD_10, DIAMONDS KING|CLUBS CARD_2,CLUBS CARD_7, SPADES ACE";
-                    sq = "-,-,-,-";
+                    sequenceLabels = "-,-,-,-";
                 }
                 else if (currentTutorialStep == 16)
                 {
                     cardsString =
                         "SPADES ACE, SPADES CARD_2,SPADES CARD_3 | SPADES CARD_8 ,CLUBS CARD_7 ,SPADES CARD_10, SPADES JACK|HEARTS KING , DIAMONDS KING, CLUBS KING | DIAMONDS CARD_10,CLUBS CARD_2| HEARTS CARD_10,CLUBS CARD_10";
-                    sq = "Pure,Sequence,Set,-,-";
+                    sequenceLabels = "Pure,Sequence,Set,-,-";
                 }
 
                 TutorialCardSorter.Instance.InitializeCards(cardsString);
-                TutorialCardSorter.Instance.setSequenceLabel(sq);
+                TutorialCardSorter.Instance.setSequenceLabel(sequenceLabels);
             }
         });
     }
@@ -817,19 +817,19 @@ public class RummyTutorialController : MonoBehaviour
             if (TutorialCardSorter.Instance)
             {
                 string cardsString = "";
-                string sq = "";
+                string sequenceLabels = "";
                 if (currentTutorialStep == 7)
                 {
                     DiscardPileSet("HEARTS CARD_2");
                     cardsString =
                         "HEARTS CARD_5, HEARTS CARD_10,HEARTS KING | DIAMONDS CARD_10,DIAMONDS KING | SPADES ACE, SPADES CARD_2,SPADES CARD_3 | SPADES CARD_8 ,CLUBS CARD_7 ,SPADES CARD_10, SPADES JACK |CLUBS CARD_2";
-                    sq = "-,-,Pure,Sequence,-";
+                    sequenceLabels = "-,-,Pure,Sequence,-";
                 }
                 else if (currentTutorialStep == 13)
                 {
                     cardsString =
                         "SPADES ACE, SPADES CARD_2,SPADES CARD_3 | SPADES CARD_8 ,CLUBS CARD_7 ,SPADES CARD_10, SPADES JACK|HEARTS KING , DIAMONDS KING, CLUBS KING | DIAMONDS CARD_10,CLUBS CARD_2 | HEARTS CARD_10";
-                    sq = "Pure,Sequence,Set,-,-";
+                    sequenceLabels = "Pure,Sequence,Set,-,-";
                     DiscardPileSet("HEARTS CARD_5");
                 }
                 else if (currentTutorialStep == 18)
@@ -840,7 +840,7 @@ public class RummyTutorialController : MonoBehaviour
                 if (currentTutorialStep != 18)
                 {
                     TutorialCardSorter.Instance.InitializeCards(cardsString);
-                    TutorialCardSorter.Instance.setSequenceLabel(sq);
+                    TutorialCardSorter.Instance.setSequenceLabel(sequenceLabels);
                     stepChange();
                 }
             }
