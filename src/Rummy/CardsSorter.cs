@@ -14,7 +14,7 @@ namespace Rummy
         private CardGroupView _fromGroup;
         private CardGroupView _matchedGroup;
         
-        private CardView _selectedCard;
+        private CardView _draggedCard;
 
         private void Awake() { Instance = this; }
 
@@ -194,7 +194,7 @@ namespace Rummy
 
         public void OnCardBeginDrag(CardView cardView)
         {
-            _selectedCard = cardView;
+            _draggedCard = cardView;
             cardView.transform.SetParent(transform.parent);
 
             _matchedGroup = null;
@@ -248,13 +248,13 @@ namespace Rummy
             {
                 _fromGroup.RemoveCard(cardView.Card, jokerCard);
                 _matchedGroup.AddCard(cardView.Card, jokerCard);
-                if (_selectedCard) { Destroy(_selectedCard.gameObject); }
+                if (_draggedCard) { Destroy(_draggedCard.gameObject); }
                 RefreshUI();
                 StartCoroutine(UpdateGroup());
             }
             else
             {
-                _fromGroup.SetBack(_selectedCard);
+                _fromGroup.SetBack(_draggedCard);
                 _fromGroup.SetDummyActive(false, null);
                 RefreshUI();
             }

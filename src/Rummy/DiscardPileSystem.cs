@@ -26,9 +26,9 @@ namespace Rummy
         {
             entities.ForEach(entity =>
             {
-                var discardCard = _contexts.rummy.refs.Value.discardPile;
+                var discardPile = _contexts.rummy.refs.Value.discardPile;
                 var card = _contexts.rummy.cards.value.GetCard(entity.discardPile.Value);
-                discardCard.SetCard(card);
+                discardPile.SetCard(card);
             });
         }
     }

@@ -21,7 +21,7 @@ namespace Rummy
         public GameObject dealerSymbol;
 
         private CanvasGroup canvasGroup;
-        private RummyEntity _restListener;
+        private RummyEntity _resetGameListener;
         private RummyEntity _gameOverListener;
         private string id;
         private Coroutine timerAlertCoroutine;
@@ -36,8 +36,8 @@ namespace Rummy
         {
             canvasGroup = GetComponent<CanvasGroup>();
             RummyContext rummyContext = Contexts.sharedInstance.rummy;
-            _restListener = rummyContext.CreateEntity();
-            _restListener.AddRummyAnyResetGameListener(this);
+            _resetGameListener = rummyContext.CreateEntity();
+            _resetGameListener.AddRummyAnyResetGameListener(this);
             _gameOverListener = rummyContext.CreateEntity();
             _gameOverListener.AddRummyAnyGameOverListener(this);
         }
@@ -150,10 +150,10 @@ namespace Rummy
 
         private void OnDestroy()
         {
-            if (_restListener != null && _restListener.hasRummyAnyResetGameListener)
+            if (_resetGameListener != null && _resetGameListener.hasRummyAnyResetGameListener)
             {
-                _restListener?.RemoveRummyAnyResetGameListener(this);
-                _restListener.Destroy();
+                _resetGameListener?.RemoveRummyAnyResetGameListener(this);
+                _resetGameListener.Destroy();
             }
 
             if (_gameOverListener != null && _gameOverListener.hasRummyAnyGameOverListener)
