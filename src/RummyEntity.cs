@@ -7,25 +7,25 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 public sealed partial class RummyEntity : Entitas.Entity, IBootAmountSelectedEntity, IButtonClickEntity, IDestroyEntity, IGameOverEntity, IGameRunningEntity, IGameStateEntity, IHandIdEntity, IMySlotEntity, INotificationEntity, IPlayerActiveEntity, IPlayerChipsEntity, IPlayerEntity, IPlayerIdEntity, IPlayerNameEntity, IPlayerProfilePicEntity, IPlayerSelfEntity, IPlayerTurnEntity, IPlayerVariableEntity, IResetGameEntity, IResultDeclareCommandEntity, IRoomBootEntity, IRoomEntity, IRoomVariableEntity, ISlotEntity, IStartCountDownEntity, ITimeEntity, IViewIndexEntity, IWinnerEntity {
-    public AnyDeclaringListenerComponent anyDeclaringListener { get { return (AnyDeclaringListenerComponent)GetComponent(0); } }
-    public bool hasAnyDeclaringListener { get { return HasComponent(0); } }
+    public AnyDeclaringListenerComponent anyDeclaringListener { get { return (AnyDeclaringListenerComponent)GetComponent(RummyComponentsLookup.AnyDeclaringListener); } }
+    public bool hasAnyDeclaringListener { get { return HasComponent(RummyComponentsLookup.AnyDeclaringListener); } }
 
     public void AddAnyDeclaringListener(System.Collections.Generic.List<IAnyDeclaringListener> newValue) {
-        var index = 0;
+        var index = RummyComponentsLookup.AnyDeclaringListener;
         var component = (AnyDeclaringListenerComponent)CreateComponent(index, typeof(AnyDeclaringListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyDeclaringListener(System.Collections.Generic.List<IAnyDeclaringListener> newValue) {
-        var index = 0;
+        var index = RummyComponentsLookup.AnyDeclaringListener;
         var component = (AnyDeclaringListenerComponent)CreateComponent(index, typeof(AnyDeclaringListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyDeclaringListener() {
-        RemoveComponent(0);
+        RemoveComponent(RummyComponentsLookup.AnyDeclaringListener);
     }
 
     public void AddAnyDeclaringListener(IAnyDeclaringListener value) {
@@ -46,25 +46,25 @@ public sealed partial class RummyEntity : Entitas.Entity, IBootAmountSelectedEnt
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public AnyDistributeCardListenerComponent anyDistributeCardListener { get { return (AnyDistributeCardListenerComponent)GetComponent(1); } }
-    public bool hasAnyDistributeCardListener { get { return HasComponent(1); } }
+    public AnyDistributeCardListenerComponent anyDistributeCardListener { get { return (AnyDistributeCardListenerComponent)GetComponent(RummyComponentsLookup.AnyDistributeCardListener); } }
+    public bool hasAnyDistributeCardListener { get { return HasComponent(RummyComponentsLookup.AnyDistributeCardListener); } }
 
     public void AddAnyDistributeCardListener(System.Collections.Generic.List<IAnyDistributeCardListener> newValue) {
-        var index = 1;
+        var index = RummyComponentsLookup.AnyDistributeCardListener;
         var component = (AnyDistributeCardListenerComponent)CreateComponent(index, typeof(AnyDistributeCardListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyDistributeCardListener(System.Collections.Generic.List<IAnyDistributeCardListener> newValue) {
-        var index = 1;
+        var index = RummyComponentsLookup.AnyDistributeCardListener;
         var component = (AnyDistributeCardListenerComponent)CreateComponent(index, typeof(AnyDistributeCardListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyDistributeCardListener() {
-        RemoveComponent(1);
+        RemoveComponent(RummyComponentsLookup.AnyDistributeCardListener);
     }
 
     public void AddAnyDistributeCardListener(IAnyDistributeCardListener value) {
@@ -85,25 +85,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public AnyPlayerSitOutListenerComponent anyPlayerSitOutListener { get { return (AnyPlayerSitOutListenerComponent)GetComponent(2); } }
-    public bool hasAnyPlayerSitOutListener { get { return HasComponent(2); } }
+    public AnyPlayerSitOutListenerComponent anyPlayerSitOutListener { get { return (AnyPlayerSitOutListenerComponent)GetComponent(RummyComponentsLookup.AnyPlayerSitOutListener); } }
+    public bool hasAnyPlayerSitOutListener { get { return HasComponent(RummyComponentsLookup.AnyPlayerSitOutListener); } }
 
     public void AddAnyPlayerSitOutListener(System.Collections.Generic.List<IAnyPlayerSitOutListener> newValue) {
-        var index = 2;
+        var index = RummyComponentsLookup.AnyPlayerSitOutListener;
         var component = (AnyPlayerSitOutListenerComponent)CreateComponent(index, typeof(AnyPlayerSitOutListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyPlayerSitOutListener(System.Collections.Generic.List<IAnyPlayerSitOutListener> newValue) {
-        var index = 2;
+        var index = RummyComponentsLookup.AnyPlayerSitOutListener;
         var component = (AnyPlayerSitOutListenerComponent)CreateComponent(index, typeof(AnyPlayerSitOutListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyPlayerSitOutListener() {
-        RemoveComponent(2);
+        RemoveComponent(RummyComponentsLookup.AnyPlayerSitOutListener);
     }
 
     public void AddAnyPlayerSitOutListener(IAnyPlayerSitOutListener value) {
@@ -124,25 +124,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public AnySelectedCardsListenerComponent anySelectedCardsListener { get { return (AnySelectedCardsListenerComponent)GetComponent(3); } }
-    public bool hasAnySelectedCardsListener { get { return HasComponent(3); } }
+    public AnySelectedCardsListenerComponent anySelectedCardsListener { get { return (AnySelectedCardsListenerComponent)GetComponent(RummyComponentsLookup.AnySelectedCardsListener); } }
+    public bool hasAnySelectedCardsListener { get { return HasComponent(RummyComponentsLookup.AnySelectedCardsListener); } }
 
     public void AddAnySelectedCardsListener(System.Collections.Generic.List<IAnySelectedCardsListener> newValue) {
-        var index = 3;
+        var index = RummyComponentsLookup.AnySelectedCardsListener;
         var component = (AnySelectedCardsListenerComponent)CreateComponent(index, typeof(AnySelectedCardsListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnySelectedCardsListener(System.Collections.Generic.List<IAnySelectedCardsListener> newValue) {
-        var index = 3;
+        var index = RummyComponentsLookup.AnySelectedCardsListener;
         var component = (AnySelectedCardsListenerComponent)CreateComponent(index, typeof(AnySelectedCardsListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnySelectedCardsListener() {
-        RemoveComponent(3);
+        RemoveComponent(RummyComponentsLookup.AnySelectedCardsListener);
     }
 
     public void AddAnySelectedCardsListener(IAnySelectedCardsListener value) {
@@ -163,48 +163,48 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IBootAmountSelectedEntity {
-    public BootAmountSelectedComponent bootAmountSelected { get { return (BootAmountSelectedComponent)GetComponent(4); } }
-    public bool hasBootAmountSelected { get { return HasComponent(4); } }
+    public BootAmountSelectedComponent bootAmountSelected { get { return (BootAmountSelectedComponent)GetComponent(RummyComponentsLookup.BootAmountSelected); } }
+    public bool hasBootAmountSelected { get { return HasComponent(RummyComponentsLookup.BootAmountSelected); } }
 
     public void AddBootAmountSelected(float newValue) {
-        var index = 4;
+        var index = RummyComponentsLookup.BootAmountSelected;
         var component = (BootAmountSelectedComponent)CreateComponent(index, typeof(BootAmountSelectedComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceBootAmountSelected(float newValue) {
-        var index = 4;
+        var index = RummyComponentsLookup.BootAmountSelected;
         var component = (BootAmountSelectedComponent)CreateComponent(index, typeof(BootAmountSelectedComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveBootAmountSelected() {
-        RemoveComponent(4);
+        RemoveComponent(RummyComponentsLookup.BootAmountSelected);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IButtonClickEntity {
-    public ButtonClickComponent buttonClick { get { return (ButtonClickComponent)GetComponent(5); } }
-    public bool hasButtonClick { get { return HasComponent(5); } }
+    public ButtonClickComponent buttonClick { get { return (ButtonClickComponent)GetComponent(RummyComponentsLookup.ButtonClick); } }
+    public bool hasButtonClick { get { return HasComponent(RummyComponentsLookup.ButtonClick); } }
 
     public void AddButtonClick(System.Enum newValue) {
-        var index = 5;
+        var index = RummyComponentsLookup.ButtonClick;
         var component = (ButtonClickComponent)CreateComponent(index, typeof(ButtonClickComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceButtonClick(System.Enum newValue) {
-        var index = 5;
+        var index = RummyComponentsLookup.ButtonClick;
         var component = (ButtonClickComponent)CreateComponent(index, typeof(ButtonClickComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveButtonClick() {
-        RemoveComponent(5);
+        RemoveComponent(RummyComponentsLookup.ButtonClick);
     }
 }
 
@@ -212,10 +212,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.CardRequestedComponent cardRequestedComponent = new Rummy.CardRequestedComponent();
 
     public bool isCardRequested {
-        get { return HasComponent(35); }
+        get { return HasComponent(RummyComponentsLookup.CardRequested); }
         set {
             if (value != isCardRequested) {
-                var index = 35;
+                var index = RummyComponentsLookup.CardRequested;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -232,48 +232,48 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.CardSpawnPositionComponent cardSpawnPosition { get { return (Rummy.CardSpawnPositionComponent)GetComponent(36); } }
-    public bool hasCardSpawnPosition { get { return HasComponent(36); } }
+    public Rummy.CardSpawnPositionComponent cardSpawnPosition { get { return (Rummy.CardSpawnPositionComponent)GetComponent(RummyComponentsLookup.CardSpawnPosition); } }
+    public bool hasCardSpawnPosition { get { return HasComponent(RummyComponentsLookup.CardSpawnPosition); } }
 
     public void AddCardSpawnPosition(UnityEngine.Transform newValue) {
-        var index = 36;
+        var index = RummyComponentsLookup.CardSpawnPosition;
         var component = (Rummy.CardSpawnPositionComponent)CreateComponent(index, typeof(Rummy.CardSpawnPositionComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceCardSpawnPosition(UnityEngine.Transform newValue) {
-        var index = 36;
+        var index = RummyComponentsLookup.CardSpawnPosition;
         var component = (Rummy.CardSpawnPositionComponent)CreateComponent(index, typeof(Rummy.CardSpawnPositionComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveCardSpawnPosition() {
-        RemoveComponent(36);
+        RemoveComponent(RummyComponentsLookup.CardSpawnPosition);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public CardsComponent cards { get { return (CardsComponent)GetComponent(6); } }
-    public bool hasCards { get { return HasComponent(6); } }
+    public CardsComponent cards { get { return (CardsComponent)GetComponent(RummyComponentsLookup.Cards); } }
+    public bool hasCards { get { return HasComponent(RummyComponentsLookup.Cards); } }
 
     public void AddCards(Cards newValue) {
-        var index = 6;
+        var index = RummyComponentsLookup.Cards;
         var component = (CardsComponent)CreateComponent(index, typeof(CardsComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceCards(Cards newValue) {
-        var index = 6;
+        var index = RummyComponentsLookup.Cards;
         var component = (CardsComponent)CreateComponent(index, typeof(CardsComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveCards() {
-        RemoveComponent(6);
+        RemoveComponent(RummyComponentsLookup.Cards);
     }
 }
 
@@ -281,10 +281,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.DeclaredComponent declaredComponent = new Rummy.DeclaredComponent();
 
     public bool isDeclared {
-        get { return HasComponent(37); }
+        get { return HasComponent(RummyComponentsLookup.Declared); }
         set {
             if (value != isDeclared) {
-                var index = 37;
+                var index = RummyComponentsLookup.Declared;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -301,25 +301,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public DeclaredListenerComponent declaredListener { get { return (DeclaredListenerComponent)GetComponent(7); } }
-    public bool hasDeclaredListener { get { return HasComponent(7); } }
+    public DeclaredListenerComponent declaredListener { get { return (DeclaredListenerComponent)GetComponent(RummyComponentsLookup.DeclaredListener); } }
+    public bool hasDeclaredListener { get { return HasComponent(RummyComponentsLookup.DeclaredListener); } }
 
     public void AddDeclaredListener(System.Collections.Generic.List<IDeclaredListener> newValue) {
-        var index = 7;
+        var index = RummyComponentsLookup.DeclaredListener;
         var component = (DeclaredListenerComponent)CreateComponent(index, typeof(DeclaredListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceDeclaredListener(System.Collections.Generic.List<IDeclaredListener> newValue) {
-        var index = 7;
+        var index = RummyComponentsLookup.DeclaredListener;
         var component = (DeclaredListenerComponent)CreateComponent(index, typeof(DeclaredListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDeclaredListener() {
-        RemoveComponent(7);
+        RemoveComponent(RummyComponentsLookup.DeclaredListener);
     }
 
     public void AddDeclaredListener(IDeclaredListener value) {
@@ -343,10 +343,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.DeclarerComponent declarerComponent = new Rummy.DeclarerComponent();
 
     public bool isDeclarer {
-        get { return HasComponent(38); }
+        get { return HasComponent(RummyComponentsLookup.Declarer); }
         set {
             if (value != isDeclarer) {
-                var index = 38;
+                var index = RummyComponentsLookup.Declarer;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -366,10 +366,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.DeclaringComponent declaringComponent = new Rummy.DeclaringComponent();
 
     public bool isDeclaring {
-        get { return HasComponent(39); }
+        get { return HasComponent(RummyComponentsLookup.Declaring); }
         set {
             if (value != isDeclaring) {
-                var index = 39;
+                var index = RummyComponentsLookup.Declaring;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -389,10 +389,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IDestroyEntity {
     static readonly DestroyComponent destroyComponent = new DestroyComponent();
 
     public bool isDestroy {
-        get { return HasComponent(8); }
+        get { return HasComponent(RummyComponentsLookup.Destroy); }
         set {
             if (value != isDestroy) {
-                var index = 8;
+                var index = RummyComponentsLookup.Destroy;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -409,11 +409,11 @@ public sealed partial class RummyEntity : Entitas.Entity, IDestroyEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.DiscardCardCommandComponent discardCardCommand { get { return (Rummy.DiscardCardCommandComponent)GetComponent(40); } }
-    public bool hasDiscardCardCommand { get { return HasComponent(40); } }
+    public Rummy.DiscardCardCommandComponent discardCardCommand { get { return (Rummy.DiscardCardCommandComponent)GetComponent(RummyComponentsLookup.DiscardCardCommand); } }
+    public bool hasDiscardCardCommand { get { return HasComponent(RummyComponentsLookup.DiscardCardCommand); } }
 
     public void AddDiscardCardCommand(string newPlayerId, string newCard) {
-        var index = 40;
+        var index = RummyComponentsLookup.DiscardCardCommand;
         var component = (Rummy.DiscardCardCommandComponent)CreateComponent(index, typeof(Rummy.DiscardCardCommandComponent));
         component.PlayerId = newPlayerId;
         component.Card = newCard;
@@ -421,7 +421,7 @@ public sealed partial class RummyEntity : Entitas.Entity {
     }
 
     public void ReplaceDiscardCardCommand(string newPlayerId, string newCard) {
-        var index = 40;
+        var index = RummyComponentsLookup.DiscardCardCommand;
         var component = (Rummy.DiscardCardCommandComponent)CreateComponent(index, typeof(Rummy.DiscardCardCommandComponent));
         component.PlayerId = newPlayerId;
         component.Card = newCard;
@@ -429,53 +429,53 @@ public sealed partial class RummyEntity : Entitas.Entity {
     }
 
     public void RemoveDiscardCardCommand() {
-        RemoveComponent(40);
+        RemoveComponent(RummyComponentsLookup.DiscardCardCommand);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.DiscardHistoryComponent discardHistory { get { return (Rummy.DiscardHistoryComponent)GetComponent(41); } }
-    public bool hasDiscardHistory { get { return HasComponent(41); } }
+    public Rummy.DiscardHistoryComponent discardHistory { get { return (Rummy.DiscardHistoryComponent)GetComponent(RummyComponentsLookup.DiscardHistory); } }
+    public bool hasDiscardHistory { get { return HasComponent(RummyComponentsLookup.DiscardHistory); } }
 
     public void AddDiscardHistory(string newValue) {
-        var index = 41;
+        var index = RummyComponentsLookup.DiscardHistory;
         var component = (Rummy.DiscardHistoryComponent)CreateComponent(index, typeof(Rummy.DiscardHistoryComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceDiscardHistory(string newValue) {
-        var index = 41;
+        var index = RummyComponentsLookup.DiscardHistory;
         var component = (Rummy.DiscardHistoryComponent)CreateComponent(index, typeof(Rummy.DiscardHistoryComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDiscardHistory() {
-        RemoveComponent(41);
+        RemoveComponent(RummyComponentsLookup.DiscardHistory);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.DiscardPileComponent discardPile { get { return (Rummy.DiscardPileComponent)GetComponent(42); } }
-    public bool hasDiscardPile { get { return HasComponent(42); } }
+    public Rummy.DiscardPileComponent discardPile { get { return (Rummy.DiscardPileComponent)GetComponent(RummyComponentsLookup.DiscardPile); } }
+    public bool hasDiscardPile { get { return HasComponent(RummyComponentsLookup.DiscardPile); } }
 
     public void AddDiscardPile(string newValue) {
-        var index = 42;
+        var index = RummyComponentsLookup.DiscardPile;
         var component = (Rummy.DiscardPileComponent)CreateComponent(index, typeof(Rummy.DiscardPileComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceDiscardPile(string newValue) {
-        var index = 42;
+        var index = RummyComponentsLookup.DiscardPile;
         var component = (Rummy.DiscardPileComponent)CreateComponent(index, typeof(Rummy.DiscardPileComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDiscardPile() {
-        RemoveComponent(42);
+        RemoveComponent(RummyComponentsLookup.DiscardPile);
     }
 }
 
@@ -483,10 +483,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly DistributeCardComponent distributeCardComponent = new DistributeCardComponent();
 
     public bool isDistributeCard {
-        get { return HasComponent(9); }
+        get { return HasComponent(RummyComponentsLookup.DistributeCard); }
         set {
             if (value != isDistributeCard) {
-                var index = 9;
+                var index = RummyComponentsLookup.DistributeCard;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -503,25 +503,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.DropAmountComponent dropAmount { get { return (Rummy.DropAmountComponent)GetComponent(43); } }
-    public bool hasDropAmount { get { return HasComponent(43); } }
+    public Rummy.DropAmountComponent dropAmount { get { return (Rummy.DropAmountComponent)GetComponent(RummyComponentsLookup.DropAmount); } }
+    public bool hasDropAmount { get { return HasComponent(RummyComponentsLookup.DropAmount); } }
 
     public void AddDropAmount(int newValue) {
-        var index = 43;
+        var index = RummyComponentsLookup.DropAmount;
         var component = (Rummy.DropAmountComponent)CreateComponent(index, typeof(Rummy.DropAmountComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceDropAmount(int newValue) {
-        var index = 43;
+        var index = RummyComponentsLookup.DropAmount;
         var component = (Rummy.DropAmountComponent)CreateComponent(index, typeof(Rummy.DropAmountComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDropAmount() {
-        RemoveComponent(43);
+        RemoveComponent(RummyComponentsLookup.DropAmount);
     }
 }
 
@@ -529,10 +529,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IGameOverEntity {
     static readonly GameOverComponent gameOverComponent = new GameOverComponent();
 
     public bool isGameOver {
-        get { return HasComponent(10); }
+        get { return HasComponent(RummyComponentsLookup.GameOver); }
         set {
             if (value != isGameOver) {
-                var index = 10;
+                var index = RummyComponentsLookup.GameOver;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -552,10 +552,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IGameRunningEntity {
     static readonly GameRunningComponent gameRunningComponent = new GameRunningComponent();
 
     public bool isGameRunning {
-        get { return HasComponent(11); }
+        get { return HasComponent(RummyComponentsLookup.GameRunning); }
         set {
             if (value != isGameRunning) {
-                var index = 11;
+                var index = RummyComponentsLookup.GameRunning;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -572,163 +572,163 @@ public sealed partial class RummyEntity : Entitas.Entity, IGameRunningEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IGameStateEntity {
-    public GameStateComponent gameState { get { return (GameStateComponent)GetComponent(12); } }
-    public bool hasGameState { get { return HasComponent(12); } }
+    public GameStateComponent gameState { get { return (GameStateComponent)GetComponent(RummyComponentsLookup.GameState); } }
+    public bool hasGameState { get { return HasComponent(RummyComponentsLookup.GameState); } }
 
     public void AddGameState(string newValue) {
-        var index = 12;
+        var index = RummyComponentsLookup.GameState;
         var component = (GameStateComponent)CreateComponent(index, typeof(GameStateComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceGameState(string newValue) {
-        var index = 12;
+        var index = RummyComponentsLookup.GameState;
         var component = (GameStateComponent)CreateComponent(index, typeof(GameStateComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveGameState() {
-        RemoveComponent(12);
+        RemoveComponent(RummyComponentsLookup.GameState);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.HandHistoryComponent handHistory { get { return (Rummy.HandHistoryComponent)GetComponent(44); } }
-    public bool hasHandHistory { get { return HasComponent(44); } }
+    public Rummy.HandHistoryComponent handHistory { get { return (Rummy.HandHistoryComponent)GetComponent(RummyComponentsLookup.HandHistory); } }
+    public bool hasHandHistory { get { return HasComponent(RummyComponentsLookup.HandHistory); } }
 
     public void AddHandHistory(string newValue) {
-        var index = 44;
+        var index = RummyComponentsLookup.HandHistory;
         var component = (Rummy.HandHistoryComponent)CreateComponent(index, typeof(Rummy.HandHistoryComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceHandHistory(string newValue) {
-        var index = 44;
+        var index = RummyComponentsLookup.HandHistory;
         var component = (Rummy.HandHistoryComponent)CreateComponent(index, typeof(Rummy.HandHistoryComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveHandHistory() {
-        RemoveComponent(44);
+        RemoveComponent(RummyComponentsLookup.HandHistory);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IHandIdEntity {
-    public HandIdComponent handId { get { return (HandIdComponent)GetComponent(13); } }
-    public bool hasHandId { get { return HasComponent(13); } }
+    public HandIdComponent handId { get { return (HandIdComponent)GetComponent(RummyComponentsLookup.HandId); } }
+    public bool hasHandId { get { return HasComponent(RummyComponentsLookup.HandId); } }
 
     public void AddHandId(string newValue) {
-        var index = 13;
+        var index = RummyComponentsLookup.HandId;
         var component = (HandIdComponent)CreateComponent(index, typeof(HandIdComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceHandId(string newValue) {
-        var index = 13;
+        var index = RummyComponentsLookup.HandId;
         var component = (HandIdComponent)CreateComponent(index, typeof(HandIdComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveHandId() {
-        RemoveComponent(13);
+        RemoveComponent(RummyComponentsLookup.HandId);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.JokerCardComponent jokerCard { get { return (Rummy.JokerCardComponent)GetComponent(45); } }
-    public bool hasJokerCard { get { return HasComponent(45); } }
+    public Rummy.JokerCardComponent jokerCard { get { return (Rummy.JokerCardComponent)GetComponent(RummyComponentsLookup.JokerCard); } }
+    public bool hasJokerCard { get { return HasComponent(RummyComponentsLookup.JokerCard); } }
 
     public void AddJokerCard(string newValue) {
-        var index = 45;
+        var index = RummyComponentsLookup.JokerCard;
         var component = (Rummy.JokerCardComponent)CreateComponent(index, typeof(Rummy.JokerCardComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceJokerCard(string newValue) {
-        var index = 45;
+        var index = RummyComponentsLookup.JokerCard;
         var component = (Rummy.JokerCardComponent)CreateComponent(index, typeof(Rummy.JokerCardComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveJokerCard() {
-        RemoveComponent(45);
+        RemoveComponent(RummyComponentsLookup.JokerCard);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.LastHandComponent lastHand { get { return (Rummy.LastHandComponent)GetComponent(46); } }
-    public bool hasLastHand { get { return HasComponent(46); } }
+    public Rummy.LastHandComponent lastHand { get { return (Rummy.LastHandComponent)GetComponent(RummyComponentsLookup.LastHand); } }
+    public bool hasLastHand { get { return HasComponent(RummyComponentsLookup.LastHand); } }
 
     public void AddLastHand(string newValue) {
-        var index = 46;
+        var index = RummyComponentsLookup.LastHand;
         var component = (Rummy.LastHandComponent)CreateComponent(index, typeof(Rummy.LastHandComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceLastHand(string newValue) {
-        var index = 46;
+        var index = RummyComponentsLookup.LastHand;
         var component = (Rummy.LastHandComponent)CreateComponent(index, typeof(Rummy.LastHandComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveLastHand() {
-        RemoveComponent(46);
+        RemoveComponent(RummyComponentsLookup.LastHand);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IMySlotEntity {
-    public MySlotComponent mySlot { get { return (MySlotComponent)GetComponent(14); } }
-    public bool hasMySlot { get { return HasComponent(14); } }
+    public MySlotComponent mySlot { get { return (MySlotComponent)GetComponent(RummyComponentsLookup.MySlot); } }
+    public bool hasMySlot { get { return HasComponent(RummyComponentsLookup.MySlot); } }
 
     public void AddMySlot(int newValue) {
-        var index = 14;
+        var index = RummyComponentsLookup.MySlot;
         var component = (MySlotComponent)CreateComponent(index, typeof(MySlotComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceMySlot(int newValue) {
-        var index = 14;
+        var index = RummyComponentsLookup.MySlot;
         var component = (MySlotComponent)CreateComponent(index, typeof(MySlotComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveMySlot() {
-        RemoveComponent(14);
+        RemoveComponent(RummyComponentsLookup.MySlot);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, INotificationEntity {
-    public NotificationComponent notification { get { return (NotificationComponent)GetComponent(15); } }
-    public bool hasNotification { get { return HasComponent(15); } }
+    public NotificationComponent notification { get { return (NotificationComponent)GetComponent(RummyComponentsLookup.Notification); } }
+    public bool hasNotification { get { return HasComponent(RummyComponentsLookup.Notification); } }
 
     public void AddNotification(Sfs2X.Entities.Data.ISFSObject newValue) {
-        var index = 15;
+        var index = RummyComponentsLookup.Notification;
         var component = (NotificationComponent)CreateComponent(index, typeof(NotificationComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceNotification(Sfs2X.Entities.Data.ISFSObject newValue) {
-        var index = 15;
+        var index = RummyComponentsLookup.Notification;
         var component = (NotificationComponent)CreateComponent(index, typeof(NotificationComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveNotification() {
-        RemoveComponent(15);
+        RemoveComponent(RummyComponentsLookup.Notification);
     }
 }
 
@@ -736,10 +736,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerActiveEntity {
     static readonly PlayerActiveComponent playerActiveComponent = new PlayerActiveComponent();
 
     public bool isPlayerActive {
-        get { return HasComponent(16); }
+        get { return HasComponent(RummyComponentsLookup.PlayerActive); }
         set {
             if (value != isPlayerActive) {
-                var index = 16;
+                var index = RummyComponentsLookup.PlayerActive;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -756,48 +756,48 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerActiveEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public PlayerCardsComponent playerCards { get { return (PlayerCardsComponent)GetComponent(17); } }
-    public bool hasPlayerCards { get { return HasComponent(17); } }
+    public PlayerCardsComponent playerCards { get { return (PlayerCardsComponent)GetComponent(RummyComponentsLookup.PlayerCards); } }
+    public bool hasPlayerCards { get { return HasComponent(RummyComponentsLookup.PlayerCards); } }
 
     public void AddPlayerCards(string newValue) {
-        var index = 17;
+        var index = RummyComponentsLookup.PlayerCards;
         var component = (PlayerCardsComponent)CreateComponent(index, typeof(PlayerCardsComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerCards(string newValue) {
-        var index = 17;
+        var index = RummyComponentsLookup.PlayerCards;
         var component = (PlayerCardsComponent)CreateComponent(index, typeof(PlayerCardsComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerCards() {
-        RemoveComponent(17);
+        RemoveComponent(RummyComponentsLookup.PlayerCards);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public PlayerCardsListenerComponent playerCardsListener { get { return (PlayerCardsListenerComponent)GetComponent(18); } }
-    public bool hasPlayerCardsListener { get { return HasComponent(18); } }
+    public PlayerCardsListenerComponent playerCardsListener { get { return (PlayerCardsListenerComponent)GetComponent(RummyComponentsLookup.PlayerCardsListener); } }
+    public bool hasPlayerCardsListener { get { return HasComponent(RummyComponentsLookup.PlayerCardsListener); } }
 
     public void AddPlayerCardsListener(System.Collections.Generic.List<IPlayerCardsListener> newValue) {
-        var index = 18;
+        var index = RummyComponentsLookup.PlayerCardsListener;
         var component = (PlayerCardsListenerComponent)CreateComponent(index, typeof(PlayerCardsListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerCardsListener(System.Collections.Generic.List<IPlayerCardsListener> newValue) {
-        var index = 18;
+        var index = RummyComponentsLookup.PlayerCardsListener;
         var component = (PlayerCardsListenerComponent)CreateComponent(index, typeof(PlayerCardsListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerCardsListener() {
-        RemoveComponent(18);
+        RemoveComponent(RummyComponentsLookup.PlayerCardsListener);
     }
 
     public void AddPlayerCardsListener(IPlayerCardsListener value) {
@@ -818,25 +818,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IPlayerChipsEntity {
-    public PlayerChipsComponent playerChips { get { return (PlayerChipsComponent)GetComponent(19); } }
-    public bool hasPlayerChips { get { return HasComponent(19); } }
+    public PlayerChipsComponent playerChips { get { return (PlayerChipsComponent)GetComponent(RummyComponentsLookup.PlayerChips); } }
+    public bool hasPlayerChips { get { return HasComponent(RummyComponentsLookup.PlayerChips); } }
 
     public void AddPlayerChips(int newValue) {
-        var index = 19;
+        var index = RummyComponentsLookup.PlayerChips;
         var component = (PlayerChipsComponent)CreateComponent(index, typeof(PlayerChipsComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerChips(int newValue) {
-        var index = 19;
+        var index = RummyComponentsLookup.PlayerChips;
         var component = (PlayerChipsComponent)CreateComponent(index, typeof(PlayerChipsComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerChips() {
-        RemoveComponent(19);
+        RemoveComponent(RummyComponentsLookup.PlayerChips);
     }
 }
 
@@ -844,10 +844,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerEntity {
     static readonly PlayerComponent playerComponent = new PlayerComponent();
 
     public bool isPlayer {
-        get { return HasComponent(20); }
+        get { return HasComponent(RummyComponentsLookup.Player); }
         set {
             if (value != isPlayer) {
-                var index = 20;
+                var index = RummyComponentsLookup.Player;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -867,10 +867,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.PlayerDealerComponent playerDealerComponent = new Rummy.PlayerDealerComponent();
 
     public bool isPlayerDealer {
-        get { return HasComponent(47); }
+        get { return HasComponent(RummyComponentsLookup.PlayerDealer); }
         set {
             if (value != isPlayerDealer) {
-                var index = 47;
+                var index = RummyComponentsLookup.PlayerDealer;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -887,71 +887,71 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IPlayerIdEntity {
-    public PlayerIdComponent playerId { get { return (PlayerIdComponent)GetComponent(21); } }
-    public bool hasPlayerId { get { return HasComponent(21); } }
+    public PlayerIdComponent playerId { get { return (PlayerIdComponent)GetComponent(RummyComponentsLookup.PlayerId); } }
+    public bool hasPlayerId { get { return HasComponent(RummyComponentsLookup.PlayerId); } }
 
     public void AddPlayerId(string newValue) {
-        var index = 21;
+        var index = RummyComponentsLookup.PlayerId;
         var component = (PlayerIdComponent)CreateComponent(index, typeof(PlayerIdComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerId(string newValue) {
-        var index = 21;
+        var index = RummyComponentsLookup.PlayerId;
         var component = (PlayerIdComponent)CreateComponent(index, typeof(PlayerIdComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerId() {
-        RemoveComponent(21);
+        RemoveComponent(RummyComponentsLookup.PlayerId);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.PlayerLastActionComponent playerLastAction { get { return (Rummy.PlayerLastActionComponent)GetComponent(48); } }
-    public bool hasPlayerLastAction { get { return HasComponent(48); } }
+    public Rummy.PlayerLastActionComponent playerLastAction { get { return (Rummy.PlayerLastActionComponent)GetComponent(RummyComponentsLookup.PlayerLastAction); } }
+    public bool hasPlayerLastAction { get { return HasComponent(RummyComponentsLookup.PlayerLastAction); } }
 
     public void AddPlayerLastAction(string newValue) {
-        var index = 48;
+        var index = RummyComponentsLookup.PlayerLastAction;
         var component = (Rummy.PlayerLastActionComponent)CreateComponent(index, typeof(Rummy.PlayerLastActionComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerLastAction(string newValue) {
-        var index = 48;
+        var index = RummyComponentsLookup.PlayerLastAction;
         var component = (Rummy.PlayerLastActionComponent)CreateComponent(index, typeof(Rummy.PlayerLastActionComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerLastAction() {
-        RemoveComponent(48);
+        RemoveComponent(RummyComponentsLookup.PlayerLastAction);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public PlayerLastActionListenerComponent playerLastActionListener { get { return (PlayerLastActionListenerComponent)GetComponent(22); } }
-    public bool hasPlayerLastActionListener { get { return HasComponent(22); } }
+    public PlayerLastActionListenerComponent playerLastActionListener { get { return (PlayerLastActionListenerComponent)GetComponent(RummyComponentsLookup.PlayerLastActionListener); } }
+    public bool hasPlayerLastActionListener { get { return HasComponent(RummyComponentsLookup.PlayerLastActionListener); } }
 
     public void AddPlayerLastActionListener(System.Collections.Generic.List<IPlayerLastActionListener> newValue) {
-        var index = 22;
+        var index = RummyComponentsLookup.PlayerLastActionListener;
         var component = (PlayerLastActionListenerComponent)CreateComponent(index, typeof(PlayerLastActionListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerLastActionListener(System.Collections.Generic.List<IPlayerLastActionListener> newValue) {
-        var index = 22;
+        var index = RummyComponentsLookup.PlayerLastActionListener;
         var component = (PlayerLastActionListenerComponent)CreateComponent(index, typeof(PlayerLastActionListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerLastActionListener() {
-        RemoveComponent(22);
+        RemoveComponent(RummyComponentsLookup.PlayerLastActionListener);
     }
 
     public void AddPlayerLastActionListener(IPlayerLastActionListener value) {
@@ -972,25 +972,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IPlayerNameEntity {
-    public PlayerNameComponent playerName { get { return (PlayerNameComponent)GetComponent(23); } }
-    public bool hasPlayerName { get { return HasComponent(23); } }
+    public PlayerNameComponent playerName { get { return (PlayerNameComponent)GetComponent(RummyComponentsLookup.PlayerName); } }
+    public bool hasPlayerName { get { return HasComponent(RummyComponentsLookup.PlayerName); } }
 
     public void AddPlayerName(string newValue) {
-        var index = 23;
+        var index = RummyComponentsLookup.PlayerName;
         var component = (PlayerNameComponent)CreateComponent(index, typeof(PlayerNameComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerName(string newValue) {
-        var index = 23;
+        var index = RummyComponentsLookup.PlayerName;
         var component = (PlayerNameComponent)CreateComponent(index, typeof(PlayerNameComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerName() {
-        RemoveComponent(23);
+        RemoveComponent(RummyComponentsLookup.PlayerName);
     }
 }
 
@@ -998,10 +998,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.PlayerPackComponent playerPackComponent = new Rummy.PlayerPackComponent();
 
     public bool isPlayerPack {
-        get { return HasComponent(49); }
+        get { return HasComponent(RummyComponentsLookup.PlayerPack); }
         set {
             if (value != isPlayerPack) {
-                var index = 49;
+                var index = RummyComponentsLookup.PlayerPack;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1018,25 +1018,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public PlayerPackListenerComponent playerPackListener { get { return (PlayerPackListenerComponent)GetComponent(24); } }
-    public bool hasPlayerPackListener { get { return HasComponent(24); } }
+    public PlayerPackListenerComponent playerPackListener { get { return (PlayerPackListenerComponent)GetComponent(RummyComponentsLookup.PlayerPackListener); } }
+    public bool hasPlayerPackListener { get { return HasComponent(RummyComponentsLookup.PlayerPackListener); } }
 
     public void AddPlayerPackListener(System.Collections.Generic.List<IPlayerPackListener> newValue) {
-        var index = 24;
+        var index = RummyComponentsLookup.PlayerPackListener;
         var component = (PlayerPackListenerComponent)CreateComponent(index, typeof(PlayerPackListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerPackListener(System.Collections.Generic.List<IPlayerPackListener> newValue) {
-        var index = 24;
+        var index = RummyComponentsLookup.PlayerPackListener;
         var component = (PlayerPackListenerComponent)CreateComponent(index, typeof(PlayerPackListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerPackListener() {
-        RemoveComponent(24);
+        RemoveComponent(RummyComponentsLookup.PlayerPackListener);
     }
 
     public void AddPlayerPackListener(IPlayerPackListener value) {
@@ -1057,48 +1057,48 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.PlayerPointsComponent playerPoints { get { return (Rummy.PlayerPointsComponent)GetComponent(50); } }
-    public bool hasPlayerPoints { get { return HasComponent(50); } }
+    public Rummy.PlayerPointsComponent playerPoints { get { return (Rummy.PlayerPointsComponent)GetComponent(RummyComponentsLookup.PlayerPoints); } }
+    public bool hasPlayerPoints { get { return HasComponent(RummyComponentsLookup.PlayerPoints); } }
 
     public void AddPlayerPoints(int newValue) {
-        var index = 50;
+        var index = RummyComponentsLookup.PlayerPoints;
         var component = (Rummy.PlayerPointsComponent)CreateComponent(index, typeof(Rummy.PlayerPointsComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerPoints(int newValue) {
-        var index = 50;
+        var index = RummyComponentsLookup.PlayerPoints;
         var component = (Rummy.PlayerPointsComponent)CreateComponent(index, typeof(Rummy.PlayerPointsComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerPoints() {
-        RemoveComponent(50);
+        RemoveComponent(RummyComponentsLookup.PlayerPoints);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public PlayerPointsListenerComponent playerPointsListener { get { return (PlayerPointsListenerComponent)GetComponent(25); } }
-    public bool hasPlayerPointsListener { get { return HasComponent(25); } }
+    public PlayerPointsListenerComponent playerPointsListener { get { return (PlayerPointsListenerComponent)GetComponent(RummyComponentsLookup.PlayerPointsListener); } }
+    public bool hasPlayerPointsListener { get { return HasComponent(RummyComponentsLookup.PlayerPointsListener); } }
 
     public void AddPlayerPointsListener(System.Collections.Generic.List<IPlayerPointsListener> newValue) {
-        var index = 25;
+        var index = RummyComponentsLookup.PlayerPointsListener;
         var component = (PlayerPointsListenerComponent)CreateComponent(index, typeof(PlayerPointsListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerPointsListener(System.Collections.Generic.List<IPlayerPointsListener> newValue) {
-        var index = 25;
+        var index = RummyComponentsLookup.PlayerPointsListener;
         var component = (PlayerPointsListenerComponent)CreateComponent(index, typeof(PlayerPointsListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerPointsListener() {
-        RemoveComponent(25);
+        RemoveComponent(RummyComponentsLookup.PlayerPointsListener);
     }
 
     public void AddPlayerPointsListener(IPlayerPointsListener value) {
@@ -1119,25 +1119,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IPlayerProfilePicEntity {
-    public PlayerProfilePicComponent playerProfilePic { get { return (PlayerProfilePicComponent)GetComponent(26); } }
-    public bool hasPlayerProfilePic { get { return HasComponent(26); } }
+    public PlayerProfilePicComponent playerProfilePic { get { return (PlayerProfilePicComponent)GetComponent(RummyComponentsLookup.PlayerProfilePic); } }
+    public bool hasPlayerProfilePic { get { return HasComponent(RummyComponentsLookup.PlayerProfilePic); } }
 
     public void AddPlayerProfilePic(string newValue) {
-        var index = 26;
+        var index = RummyComponentsLookup.PlayerProfilePic;
         var component = (PlayerProfilePicComponent)CreateComponent(index, typeof(PlayerProfilePicComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerProfilePic(string newValue) {
-        var index = 26;
+        var index = RummyComponentsLookup.PlayerProfilePic;
         var component = (PlayerProfilePicComponent)CreateComponent(index, typeof(PlayerProfilePicComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerProfilePic() {
-        RemoveComponent(26);
+        RemoveComponent(RummyComponentsLookup.PlayerProfilePic);
     }
 }
 
@@ -1145,10 +1145,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerSelfEntity {
     static readonly PlayerSelfComponent playerSelfComponent = new PlayerSelfComponent();
 
     public bool isPlayerSelf {
-        get { return HasComponent(27); }
+        get { return HasComponent(RummyComponentsLookup.PlayerSelf); }
         set {
             if (value != isPlayerSelf) {
-                var index = 27;
+                var index = RummyComponentsLookup.PlayerSelf;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1168,10 +1168,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.PlayerSitOutComponent playerSitOutComponent = new Rummy.PlayerSitOutComponent();
 
     public bool isPlayerSitOut {
-        get { return HasComponent(51); }
+        get { return HasComponent(RummyComponentsLookup.PlayerSitOut); }
         set {
             if (value != isPlayerSitOut) {
-                var index = 51;
+                var index = RummyComponentsLookup.PlayerSitOut;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1191,10 +1191,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerTurnEntity {
     static readonly PlayerTurnComponent playerTurnComponent = new PlayerTurnComponent();
 
     public bool isPlayerTurn {
-        get { return HasComponent(28); }
+        get { return HasComponent(RummyComponentsLookup.PlayerTurn); }
         set {
             if (value != isPlayerTurn) {
-                var index = 28;
+                var index = RummyComponentsLookup.PlayerTurn;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1211,11 +1211,11 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerTurnEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IPlayerVariableEntity {
-    public PlayerVariableComponent playerVariable { get { return (PlayerVariableComponent)GetComponent(29); } }
-    public bool hasPlayerVariable { get { return HasComponent(29); } }
+    public PlayerVariableComponent playerVariable { get { return (PlayerVariableComponent)GetComponent(RummyComponentsLookup.PlayerVariable); } }
+    public bool hasPlayerVariable { get { return HasComponent(RummyComponentsLookup.PlayerVariable); } }
 
     public void AddPlayerVariable(string newUserId, Sfs2X.Entities.Variables.UserVariable newValue) {
-        var index = 29;
+        var index = RummyComponentsLookup.PlayerVariable;
         var component = (PlayerVariableComponent)CreateComponent(index, typeof(PlayerVariableComponent));
         component.userId = newUserId;
         component.value = newValue;
@@ -1223,7 +1223,7 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerVariableEntity 
     }
 
     public void ReplacePlayerVariable(string newUserId, Sfs2X.Entities.Variables.UserVariable newValue) {
-        var index = 29;
+        var index = RummyComponentsLookup.PlayerVariable;
         var component = (PlayerVariableComponent)CreateComponent(index, typeof(PlayerVariableComponent));
         component.userId = newUserId;
         component.value = newValue;
@@ -1231,53 +1231,53 @@ public sealed partial class RummyEntity : Entitas.Entity, IPlayerVariableEntity 
     }
 
     public void RemovePlayerVariable() {
-        RemoveComponent(29);
+        RemoveComponent(RummyComponentsLookup.PlayerVariable);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.PlayerViewComponent playerView { get { return (Rummy.PlayerViewComponent)GetComponent(52); } }
-    public bool hasPlayerView { get { return HasComponent(52); } }
+    public Rummy.PlayerViewComponent playerView { get { return (Rummy.PlayerViewComponent)GetComponent(RummyComponentsLookup.PlayerView); } }
+    public bool hasPlayerView { get { return HasComponent(RummyComponentsLookup.PlayerView); } }
 
     public void AddPlayerView(Rummy.RummyPlayerView newValue) {
-        var index = 52;
+        var index = RummyComponentsLookup.PlayerView;
         var component = (Rummy.PlayerViewComponent)CreateComponent(index, typeof(Rummy.PlayerViewComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerView(Rummy.RummyPlayerView newValue) {
-        var index = 52;
+        var index = RummyComponentsLookup.PlayerView;
         var component = (Rummy.PlayerViewComponent)CreateComponent(index, typeof(Rummy.PlayerViewComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerView() {
-        RemoveComponent(52);
+        RemoveComponent(RummyComponentsLookup.PlayerView);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.RefsComponent refs { get { return (Rummy.RefsComponent)GetComponent(53); } }
-    public bool hasRefs { get { return HasComponent(53); } }
+    public Rummy.RefsComponent refs { get { return (Rummy.RefsComponent)GetComponent(RummyComponentsLookup.Refs); } }
+    public bool hasRefs { get { return HasComponent(RummyComponentsLookup.Refs); } }
 
     public void AddRefs(Rummy.Refs newValue) {
-        var index = 53;
+        var index = RummyComponentsLookup.Refs;
         var component = (Rummy.RefsComponent)CreateComponent(index, typeof(Rummy.RefsComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRefs(Rummy.Refs newValue) {
-        var index = 53;
+        var index = RummyComponentsLookup.Refs;
         var component = (Rummy.RefsComponent)CreateComponent(index, typeof(Rummy.RefsComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRefs() {
-        RemoveComponent(53);
+        RemoveComponent(RummyComponentsLookup.Refs);
     }
 }
 
@@ -1285,10 +1285,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IResetGameEntity {
     static readonly ResetGameComponent resetGameComponent = new ResetGameComponent();
 
     public bool isResetGame {
-        get { return HasComponent(30); }
+        get { return HasComponent(RummyComponentsLookup.ResetGame); }
         set {
             if (value != isResetGame) {
-                var index = 30;
+                var index = RummyComponentsLookup.ResetGame;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1305,48 +1305,48 @@ public sealed partial class RummyEntity : Entitas.Entity, IResetGameEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IResultDeclareCommandEntity {
-    public ResultDeclareCommandComponent resultDeclareCommand { get { return (ResultDeclareCommandComponent)GetComponent(31); } }
-    public bool hasResultDeclareCommand { get { return HasComponent(31); } }
+    public ResultDeclareCommandComponent resultDeclareCommand { get { return (ResultDeclareCommandComponent)GetComponent(RummyComponentsLookup.ResultDeclareCommand); } }
+    public bool hasResultDeclareCommand { get { return HasComponent(RummyComponentsLookup.ResultDeclareCommand); } }
 
     public void AddResultDeclareCommand(bool newIsGameOver) {
-        var index = 31;
+        var index = RummyComponentsLookup.ResultDeclareCommand;
         var component = (ResultDeclareCommandComponent)CreateComponent(index, typeof(ResultDeclareCommandComponent));
         component.isGameOver = newIsGameOver;
         AddComponent(index, component);
     }
 
     public void ReplaceResultDeclareCommand(bool newIsGameOver) {
-        var index = 31;
+        var index = RummyComponentsLookup.ResultDeclareCommand;
         var component = (ResultDeclareCommandComponent)CreateComponent(index, typeof(ResultDeclareCommandComponent));
         component.isGameOver = newIsGameOver;
         ReplaceComponent(index, component);
     }
 
     public void RemoveResultDeclareCommand() {
-        RemoveComponent(31);
+        RemoveComponent(RummyComponentsLookup.ResultDeclareCommand);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IRoomBootEntity {
-    public RoomBootComponent roomBoot { get { return (RoomBootComponent)GetComponent(32); } }
-    public bool hasRoomBoot { get { return HasComponent(32); } }
+    public RoomBootComponent roomBoot { get { return (RoomBootComponent)GetComponent(RummyComponentsLookup.RoomBoot); } }
+    public bool hasRoomBoot { get { return HasComponent(RummyComponentsLookup.RoomBoot); } }
 
     public void AddRoomBoot(int newValue) {
-        var index = 32;
+        var index = RummyComponentsLookup.RoomBoot;
         var component = (RoomBootComponent)CreateComponent(index, typeof(RoomBootComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRoomBoot(int newValue) {
-        var index = 32;
+        var index = RummyComponentsLookup.RoomBoot;
         var component = (RoomBootComponent)CreateComponent(index, typeof(RoomBootComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRoomBoot() {
-        RemoveComponent(32);
+        RemoveComponent(RummyComponentsLookup.RoomBoot);
     }
 }
 
@@ -1354,10 +1354,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IRoomEntity {
     static readonly RoomComponent roomComponent = new RoomComponent();
 
     public bool isRoom {
-        get { return HasComponent(33); }
+        get { return HasComponent(RummyComponentsLookup.Room); }
         set {
             if (value != isRoom) {
-                var index = 33;
+                var index = RummyComponentsLookup.Room;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1374,48 +1374,48 @@ public sealed partial class RummyEntity : Entitas.Entity, IRoomEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IRoomVariableEntity {
-    public RoomVariableComponent roomVariable { get { return (RoomVariableComponent)GetComponent(34); } }
-    public bool hasRoomVariable { get { return HasComponent(34); } }
+    public RoomVariableComponent roomVariable { get { return (RoomVariableComponent)GetComponent(RummyComponentsLookup.RoomVariable); } }
+    public bool hasRoomVariable { get { return HasComponent(RummyComponentsLookup.RoomVariable); } }
 
     public void AddRoomVariable(Sfs2X.Entities.Variables.RoomVariable newValue) {
-        var index = 34;
+        var index = RummyComponentsLookup.RoomVariable;
         var component = (RoomVariableComponent)CreateComponent(index, typeof(RoomVariableComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRoomVariable(Sfs2X.Entities.Variables.RoomVariable newValue) {
-        var index = 34;
+        var index = RummyComponentsLookup.RoomVariable;
         var component = (RoomVariableComponent)CreateComponent(index, typeof(RoomVariableComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRoomVariable() {
-        RemoveComponent(34);
+        RemoveComponent(RummyComponentsLookup.RoomVariable);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyGameOverListenerComponent rummyAnyGameOverListener { get { return (RummyAnyGameOverListenerComponent)GetComponent(59); } }
-    public bool hasRummyAnyGameOverListener { get { return HasComponent(59); } }
+    public RummyAnyGameOverListenerComponent rummyAnyGameOverListener { get { return (RummyAnyGameOverListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyGameOverListener); } }
+    public bool hasRummyAnyGameOverListener { get { return HasComponent(RummyComponentsLookup.RummyAnyGameOverListener); } }
 
     public void AddRummyAnyGameOverListener(System.Collections.Generic.List<IRummyAnyGameOverListener> newValue) {
-        var index = 59;
+        var index = RummyComponentsLookup.RummyAnyGameOverListener;
         var component = (RummyAnyGameOverListenerComponent)CreateComponent(index, typeof(RummyAnyGameOverListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyGameOverListener(System.Collections.Generic.List<IRummyAnyGameOverListener> newValue) {
-        var index = 59;
+        var index = RummyComponentsLookup.RummyAnyGameOverListener;
         var component = (RummyAnyGameOverListenerComponent)CreateComponent(index, typeof(RummyAnyGameOverListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyGameOverListener() {
-        RemoveComponent(59);
+        RemoveComponent(RummyComponentsLookup.RummyAnyGameOverListener);
     }
 
     public void AddRummyAnyGameOverListener(IRummyAnyGameOverListener value) {
@@ -1436,25 +1436,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyGameStateListenerComponent rummyAnyGameStateListener { get { return (RummyAnyGameStateListenerComponent)GetComponent(60); } }
-    public bool hasRummyAnyGameStateListener { get { return HasComponent(60); } }
+    public RummyAnyGameStateListenerComponent rummyAnyGameStateListener { get { return (RummyAnyGameStateListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyGameStateListener); } }
+    public bool hasRummyAnyGameStateListener { get { return HasComponent(RummyComponentsLookup.RummyAnyGameStateListener); } }
 
     public void AddRummyAnyGameStateListener(System.Collections.Generic.List<IRummyAnyGameStateListener> newValue) {
-        var index = 60;
+        var index = RummyComponentsLookup.RummyAnyGameStateListener;
         var component = (RummyAnyGameStateListenerComponent)CreateComponent(index, typeof(RummyAnyGameStateListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyGameStateListener(System.Collections.Generic.List<IRummyAnyGameStateListener> newValue) {
-        var index = 60;
+        var index = RummyComponentsLookup.RummyAnyGameStateListener;
         var component = (RummyAnyGameStateListenerComponent)CreateComponent(index, typeof(RummyAnyGameStateListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyGameStateListener() {
-        RemoveComponent(60);
+        RemoveComponent(RummyComponentsLookup.RummyAnyGameStateListener);
     }
 
     public void AddRummyAnyGameStateListener(IRummyAnyGameStateListener value) {
@@ -1475,25 +1475,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyHandIdListenerComponent rummyAnyHandIdListener { get { return (RummyAnyHandIdListenerComponent)GetComponent(61); } }
-    public bool hasRummyAnyHandIdListener { get { return HasComponent(61); } }
+    public RummyAnyHandIdListenerComponent rummyAnyHandIdListener { get { return (RummyAnyHandIdListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyHandIdListener); } }
+    public bool hasRummyAnyHandIdListener { get { return HasComponent(RummyComponentsLookup.RummyAnyHandIdListener); } }
 
     public void AddRummyAnyHandIdListener(System.Collections.Generic.List<IRummyAnyHandIdListener> newValue) {
-        var index = 61;
+        var index = RummyComponentsLookup.RummyAnyHandIdListener;
         var component = (RummyAnyHandIdListenerComponent)CreateComponent(index, typeof(RummyAnyHandIdListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyHandIdListener(System.Collections.Generic.List<IRummyAnyHandIdListener> newValue) {
-        var index = 61;
+        var index = RummyComponentsLookup.RummyAnyHandIdListener;
         var component = (RummyAnyHandIdListenerComponent)CreateComponent(index, typeof(RummyAnyHandIdListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyHandIdListener() {
-        RemoveComponent(61);
+        RemoveComponent(RummyComponentsLookup.RummyAnyHandIdListener);
     }
 
     public void AddRummyAnyHandIdListener(IRummyAnyHandIdListener value) {
@@ -1514,25 +1514,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyResetGameListenerComponent rummyAnyResetGameListener { get { return (RummyAnyResetGameListenerComponent)GetComponent(62); } }
-    public bool hasRummyAnyResetGameListener { get { return HasComponent(62); } }
+    public RummyAnyResetGameListenerComponent rummyAnyResetGameListener { get { return (RummyAnyResetGameListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyResetGameListener); } }
+    public bool hasRummyAnyResetGameListener { get { return HasComponent(RummyComponentsLookup.RummyAnyResetGameListener); } }
 
     public void AddRummyAnyResetGameListener(System.Collections.Generic.List<IRummyAnyResetGameListener> newValue) {
-        var index = 62;
+        var index = RummyComponentsLookup.RummyAnyResetGameListener;
         var component = (RummyAnyResetGameListenerComponent)CreateComponent(index, typeof(RummyAnyResetGameListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyResetGameListener(System.Collections.Generic.List<IRummyAnyResetGameListener> newValue) {
-        var index = 62;
+        var index = RummyComponentsLookup.RummyAnyResetGameListener;
         var component = (RummyAnyResetGameListenerComponent)CreateComponent(index, typeof(RummyAnyResetGameListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyResetGameListener() {
-        RemoveComponent(62);
+        RemoveComponent(RummyComponentsLookup.RummyAnyResetGameListener);
     }
 
     public void AddRummyAnyResetGameListener(IRummyAnyResetGameListener value) {
@@ -1553,25 +1553,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyRoomBootListenerComponent rummyAnyRoomBootListener { get { return (RummyAnyRoomBootListenerComponent)GetComponent(63); } }
-    public bool hasRummyAnyRoomBootListener { get { return HasComponent(63); } }
+    public RummyAnyRoomBootListenerComponent rummyAnyRoomBootListener { get { return (RummyAnyRoomBootListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyRoomBootListener); } }
+    public bool hasRummyAnyRoomBootListener { get { return HasComponent(RummyComponentsLookup.RummyAnyRoomBootListener); } }
 
     public void AddRummyAnyRoomBootListener(System.Collections.Generic.List<IRummyAnyRoomBootListener> newValue) {
-        var index = 63;
+        var index = RummyComponentsLookup.RummyAnyRoomBootListener;
         var component = (RummyAnyRoomBootListenerComponent)CreateComponent(index, typeof(RummyAnyRoomBootListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyRoomBootListener(System.Collections.Generic.List<IRummyAnyRoomBootListener> newValue) {
-        var index = 63;
+        var index = RummyComponentsLookup.RummyAnyRoomBootListener;
         var component = (RummyAnyRoomBootListenerComponent)CreateComponent(index, typeof(RummyAnyRoomBootListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyRoomBootListener() {
-        RemoveComponent(63);
+        RemoveComponent(RummyComponentsLookup.RummyAnyRoomBootListener);
     }
 
     public void AddRummyAnyRoomBootListener(IRummyAnyRoomBootListener value) {
@@ -1592,25 +1592,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnySlotListenerComponent rummyAnySlotListener { get { return (RummyAnySlotListenerComponent)GetComponent(64); } }
-    public bool hasRummyAnySlotListener { get { return HasComponent(64); } }
+    public RummyAnySlotListenerComponent rummyAnySlotListener { get { return (RummyAnySlotListenerComponent)GetComponent(RummyComponentsLookup.RummyAnySlotListener); } }
+    public bool hasRummyAnySlotListener { get { return HasComponent(RummyComponentsLookup.RummyAnySlotListener); } }
 
     public void AddRummyAnySlotListener(System.Collections.Generic.List<IRummyAnySlotListener> newValue) {
-        var index = 64;
+        var index = RummyComponentsLookup.RummyAnySlotListener;
         var component = (RummyAnySlotListenerComponent)CreateComponent(index, typeof(RummyAnySlotListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnySlotListener(System.Collections.Generic.List<IRummyAnySlotListener> newValue) {
-        var index = 64;
+        var index = RummyComponentsLookup.RummyAnySlotListener;
         var component = (RummyAnySlotListenerComponent)CreateComponent(index, typeof(RummyAnySlotListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnySlotListener() {
-        RemoveComponent(64);
+        RemoveComponent(RummyComponentsLookup.RummyAnySlotListener);
     }
 
     public void AddRummyAnySlotListener(IRummyAnySlotListener value) {
@@ -1631,25 +1631,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyStartCountDownListenerComponent rummyAnyStartCountDownListener { get { return (RummyAnyStartCountDownListenerComponent)GetComponent(65); } }
-    public bool hasRummyAnyStartCountDownListener { get { return HasComponent(65); } }
+    public RummyAnyStartCountDownListenerComponent rummyAnyStartCountDownListener { get { return (RummyAnyStartCountDownListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyStartCountDownListener); } }
+    public bool hasRummyAnyStartCountDownListener { get { return HasComponent(RummyComponentsLookup.RummyAnyStartCountDownListener); } }
 
     public void AddRummyAnyStartCountDownListener(System.Collections.Generic.List<IRummyAnyStartCountDownListener> newValue) {
-        var index = 65;
+        var index = RummyComponentsLookup.RummyAnyStartCountDownListener;
         var component = (RummyAnyStartCountDownListenerComponent)CreateComponent(index, typeof(RummyAnyStartCountDownListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyStartCountDownListener(System.Collections.Generic.List<IRummyAnyStartCountDownListener> newValue) {
-        var index = 65;
+        var index = RummyComponentsLookup.RummyAnyStartCountDownListener;
         var component = (RummyAnyStartCountDownListenerComponent)CreateComponent(index, typeof(RummyAnyStartCountDownListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyStartCountDownListener() {
-        RemoveComponent(65);
+        RemoveComponent(RummyComponentsLookup.RummyAnyStartCountDownListener);
     }
 
     public void AddRummyAnyStartCountDownListener(IRummyAnyStartCountDownListener value) {
@@ -1670,25 +1670,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyAnyTimeListenerComponent rummyAnyTimeListener { get { return (RummyAnyTimeListenerComponent)GetComponent(66); } }
-    public bool hasRummyAnyTimeListener { get { return HasComponent(66); } }
+    public RummyAnyTimeListenerComponent rummyAnyTimeListener { get { return (RummyAnyTimeListenerComponent)GetComponent(RummyComponentsLookup.RummyAnyTimeListener); } }
+    public bool hasRummyAnyTimeListener { get { return HasComponent(RummyComponentsLookup.RummyAnyTimeListener); } }
 
     public void AddRummyAnyTimeListener(System.Collections.Generic.List<IRummyAnyTimeListener> newValue) {
-        var index = 66;
+        var index = RummyComponentsLookup.RummyAnyTimeListener;
         var component = (RummyAnyTimeListenerComponent)CreateComponent(index, typeof(RummyAnyTimeListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyAnyTimeListener(System.Collections.Generic.List<IRummyAnyTimeListener> newValue) {
-        var index = 66;
+        var index = RummyComponentsLookup.RummyAnyTimeListener;
         var component = (RummyAnyTimeListenerComponent)CreateComponent(index, typeof(RummyAnyTimeListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyAnyTimeListener() {
-        RemoveComponent(66);
+        RemoveComponent(RummyComponentsLookup.RummyAnyTimeListener);
     }
 
     public void AddRummyAnyTimeListener(IRummyAnyTimeListener value) {
@@ -1709,48 +1709,48 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyConfigsComponent rummyConfigs { get { return (RummyConfigsComponent)GetComponent(67); } }
-    public bool hasRummyConfigs { get { return HasComponent(67); } }
+    public RummyConfigsComponent rummyConfigs { get { return (RummyConfigsComponent)GetComponent(RummyComponentsLookup.RummyConfigs); } }
+    public bool hasRummyConfigs { get { return HasComponent(RummyComponentsLookup.RummyConfigs); } }
 
     public void AddRummyConfigs(Rummy.RummyConfigs newValue) {
-        var index = 67;
+        var index = RummyComponentsLookup.RummyConfigs;
         var component = (RummyConfigsComponent)CreateComponent(index, typeof(RummyConfigsComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyConfigs(Rummy.RummyConfigs newValue) {
-        var index = 67;
+        var index = RummyComponentsLookup.RummyConfigs;
         var component = (RummyConfigsComponent)CreateComponent(index, typeof(RummyConfigsComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyConfigs() {
-        RemoveComponent(67);
+        RemoveComponent(RummyComponentsLookup.RummyConfigs);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyPlayerNameListenerComponent rummyPlayerNameListener { get { return (RummyPlayerNameListenerComponent)GetComponent(68); } }
-    public bool hasRummyPlayerNameListener { get { return HasComponent(68); } }
+    public RummyPlayerNameListenerComponent rummyPlayerNameListener { get { return (RummyPlayerNameListenerComponent)GetComponent(RummyComponentsLookup.RummyPlayerNameListener); } }
+    public bool hasRummyPlayerNameListener { get { return HasComponent(RummyComponentsLookup.RummyPlayerNameListener); } }
 
     public void AddRummyPlayerNameListener(System.Collections.Generic.List<IRummyPlayerNameListener> newValue) {
-        var index = 68;
+        var index = RummyComponentsLookup.RummyPlayerNameListener;
         var component = (RummyPlayerNameListenerComponent)CreateComponent(index, typeof(RummyPlayerNameListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyPlayerNameListener(System.Collections.Generic.List<IRummyPlayerNameListener> newValue) {
-        var index = 68;
+        var index = RummyComponentsLookup.RummyPlayerNameListener;
         var component = (RummyPlayerNameListenerComponent)CreateComponent(index, typeof(RummyPlayerNameListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyPlayerNameListener() {
-        RemoveComponent(68);
+        RemoveComponent(RummyComponentsLookup.RummyPlayerNameListener);
     }
 
     public void AddRummyPlayerNameListener(IRummyPlayerNameListener value) {
@@ -1771,25 +1771,25 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public RummyPlayerProfilePicListenerComponent rummyPlayerProfilePicListener { get { return (RummyPlayerProfilePicListenerComponent)GetComponent(69); } }
-    public bool hasRummyPlayerProfilePicListener { get { return HasComponent(69); } }
+    public RummyPlayerProfilePicListenerComponent rummyPlayerProfilePicListener { get { return (RummyPlayerProfilePicListenerComponent)GetComponent(RummyComponentsLookup.RummyPlayerProfilePicListener); } }
+    public bool hasRummyPlayerProfilePicListener { get { return HasComponent(RummyComponentsLookup.RummyPlayerProfilePicListener); } }
 
     public void AddRummyPlayerProfilePicListener(System.Collections.Generic.List<IRummyPlayerProfilePicListener> newValue) {
-        var index = 69;
+        var index = RummyComponentsLookup.RummyPlayerProfilePicListener;
         var component = (RummyPlayerProfilePicListenerComponent)CreateComponent(index, typeof(RummyPlayerProfilePicListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRummyPlayerProfilePicListener(System.Collections.Generic.List<IRummyPlayerProfilePicListener> newValue) {
-        var index = 69;
+        var index = RummyComponentsLookup.RummyPlayerProfilePicListener;
         var component = (RummyPlayerProfilePicListenerComponent)CreateComponent(index, typeof(RummyPlayerProfilePicListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRummyPlayerProfilePicListener() {
-        RemoveComponent(69);
+        RemoveComponent(RummyComponentsLookup.RummyPlayerProfilePicListener);
     }
 
     public void AddRummyPlayerProfilePicListener(IRummyPlayerProfilePicListener value) {
@@ -1810,80 +1810,80 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.SelectedCardsComponent selectedCards { get { return (Rummy.SelectedCardsComponent)GetComponent(54); } }
-    public bool hasSelectedCards { get { return HasComponent(54); } }
+    public Rummy.SelectedCardsComponent selectedCards { get { return (Rummy.SelectedCardsComponent)GetComponent(RummyComponentsLookup.SelectedCards); } }
+    public bool hasSelectedCards { get { return HasComponent(RummyComponentsLookup.SelectedCards); } }
 
     public void AddSelectedCards(System.Collections.Generic.List<Rummy.CardView> newValue) {
-        var index = 54;
+        var index = RummyComponentsLookup.SelectedCards;
         var component = (Rummy.SelectedCardsComponent)CreateComponent(index, typeof(Rummy.SelectedCardsComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceSelectedCards(System.Collections.Generic.List<Rummy.CardView> newValue) {
-        var index = 54;
+        var index = RummyComponentsLookup.SelectedCards;
         var component = (Rummy.SelectedCardsComponent)CreateComponent(index, typeof(Rummy.SelectedCardsComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSelectedCards() {
-        RemoveComponent(54);
+        RemoveComponent(RummyComponentsLookup.SelectedCards);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, ISlotEntity {
-    public SlotComponent slot { get { return (SlotComponent)GetComponent(70); } }
-    public bool hasSlot { get { return HasComponent(70); } }
+    public SlotComponent slot { get { return (SlotComponent)GetComponent(RummyComponentsLookup.Slot); } }
+    public bool hasSlot { get { return HasComponent(RummyComponentsLookup.Slot); } }
 
     public void AddSlot(int newValue) {
-        var index = 70;
+        var index = RummyComponentsLookup.Slot;
         var component = (SlotComponent)CreateComponent(index, typeof(SlotComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceSlot(int newValue) {
-        var index = 70;
+        var index = RummyComponentsLookup.Slot;
         var component = (SlotComponent)CreateComponent(index, typeof(SlotComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSlot() {
-        RemoveComponent(70);
+        RemoveComponent(RummyComponentsLookup.Slot);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IStartCountDownEntity {
-    public StartCountDownComponent startCountDown { get { return (StartCountDownComponent)GetComponent(71); } }
-    public bool hasStartCountDown { get { return HasComponent(71); } }
+    public StartCountDownComponent startCountDown { get { return (StartCountDownComponent)GetComponent(RummyComponentsLookup.StartCountDown); } }
+    public bool hasStartCountDown { get { return HasComponent(RummyComponentsLookup.StartCountDown); } }
 
     public void AddStartCountDown(int newValue) {
-        var index = 71;
+        var index = RummyComponentsLookup.StartCountDown;
         var component = (StartCountDownComponent)CreateComponent(index, typeof(StartCountDownComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceStartCountDown(int newValue) {
-        var index = 71;
+        var index = RummyComponentsLookup.StartCountDown;
         var component = (StartCountDownComponent)CreateComponent(index, typeof(StartCountDownComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveStartCountDown() {
-        RemoveComponent(71);
+        RemoveComponent(RummyComponentsLookup.StartCountDown);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.TakeCardCommandComponent takeCardCommand { get { return (Rummy.TakeCardCommandComponent)GetComponent(55); } }
-    public bool hasTakeCardCommand { get { return HasComponent(55); } }
+    public Rummy.TakeCardCommandComponent takeCardCommand { get { return (Rummy.TakeCardCommandComponent)GetComponent(RummyComponentsLookup.TakeCardCommand); } }
+    public bool hasTakeCardCommand { get { return HasComponent(RummyComponentsLookup.TakeCardCommand); } }
 
     public void AddTakeCardCommand(string newPlayerId, string newFrom, string newCard) {
-        var index = 55;
+        var index = RummyComponentsLookup.TakeCardCommand;
         var component = (Rummy.TakeCardCommandComponent)CreateComponent(index, typeof(Rummy.TakeCardCommandComponent));
         component.PlayerId = newPlayerId;
         component.From = newFrom;
@@ -1892,7 +1892,7 @@ public sealed partial class RummyEntity : Entitas.Entity {
     }
 
     public void ReplaceTakeCardCommand(string newPlayerId, string newFrom, string newCard) {
-        var index = 55;
+        var index = RummyComponentsLookup.TakeCardCommand;
         var component = (Rummy.TakeCardCommandComponent)CreateComponent(index, typeof(Rummy.TakeCardCommandComponent));
         component.PlayerId = newPlayerId;
         component.From = newFrom;
@@ -1901,30 +1901,30 @@ public sealed partial class RummyEntity : Entitas.Entity {
     }
 
     public void RemoveTakeCardCommand() {
-        RemoveComponent(55);
+        RemoveComponent(RummyComponentsLookup.TakeCardCommand);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, ITimeEntity {
-    public TimeComponent time { get { return (TimeComponent)GetComponent(72); } }
-    public bool hasTime { get { return HasComponent(72); } }
+    public TimeComponent time { get { return (TimeComponent)GetComponent(RummyComponentsLookup.Time); } }
+    public bool hasTime { get { return HasComponent(RummyComponentsLookup.Time); } }
 
     public void AddTime(int newValue) {
-        var index = 72;
+        var index = RummyComponentsLookup.Time;
         var component = (TimeComponent)CreateComponent(index, typeof(TimeComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceTime(int newValue) {
-        var index = 72;
+        var index = RummyComponentsLookup.Time;
         var component = (TimeComponent)CreateComponent(index, typeof(TimeComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveTime() {
-        RemoveComponent(72);
+        RemoveComponent(RummyComponentsLookup.Time);
     }
 }
 
@@ -1932,10 +1932,10 @@ public sealed partial class RummyEntity : Entitas.Entity {
     static readonly Rummy.TurnArrangeCardsComponent turnArrangeCardsComponent = new Rummy.TurnArrangeCardsComponent();
 
     public bool isTurnArrangeCards {
-        get { return HasComponent(56); }
+        get { return HasComponent(RummyComponentsLookup.TurnArrangeCards); }
         set {
             if (value != isTurnArrangeCards) {
-                var index = 56;
+                var index = RummyComponentsLookup.TurnArrangeCards;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1952,48 +1952,48 @@ public sealed partial class RummyEntity : Entitas.Entity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.TurnTimeComponent turnTime { get { return (Rummy.TurnTimeComponent)GetComponent(57); } }
-    public bool hasTurnTime { get { return HasComponent(57); } }
+    public Rummy.TurnTimeComponent turnTime { get { return (Rummy.TurnTimeComponent)GetComponent(RummyComponentsLookup.TurnTime); } }
+    public bool hasTurnTime { get { return HasComponent(RummyComponentsLookup.TurnTime); } }
 
     public void AddTurnTime(int newValue) {
-        var index = 57;
+        var index = RummyComponentsLookup.TurnTime;
         var component = (Rummy.TurnTimeComponent)CreateComponent(index, typeof(Rummy.TurnTimeComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceTurnTime(int newValue) {
-        var index = 57;
+        var index = RummyComponentsLookup.TurnTime;
         var component = (Rummy.TurnTimeComponent)CreateComponent(index, typeof(Rummy.TurnTimeComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveTurnTime() {
-        RemoveComponent(57);
+        RemoveComponent(RummyComponentsLookup.TurnTime);
     }
 }
 
 public sealed partial class RummyEntity : Entitas.Entity, IViewIndexEntity {
-    public ViewIndexComponent viewIndex { get { return (ViewIndexComponent)GetComponent(73); } }
-    public bool hasViewIndex { get { return HasComponent(73); } }
+    public ViewIndexComponent viewIndex { get { return (ViewIndexComponent)GetComponent(RummyComponentsLookup.ViewIndex); } }
+    public bool hasViewIndex { get { return HasComponent(RummyComponentsLookup.ViewIndex); } }
 
     public void AddViewIndex(int newValue) {
-        var index = 73;
+        var index = RummyComponentsLookup.ViewIndex;
         var component = (ViewIndexComponent)CreateComponent(index, typeof(ViewIndexComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceViewIndex(int newValue) {
-        var index = 73;
+        var index = RummyComponentsLookup.ViewIndex;
         var component = (ViewIndexComponent)CreateComponent(index, typeof(ViewIndexComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveViewIndex() {
-        RemoveComponent(73);
+        RemoveComponent(RummyComponentsLookup.ViewIndex);
     }
 }
 
@@ -2001,10 +2001,10 @@ public sealed partial class RummyEntity : Entitas.Entity, IWinnerEntity {
     static readonly WinnerComponent winnerComponent = new WinnerComponent();
 
     public bool isWinner {
-        get { return HasComponent(74); }
+        get { return HasComponent(RummyComponentsLookup.Winner); }
         set {
             if (value != isWinner) {
-                var index = 74;
+                var index = RummyComponentsLookup.Winner;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -2021,24 +2021,24 @@ public sealed partial class RummyEntity : Entitas.Entity, IWinnerEntity {
 }
 
 public sealed partial class RummyEntity : Entitas.Entity {
-    public Rummy.WinningAmountComponent winningAmount { get { return (Rummy.WinningAmountComponent)GetComponent(58); } }
-    public bool hasWinningAmount { get { return HasComponent(58); } }
+    public Rummy.WinningAmountComponent winningAmount { get { return (Rummy.WinningAmountComponent)GetComponent(RummyComponentsLookup.WinningAmount); } }
+    public bool hasWinningAmount { get { return HasComponent(RummyComponentsLookup.WinningAmount); } }
 
     public void AddWinningAmount(int newValue) {
-        var index = 58;
+        var index = RummyComponentsLookup.WinningAmount;
         var component = (Rummy.WinningAmountComponent)CreateComponent(index, typeof(Rummy.WinningAmountComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceWinningAmount(int newValue) {
-        var index = 58;
+        var index = RummyComponentsLookup.WinningAmount;
         var component = (Rummy.WinningAmountComponent)CreateComponent(index, typeof(Rummy.WinningAmountComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveWinningAmount() {
-        RemoveComponent(58);
+        RemoveComponent(RummyComponentsLookup.WinningAmount);
     }
 }

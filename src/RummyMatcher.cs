@@ -79,7 +79,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> AnyDeclaringListener {
         get {
             if (_matcherAnyDeclaringListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(0);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.AnyDeclaringListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherAnyDeclaringListener = matcher;
             }
@@ -91,7 +91,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> AnyDistributeCardListener {
         get {
             if (_matcherAnyDistributeCardListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(1);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.AnyDistributeCardListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherAnyDistributeCardListener = matcher;
             }
@@ -103,7 +103,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> AnyPlayerSitOutListener {
         get {
             if (_matcherAnyPlayerSitOutListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(2);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.AnyPlayerSitOutListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherAnyPlayerSitOutListener = matcher;
             }
@@ -115,7 +115,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> AnySelectedCardsListener {
         get {
             if (_matcherAnySelectedCardsListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(3);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.AnySelectedCardsListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherAnySelectedCardsListener = matcher;
             }
@@ -127,7 +127,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> BootAmountSelected {
         get {
             if (_matcherBootAmountSelected == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(4);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.BootAmountSelected);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherBootAmountSelected = matcher;
             }
@@ -138,7 +138,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> ButtonClick {
         get {
             if (_matcherButtonClick == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(5);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.ButtonClick);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherButtonClick = matcher;
             }
@@ -149,7 +149,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> CardRequested {
         get {
             if (_matcherCardRequested == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(35);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.CardRequested);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherCardRequested = matcher;
             }
@@ -160,7 +160,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> CardSpawnPosition {
         get {
             if (_matcherCardSpawnPosition == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(36);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.CardSpawnPosition);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherCardSpawnPosition = matcher;
             }
@@ -171,7 +171,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Cards {
         get {
             if (_matcherCards == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(6);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Cards);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherCards = matcher;
             }
@@ -182,7 +182,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Declared {
         get {
             if (_matcherDeclared == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(37);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Declared);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDeclared = matcher;
             }
@@ -193,7 +193,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> DeclaredListener {
         get {
             if (_matcherDeclaredListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(7);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.DeclaredListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDeclaredListener = matcher;
             }
@@ -204,7 +204,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Declarer {
         get {
             if (_matcherDeclarer == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(38);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Declarer);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDeclarer = matcher;
             }
@@ -215,7 +215,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Declaring {
         get {
             if (_matcherDeclaring == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(39);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Declaring);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDeclaring = matcher;
             }
@@ -226,7 +226,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Destroy {
         get {
             if (_matcherDestroy == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(8);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Destroy);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDestroy = matcher;
             }
@@ -237,7 +237,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> DiscardCardCommand {
         get {
             if (_matcherDiscardCardCommand == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(40);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.DiscardCardCommand);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDiscardCardCommand = matcher;
             }
@@ -248,7 +248,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> DiscardHistory {
         get {
             if (_matcherDiscardHistory == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(41);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.DiscardHistory);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDiscardHistory = matcher;
             }
@@ -259,7 +259,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> DiscardPile {
         get {
             if (_matcherDiscardPile == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(42);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.DiscardPile);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDiscardPile = matcher;
             }
@@ -270,7 +270,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> DistributeCard {
         get {
             if (_matcherDistributeCard == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(9);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.DistributeCard);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDistributeCard = matcher;
             }
@@ -281,7 +281,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> DropAmount {
         get {
             if (_matcherDropAmount == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(43);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.DropAmount);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherDropAmount = matcher;
             }
@@ -292,7 +292,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> GameOver {
         get {
             if (_matcherGameOver == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(10);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.GameOver);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherGameOver = matcher;
             }
@@ -303,7 +303,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> GameRunning {
         get {
             if (_matcherGameRunning == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(11);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.GameRunning);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherGameRunning = matcher;
             }
@@ -314,7 +314,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> GameState {
         get {
             if (_matcherGameState == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(12);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.GameState);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherGameState = matcher;
             }
@@ -325,7 +325,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> HandHistory {
         get {
             if (_matcherHandHistory == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(44);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.HandHistory);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherHandHistory = matcher;
             }
@@ -336,7 +336,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> HandId {
         get {
             if (_matcherHandId == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(13);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.HandId);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherHandId = matcher;
             }
@@ -347,7 +347,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> JokerCard {
         get {
             if (_matcherJokerCard == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(45);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.JokerCard);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherJokerCard = matcher;
             }
@@ -358,7 +358,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> LastHand {
         get {
             if (_matcherLastHand == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(46);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.LastHand);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherLastHand = matcher;
             }
@@ -369,7 +369,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> MySlot {
         get {
             if (_matcherMySlot == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(14);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.MySlot);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherMySlot = matcher;
             }
@@ -380,7 +380,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Notification {
         get {
             if (_matcherNotification == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(15);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Notification);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherNotification = matcher;
             }
@@ -391,7 +391,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerActive {
         get {
             if (_matcherPlayerActive == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(16);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerActive);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerActive = matcher;
             }
@@ -402,7 +402,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerCards {
         get {
             if (_matcherPlayerCards == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(17);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerCards);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerCards = matcher;
             }
@@ -413,7 +413,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerCardsListener {
         get {
             if (_matcherPlayerCardsListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(18);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerCardsListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerCardsListener = matcher;
             }
@@ -424,7 +424,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerChips {
         get {
             if (_matcherPlayerChips == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(19);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerChips);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerChips = matcher;
             }
@@ -435,7 +435,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Player {
         get {
             if (_matcherPlayer == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(20);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Player);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayer = matcher;
             }
@@ -446,7 +446,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerDealer {
         get {
             if (_matcherPlayerDealer == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(47);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerDealer);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerDealer = matcher;
             }
@@ -457,7 +457,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerId {
         get {
             if (_matcherPlayerId == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(21);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerId);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerId = matcher;
             }
@@ -468,7 +468,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerLastAction {
         get {
             if (_matcherPlayerLastAction == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(48);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerLastAction);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerLastAction = matcher;
             }
@@ -479,7 +479,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerLastActionListener {
         get {
             if (_matcherPlayerLastActionListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(22);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerLastActionListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerLastActionListener = matcher;
             }
@@ -490,7 +490,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerName {
         get {
             if (_matcherPlayerName == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(23);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerName);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerName = matcher;
             }
@@ -501,7 +501,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerPack {
         get {
             if (_matcherPlayerPack == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(49);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerPack);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerPack = matcher;
             }
@@ -512,7 +512,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerPackListener {
         get {
             if (_matcherPlayerPackListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(24);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerPackListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerPackListener = matcher;
             }
@@ -523,7 +523,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerPoints {
         get {
             if (_matcherPlayerPoints == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(50);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerPoints);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerPoints = matcher;
             }
@@ -534,7 +534,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerPointsListener {
         get {
             if (_matcherPlayerPointsListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(25);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerPointsListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerPointsListener = matcher;
             }
@@ -545,7 +545,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerProfilePic {
         get {
             if (_matcherPlayerProfilePic == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(26);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerProfilePic);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerProfilePic = matcher;
             }
@@ -556,7 +556,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerSelf {
         get {
             if (_matcherPlayerSelf == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(27);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerSelf);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerSelf = matcher;
             }
@@ -567,7 +567,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerSitOut {
         get {
             if (_matcherPlayerSitOut == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(51);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerSitOut);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerSitOut = matcher;
             }
@@ -578,7 +578,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerTurn {
         get {
             if (_matcherPlayerTurn == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(28);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerTurn);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerTurn = matcher;
             }
@@ -589,7 +589,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerVariable {
         get {
             if (_matcherPlayerVariable == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(29);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerVariable);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerVariable = matcher;
             }
@@ -600,7 +600,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> PlayerView {
         get {
             if (_matcherPlayerView == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(52);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.PlayerView);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherPlayerView = matcher;
             }
@@ -611,7 +611,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Refs {
         get {
             if (_matcherRefs == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(53);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Refs);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRefs = matcher;
             }
@@ -622,7 +622,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> ResetGame {
         get {
             if (_matcherResetGame == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(30);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.ResetGame);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherResetGame = matcher;
             }
@@ -633,7 +633,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> ResultDeclareCommand {
         get {
             if (_matcherResultDeclareCommand == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(31);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.ResultDeclareCommand);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherResultDeclareCommand = matcher;
             }
@@ -644,7 +644,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RoomBoot {
         get {
             if (_matcherRoomBoot == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(32);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RoomBoot);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRoomBoot = matcher;
             }
@@ -655,7 +655,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Room {
         get {
             if (_matcherRoom == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(33);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Room);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRoom = matcher;
             }
@@ -666,7 +666,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RoomVariable {
         get {
             if (_matcherRoomVariable == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(34);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RoomVariable);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRoomVariable = matcher;
             }
@@ -677,7 +677,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyGameOverListener {
         get {
             if (_matcherRummyAnyGameOverListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(59);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyGameOverListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyGameOverListener = matcher;
             }
@@ -689,7 +689,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyGameStateListener {
         get {
             if (_matcherRummyAnyGameStateListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(60);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyGameStateListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyGameStateListener = matcher;
             }
@@ -701,7 +701,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyHandIdListener {
         get {
             if (_matcherRummyAnyHandIdListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(61);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyHandIdListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyHandIdListener = matcher;
             }
@@ -713,7 +713,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyResetGameListener {
         get {
             if (_matcherRummyAnyResetGameListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(62);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyResetGameListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyResetGameListener = matcher;
             }
@@ -725,7 +725,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyRoomBootListener {
         get {
             if (_matcherRummyAnyRoomBootListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(63);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyRoomBootListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyRoomBootListener = matcher;
             }
@@ -737,7 +737,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnySlotListener {
         get {
             if (_matcherRummyAnySlotListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(64);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnySlotListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnySlotListener = matcher;
             }
@@ -749,7 +749,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyStartCountDownListener {
         get {
             if (_matcherRummyAnyStartCountDownListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(65);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyStartCountDownListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyStartCountDownListener = matcher;
             }
@@ -761,7 +761,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyAnyTimeListener {
         get {
             if (_matcherRummyAnyTimeListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(66);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyAnyTimeListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyAnyTimeListener = matcher;
             }
@@ -772,7 +772,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyConfigs {
         get {
             if (_matcherRummyConfigs == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(67);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyConfigs);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyConfigs = matcher;
             }
@@ -783,7 +783,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyPlayerNameListener {
         get {
             if (_matcherRummyPlayerNameListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(68);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyPlayerNameListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyPlayerNameListener = matcher;
             }
@@ -794,7 +794,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> RummyPlayerProfilePicListener {
         get {
             if (_matcherRummyPlayerProfilePicListener == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(69);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.RummyPlayerProfilePicListener);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherRummyPlayerProfilePicListener = matcher;
             }
@@ -805,7 +805,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> SelectedCards {
         get {
             if (_matcherSelectedCards == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(54);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.SelectedCards);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherSelectedCards = matcher;
             }
@@ -816,7 +816,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Slot {
         get {
             if (_matcherSlot == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(70);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Slot);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherSlot = matcher;
             }
@@ -827,7 +827,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> StartCountDown {
         get {
             if (_matcherStartCountDown == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(71);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.StartCountDown);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherStartCountDown = matcher;
             }
@@ -838,7 +838,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> TakeCardCommand {
         get {
             if (_matcherTakeCardCommand == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(55);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.TakeCardCommand);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherTakeCardCommand = matcher;
             }
@@ -849,7 +849,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Time {
         get {
             if (_matcherTime == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(72);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Time);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherTime = matcher;
             }
@@ -860,7 +860,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> TurnArrangeCards {
         get {
             if (_matcherTurnArrangeCards == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(56);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.TurnArrangeCards);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherTurnArrangeCards = matcher;
             }
@@ -871,7 +871,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> TurnTime {
         get {
             if (_matcherTurnTime == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(57);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.TurnTime);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherTurnTime = matcher;
             }
@@ -882,7 +882,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> ViewIndex {
         get {
             if (_matcherViewIndex == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(73);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.ViewIndex);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherViewIndex = matcher;
             }
@@ -893,7 +893,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> Winner {
         get {
             if (_matcherWinner == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(74);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.Winner);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherWinner = matcher;
             }
@@ -904,7 +904,7 @@ public sealed class RummyMatcher {
     public static Entitas.IMatcher<RummyEntity> WinningAmount {
         get {
             if (_matcherWinningAmount == null) {
-                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(58);
+                var matcher = (Entitas.Matcher<RummyEntity>)Entitas.Matcher<RummyEntity>.AllOf(RummyComponentsLookup.WinningAmount);
                 matcher.componentNames = RummyComponentsLookup.componentNames;
                 _matcherWinningAmount = matcher;
             }
